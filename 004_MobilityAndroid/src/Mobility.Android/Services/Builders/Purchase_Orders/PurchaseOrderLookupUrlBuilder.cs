@@ -1,0 +1,25 @@
+using System;
+
+namespace Evtetro.WMS.Desktop.Services
+{
+    public class PurchaseOrderLookupUrlBuilder : UriBuilderBase
+    {
+        private const String PATH = "api/POOrder/PurchaseOrderLookup";
+        private readonly String _companyCode;
+        private readonly String _filter;
+        private readonly Int32 _currentPage;
+        private readonly Int32 _pageSize;
+
+        public PurchaseOrderLookupUrlBuilder(String webAddres, String companyCode, String filter, Int32 currentPage = 0, Int32 pageSize = -1)
+            : base(webAddres)
+        {
+            Evtetro.WMS.Desktop.Utilities.Assert.True(!string.IsNullOrWhiteSpace(companyCode), "");
+
+            _companyCode = companyCode;
+            _filter = filter;
+            _currentPage = currentPage;
+            _pageSize = pageSize;
+            _path = PATH;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace ScannerHardware
+{
+    public enum ScannerType
+    {
+        None,
+        DataMan,
+        Motorola
+    }
+}

@@ -1,0 +1,9 @@
+namespace Evtetro.WMS.Sync.Services
+{
+    public class ISyncFileExtractor
+    {
+        public ISyncFileExtractor()
+        {
+        }
+    }
+}

@@ -1,0 +1,49 @@
+using System;
+using Evtetro.WMS.Desktop.Utilities;
+using System.Collections.Specialized;
+namespace Evtetro.WMS.Desktop.Services
+{
+    public class TrasferOffPaletValidateBinFromUrlBuilder : UriBuilderBase
+    {
+        private const string PATH = "api/IMTrx/TransferOffPaletValidateBinFrom";
+        private readonly string _companyCode;
+        private readonly string _warehouseFrom;
+        private readonly string _itemCode;
+        private readonly string _binFrom;
+
+        public TrasferOffPaletValidateBinFromUrlBuilder(string webAddres, string companyCode, string warehouseFrom, string itemCode, string binFrom) : base(webAddres)
+        {
+            Assert.True(!string.IsNullOrWhiteSpace(companyCode));
+            Assert.True(!string.IsNullOrWhiteSpace(warehouseFrom));
+            Assert.True(!string.IsNullOrWhiteSpace(itemCode));
+            Assert.True(!string.IsNullOrWhiteSpace(binFrom));
+
+            _companyCode = companyCode;
+            _warehouseFrom = warehouseFrom;
+            _itemCode = itemCode;
+            _binFrom = binFrom;
+            _path = PATH;
+        }
+
+        protected override NameValueCollection GetParameters()
+        {
+            NameValueCollection result = new NameValueCollection()
+            {
+                { "warehouseFrom", _warehouseFrom },
+                { "itemCode", _itemCode },
+                { "binFrom", _binFrom },
+                { "companyCode", _companyCode }
+            };
+
+            if (_itemCode.Equals(string.Empty))
+                result = new NameValueCollection()
+                {
+                    {"warehouseFrom", _warehouseFrom},
+                    {"binFrom", _binFrom},
+                    {"companyCode", _companyCode}
+                };
+
+            return result;
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Evtetro.WMS.Sync.Model
+{
+    public class CustomerNames : BusinessStringEntityBase
+    {
+        /// <summary>
+        /// Default Constructor - do nothing
+        /// </summary>
+        public CustomerNames() { }
+    }
+}

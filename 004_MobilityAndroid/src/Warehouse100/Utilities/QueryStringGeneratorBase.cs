@@ -1,0 +1,30 @@
+using System.Collections.Specialized;
+using System.Text;
+
+namespace Evtetro.WMS.Desktop.Utilities
+{
+    public abstract class QueryStringGeneratorBase
+    {
+        protected abstract string Encode(string source);
+
+        public virtual string ToQueryString(NameValueCollection nvc)
+        {
+            var sb = new StringBuilder();
+            bool first = false;
+
+            foreach (string key in nvc.AllKeys)
+            {
+                first = true;
+                var keyToken = key;
+                var val = nvc[key];
+
+                sb.Append(keyToken).Append("=").Append(val).Append("&");
+            }
+
+            sb.Length -= first ? 1 : 0; // remove the last ampersand (if we accessed any items)
+
+            string querystring = sb.ToString();
+            return Encode(querystring);
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Evtetro.WMS.Desktop
+{
+    public class MsgBoxForm
+    {
+        public MsgBoxForm()
+        {
+
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using Android.Content;
+using Android.Util;
+using Android.Widget;
+using Xamarin.Forms;
+using Xamarin.Forms.Platform.Android;
+
+[assembly: ExportRenderer(typeof(InputPanel), typeof(Evtetro.WMS.Desktop.InputPanelRender))]
+namespace Evtetro.WMS.Desktop
+{
+    public class InputPanelRender : ViewRenderer
+    {
+        protected override void OnElementChanged(ElementChangedEventArgs<View> e)
+        {
+            if (e.OldElement == null)
+            {
+                DescendantFocusability = Android.Views.DescendantFocusability.AfterDescendants;
+            }
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace Evtetro.WMS.Desktop
+{
+	/// <summary>
+	/// Mode of an application.
+	/// </summary>
+	public enum ApplicationMode
+	{
+		All = 0,
+		OneByOne = 1,
+	}
+}

@@ -1,0 +1,4 @@
+namespace Evtetro.WMS.Desktop
+{
+	public delegate void DoAction();
+}

@@ -1,0 +1,6 @@
+using System;
+
+namespace Evtetro.WMS.Desktop
+{
+	public delegate void EnterPressedEventDelegate(object o,EventArgs e);
+}

@@ -1,0 +1,6 @@
+using System;
+
+namespace Evtetro.WMS.Desktop
+{
+	public delegate void TextBoxChangedDelegate(object sender, EventArgs args);
+}

@@ -1,0 +1,6 @@
+using System;
+
+namespace Evtetro.WMS.Desktop
+{
+	public delegate void TextBoxProceed(object sender, EventArgs args);
+}

@@ -1,0 +1,7 @@
+namespace Evtetro.WMS.Desktop.DataAccess
+{
+    public class RequestLookupItem : PopulateItem
+    {
+        public int TransactionCode { get; set; }
+    }
+}
