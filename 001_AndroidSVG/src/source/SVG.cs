@@ -148,6 +148,15 @@ namespace Com.Callenia.Androidsvg
 				} finally {
 				}
 			}
+			[Register ("setDocumentWidth", "(F)V", "GetSetDocumentWidth_FHandler")]
+			set {
+				if (id_setDocumentWidth_F == IntPtr.Zero)
+					id_setDocumentWidth_F = JNIEnv.GetMethodID (class_ref, "setDocumentWidth", "(F)V");
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_setDocumentWidth_F, new JValue (value));
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setDocumentWidth", "(F)V"), new JValue (value));
+			}
 		}
 
 #pragma warning disable 0169
@@ -260,6 +269,15 @@ namespace Com.Callenia.Androidsvg
 				} finally {
 				}
 			}
+			[Register ("setRenderDPI", "(F)V", "GetSetRenderDPI_FHandler")]
+			set {
+				if (id_setRenderDPI_F == IntPtr.Zero)
+					id_setRenderDPI_F = JNIEnv.GetMethodID (class_ref, "setRenderDPI", "(F)V");
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_setRenderDPI_F, new JValue (value));
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setRenderDPI", "(F)V"), new JValue (value));
+			}
 		}
 
 #pragma warning disable 0169
@@ -305,6 +323,20 @@ namespace Com.Callenia.Androidsvg
 					else
 						return global::Java.Lang.Object.GetObject<global::Com.Callenia.Androidsvg.SVG.Svg> (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getRootElement", "()Lcom/callenia/androidsvg/SVG$Svg;")), JniHandleOwnership.TransferLocalRef);
 				} finally {
+				}
+			}
+			[Register ("setRootElement", "(Lcom/callenia/androidsvg/SVG$Svg;)V", "GetSetRootElement_Lcom_callenia_androidsvg_SVG_Svg_Handler")]
+			set {
+				if (id_setRootElement_Lcom_callenia_androidsvg_SVG_Svg_ == IntPtr.Zero)
+					id_setRootElement_Lcom_callenia_androidsvg_SVG_Svg_ = JNIEnv.GetMethodID (class_ref, "setRootElement", "(Lcom/callenia/androidsvg/SVG$Svg;)V");
+				IntPtr native_value = JNIEnv.ToLocalJniHandle (value);
+				try {
+					if (GetType () == ThresholdType)
+						JNIEnv.CallVoidMethod (Handle, id_setRootElement_Lcom_callenia_androidsvg_SVG_Svg_, new JValue (native_value));
+					else
+						JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setRootElement", "(Lcom/callenia/androidsvg/SVG$Svg;)V"), new JValue (native_value));
+				} finally {
+					JNIEnv.DeleteLocalRef (native_value);
 				}
 			}
 		}

@@ -4,7 +4,6 @@ using Android.Runtime;
 
 namespace Com.Cognex.Dataman.Sdk {
 	// Metadata.xml XPath class reference: path="/api/package[@name='com.cognex.dataman.sdk']/class[@name='DataManSystem']"
-	[Register ("com/cognex/dataman/sdk/DataManSystem", DoNotGenerateAcw=true)]
 	public partial class DataManSystem : global::Java.Lang.Object {
 		static Delegate cb_setOnImageGraphicsArrivedListener_Lcom_cognex_dataman_sdk_DataManSystem_OnImageGraphicsArrivedListener_;
 		static Delegate GetSetOnImageGraphicsArrivedListener_Lcom_cognex_dataman_sdk_DataManSystem_OnImageGraphicsArrivedListener_Handler ()

@@ -4,7 +4,7 @@ using Evtetro.WMS.Desktop;
 using Evtetro.WMS.Desktop.Utilities;
 
 namespace Evtetro.WMS.Desktop.Services {
-    public class ItemsWarehousesUrlBuilder : PagedUriBuilder {
+    public partial class ItemsWarehousesUrlBuilder : PagedUriBuilder {
 
         const string PATH_PATT = "api/Item/{0}/GetItemsWarehouses";
 

@@ -4,7 +4,7 @@ using Evtetro.WMS.Desktop;
 using Evtetro.WMS.Desktop.Utilities;
 namespace Evtetro.WMS.Desktop.Services {
 
-    public class PagedFreezeItemsLookupUrlBuilder : PagedUriBuilder {
+    public partial class PagedFreezeItemsLookupUrlBuilder : PagedUriBuilder {
         const string PATH_PATT = "api/PCbyItem/{0}/GetItemsInFreezeByPage";
 
         readonly string _companyCode;

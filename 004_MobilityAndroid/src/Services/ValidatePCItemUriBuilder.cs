@@ -4,7 +4,7 @@ using Evtetro.WMS.Desktop;
 using Evtetro.WMS.Desktop.Utilities;
 
 namespace Evtetro.WMS.Desktop.Services {
-    public class ValidatePCItemUriBuilder : UriBuilderBase {
+    public partial class ValidatePCItemUriBuilder : UriBuilderBase {
         const string PATH_PATT = "api/PCbyItem/{0}/ValidateItemInFreeze";
 
         readonly string _companyCode;

@@ -4,7 +4,7 @@ using Evtetro.WMS.Desktop;
 using Evtetro.WMS.Desktop.Utilities;
 
 namespace Evtetro.WMS.Desktop.Services {
-    public class WarehouseFreezeItemsUrlBuilder : UriBuilderBase {
+    public partial class WarehouseFreezeItemsUrlBuilder : UriBuilderBase {
         const string PATH_PATT = "api/PCbyItem/{0}/GetFreezeItems";
 
         readonly string _companyCode;

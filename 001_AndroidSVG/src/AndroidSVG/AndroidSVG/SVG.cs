@@ -169,6 +169,13 @@ namespace Com.Callenia.Androidsvg {
 						id_getRequiredExtensions = JNIEnv.GetMethodID (class_ref, "getRequiredExtensions", "()Ljava/lang/String;");
 					return JNIEnv.GetString (JNIEnv.CallObjectMethod  (Handle, id_getRequiredExtensions), JniHandleOwnership.TransferLocalRef);
 				}
+				set {
+					if (id_setRequiredExtensions_Ljava_lang_String_ == IntPtr.Zero)
+						id_setRequiredExtensions_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "setRequiredExtensions", "(Ljava/lang/String;)V");
+					IntPtr native_value = JNIEnv.NewString (value);
+					JNIEnv.CallVoidMethod (Handle, id_setRequiredExtensions_Ljava_lang_String_, new JValue (native_value));
+					JNIEnv.DeleteLocalRef (native_value);
+				}
 			}
 
 			static Delegate cb_getRequiredFeatures;
@@ -211,6 +218,13 @@ namespace Com.Callenia.Androidsvg {
 					if (id_getRequiredFeatures == IntPtr.Zero)
 						id_getRequiredFeatures = JNIEnv.GetMethodID (class_ref, "getRequiredFeatures", "()Ljava/util/Set;");
 					return Android.Runtime.JavaSet<string>.FromJniHandle (JNIEnv.CallObjectMethod  (Handle, id_getRequiredFeatures), JniHandleOwnership.TransferLocalRef);
+				}
+				set {
+					if (id_setRequiredFeatures_Ljava_util_Set_ == IntPtr.Zero)
+						id_setRequiredFeatures_Ljava_util_Set_ = JNIEnv.GetMethodID (class_ref, "setRequiredFeatures", "(Ljava/util/Set;)V");
+					IntPtr native_value = global::Android.Runtime.JavaSet<string>.ToLocalJniHandle (value);
+					JNIEnv.CallVoidMethod (Handle, id_setRequiredFeatures_Ljava_util_Set_, new JValue (native_value));
+					JNIEnv.DeleteLocalRef (native_value);
 				}
 			}
 
@@ -255,6 +269,13 @@ namespace Com.Callenia.Androidsvg {
 						id_getRequiredFonts = JNIEnv.GetMethodID (class_ref, "getRequiredFonts", "()Ljava/util/Set;");
 					return Android.Runtime.JavaSet<string>.FromJniHandle (JNIEnv.CallObjectMethod  (Handle, id_getRequiredFonts), JniHandleOwnership.TransferLocalRef);
 				}
+				set {
+					if (id_setRequiredFonts_Ljava_util_Set_ == IntPtr.Zero)
+						id_setRequiredFonts_Ljava_util_Set_ = JNIEnv.GetMethodID (class_ref, "setRequiredFonts", "(Ljava/util/Set;)V");
+					IntPtr native_value = global::Android.Runtime.JavaSet<string>.ToLocalJniHandle (value);
+					JNIEnv.CallVoidMethod (Handle, id_setRequiredFonts_Ljava_util_Set_, new JValue (native_value));
+					JNIEnv.DeleteLocalRef (native_value);
+				}
 			}
 
 			static Delegate cb_getRequiredFormats;
@@ -298,6 +319,13 @@ namespace Com.Callenia.Androidsvg {
 						id_getRequiredFormats = JNIEnv.GetMethodID (class_ref, "getRequiredFormats", "()Ljava/util/Set;");
 					return Android.Runtime.JavaSet<string>.FromJniHandle (JNIEnv.CallObjectMethod  (Handle, id_getRequiredFormats), JniHandleOwnership.TransferLocalRef);
 				}
+				set {
+					if (id_setRequiredFormats_Ljava_util_Set_ == IntPtr.Zero)
+						id_setRequiredFormats_Ljava_util_Set_ = JNIEnv.GetMethodID (class_ref, "setRequiredFormats", "(Ljava/util/Set;)V");
+					IntPtr native_value = global::Android.Runtime.JavaSet<string>.ToLocalJniHandle (value);
+					JNIEnv.CallVoidMethod (Handle, id_setRequiredFormats_Ljava_util_Set_, new JValue (native_value));
+					JNIEnv.DeleteLocalRef (native_value);
+				}
 			}
 
 			static Delegate cb_getSystemLanguage;
@@ -340,6 +368,13 @@ namespace Com.Callenia.Androidsvg {
 					if (id_getSystemLanguage == IntPtr.Zero)
 						id_getSystemLanguage = JNIEnv.GetMethodID (class_ref, "getSystemLanguage", "()Ljava/util/Set;");
 					return Android.Runtime.JavaSet<string>.FromJniHandle (JNIEnv.CallObjectMethod  (Handle, id_getSystemLanguage), JniHandleOwnership.TransferLocalRef);
+				}
+				set {
+					if (id_setSystemLanguage_Ljava_util_Set_ == IntPtr.Zero)
+						id_setSystemLanguage_Ljava_util_Set_ = JNIEnv.GetMethodID (class_ref, "setSystemLanguage", "(Ljava/util/Set;)V");
+					IntPtr native_value = global::Android.Runtime.JavaSet<string>.ToLocalJniHandle (value);
+					JNIEnv.CallVoidMethod (Handle, id_setSystemLanguage_Ljava_util_Set_, new JValue (native_value));
+					JNIEnv.DeleteLocalRef (native_value);
 				}
 			}
 
@@ -473,6 +508,20 @@ namespace Com.Callenia.Androidsvg {
 						else
 							return JNIEnv.GetString (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getRequiredExtensions", "()Ljava/lang/String;")), JniHandleOwnership.TransferLocalRef);
 					} finally {
+					}
+				}
+				[Register ("setRequiredExtensions", "(Ljava/lang/String;)V", "GetSetRequiredExtensions_Ljava_lang_String_Handler")]
+				set {
+					if (id_setRequiredExtensions_Ljava_lang_String_ == IntPtr.Zero)
+						id_setRequiredExtensions_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "setRequiredExtensions", "(Ljava/lang/String;)V");
+					IntPtr native_value = JNIEnv.NewString (value);
+					try {
+						if (GetType () == ThresholdType)
+							JNIEnv.CallVoidMethod (Handle, id_setRequiredExtensions_Ljava_lang_String_, new JValue (native_value));
+						else
+							JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setRequiredExtensions", "(Ljava/lang/String;)V"), new JValue (native_value));
+					} finally {
+						JNIEnv.DeleteLocalRef (native_value);
 					}
 				}
 			}

@@ -40,6 +40,20 @@ namespace Com.Callenia.Androidsvg {
 					} finally {
 					}
 				}
+				[Register ("setSystemLanguage", "(Ljava/util/Set;)V", "GetSetSystemLanguage_Ljava_util_Set_Handler")]
+				set {
+					if (id_setSystemLanguage_Ljava_util_Set_ == IntPtr.Zero)
+						id_setSystemLanguage_Ljava_util_Set_ = JNIEnv.GetMethodID (class_ref, "setSystemLanguage", "(Ljava/util/Set;)V");
+					IntPtr native_value = global::Android.Runtime.JavaSet<string>.ToLocalJniHandle (value);
+					try {
+						if (GetType () == ThresholdType)
+							JNIEnv.CallVoidMethod (Handle, id_setSystemLanguage_Ljava_util_Set_, new JValue (native_value));
+						else
+							JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setSystemLanguage", "(Ljava/util/Set;)V"), new JValue (native_value));
+					} finally {
+						JNIEnv.DeleteLocalRef (native_value);
+					}
+				}
 			}
 			
 		}

@@ -56,6 +56,20 @@ namespace Com.Callenia.Androidsvg
                     {
                     }
                 }
+                [Register ("setRequiredFeatures", "(Ljava/util/Set;)V", "GetSetRequiredFeatures_Ljava_util_Set_Handler")]
+                set {
+                    if (id_setRequiredFeatures_Ljava_util_Set_ == IntPtr.Zero)
+                        id_setRequiredFeatures_Ljava_util_Set_ = JNIEnv.GetMethodID (class_ref, "setRequiredFeatures", "(Ljava/util/Set;)V");
+                    IntPtr native_value = global::Android.Runtime.JavaSet<string>.ToLocalJniHandle (value);
+                    try {
+                        if (GetType () == ThresholdType)
+                            JNIEnv.CallVoidMethod (Handle, id_setRequiredFeatures_Ljava_util_Set_, new JValue (native_value));
+                        else
+                            JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setRequiredFeatures", "(Ljava/util/Set;)V"), new JValue (native_value));
+                    } finally {
+                        JNIEnv.DeleteLocalRef (native_value);
+                    }
+                }
             }
 
             private static Delegate GetGetRequiredFontsHandler()
@@ -102,6 +116,20 @@ namespace Com.Callenia.Androidsvg
                     }
                     finally
                     {
+                    }
+                }
+                [Register ("setRequiredFonts", "(Ljava/util/Set;)V", "GetSetRequiredFonts_Ljava_util_Set_Handler")]
+                set {
+                    if (id_setRequiredFonts_Ljava_util_Set_ == IntPtr.Zero)
+                        id_setRequiredFonts_Ljava_util_Set_ = JNIEnv.GetMethodID (class_ref, "setRequiredFonts", "(Ljava/util/Set;)V");
+                    IntPtr native_value = global::Android.Runtime.JavaSet<string>.ToLocalJniHandle (value);
+                    try {
+                        if (GetType () == ThresholdType)
+                            JNIEnv.CallVoidMethod (Handle, id_setRequiredFonts_Ljava_util_Set_, new JValue (native_value));
+                        else
+                            JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setRequiredFonts", "(Ljava/util/Set;)V"), new JValue (native_value));
+                    } finally {
+                        JNIEnv.DeleteLocalRef (native_value);
                     }
                 }
             }
@@ -152,6 +180,20 @@ namespace Com.Callenia.Androidsvg
                     {
                     }
                 }
+                [Register ("setRequiredFormats", "(Ljava/util/Set;)V", "GetSetRequiredFormats_Ljava_util_Set_Handler")]
+                set {
+                    if (id_setRequiredFormats_Ljava_util_Set_ == IntPtr.Zero)
+                        id_setRequiredFormats_Ljava_util_Set_ = JNIEnv.GetMethodID (class_ref, "setRequiredFormats", "(Ljava/util/Set;)V");
+                    IntPtr native_value = global::Android.Runtime.JavaSet<string>.ToLocalJniHandle (value);
+                    try {
+                        if (GetType () == ThresholdType)
+                            JNIEnv.CallVoidMethod (Handle, id_setRequiredFormats_Ljava_util_Set_, new JValue (native_value));
+                        else
+                            JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setRequiredFormats", "(Ljava/util/Set;)V"), new JValue (native_value));
+                    } finally {
+                        JNIEnv.DeleteLocalRef (native_value);
+                    }
+                }
             }
 
             private static Delegate GetGetSystemLanguageHandler()
@@ -198,6 +240,20 @@ namespace Com.Callenia.Androidsvg
                     }
                     finally
                     {
+                    }
+                }
+                [Register ("setSystemLanguage", "(Ljava/util/Set;)V", "GetSetSystemLanguage_Ljava_util_Set_Handler")]
+                set {
+                    if (id_setSystemLanguage_Ljava_util_Set_ == IntPtr.Zero)
+                        id_setSystemLanguage_Ljava_util_Set_ = JNIEnv.GetMethodID (class_ref, "setSystemLanguage", "(Ljava/util/Set;)V");
+                    IntPtr native_value = global::Android.Runtime.JavaSet<string>.ToLocalJniHandle (value);
+                    try {
+                        if (GetType () == ThresholdType)
+                            JNIEnv.CallVoidMethod (Handle, id_setSystemLanguage_Ljava_util_Set_, new JValue (native_value));
+                        else
+                            JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setSystemLanguage", "(Ljava/util/Set;)V"), new JValue (native_value));
+                    } finally {
+                        JNIEnv.DeleteLocalRef (native_value);
                     }
                 }
             }
@@ -329,6 +385,20 @@ namespace Com.Callenia.Androidsvg
                     {
                     }
                 }
+                [Register ("setRequiredExtensions", "(Ljava/lang/String;)V", "GetSetRequiredExtensions_Ljava_lang_String_Handler")]
+                set {
+                    if (id_setRequiredExtensions_Ljava_lang_String_ == IntPtr.Zero)
+                        id_setRequiredExtensions_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "setRequiredExtensions", "(Ljava/lang/String;)V");
+                    IntPtr native_value = JNIEnv.NewString (value);
+                    try {
+                        if (GetType () == ThresholdType)
+                            JNIEnv.CallVoidMethod (Handle, id_setRequiredExtensions_Ljava_lang_String_, new JValue (native_value));
+                        else
+                            JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setRequiredExtensions", "(Ljava/lang/String;)V"), new JValue (native_value));
+                    } finally {
+                        JNIEnv.DeleteLocalRef (native_value);
+                    }
+                }
             }
 
             private static Delegate cb_getRequiredFeatures;
@@ -381,6 +451,20 @@ namespace Com.Callenia.Androidsvg
                     }
                     finally
                     {
+                    }
+                }
+                [Register ("setRequiredFeatures", "(Ljava/util/Set;)V", "GetSetRequiredFeatures_Ljava_util_Set_Handler")]
+                set {
+                    if (id_setRequiredFeatures_Ljava_util_Set_ == IntPtr.Zero)
+                        id_setRequiredFeatures_Ljava_util_Set_ = JNIEnv.GetMethodID (class_ref, "setRequiredFeatures", "(Ljava/util/Set;)V");
+                    IntPtr native_value = global::Android.Runtime.JavaSet<string>.ToLocalJniHandle (value);
+                    try {
+                        if (GetType () == ThresholdType)
+                            JNIEnv.CallVoidMethod (Handle, id_setRequiredFeatures_Ljava_util_Set_, new JValue (native_value));
+                        else
+                            JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setRequiredFeatures", "(Ljava/util/Set;)V"), new JValue (native_value));
+                    } finally {
+                        JNIEnv.DeleteLocalRef (native_value);
                     }
                 }
             }
@@ -437,6 +521,20 @@ namespace Com.Callenia.Androidsvg
                     {
                     }
                 }
+                [Register ("setRequiredFonts", "(Ljava/util/Set;)V", "GetSetRequiredFonts_Ljava_util_Set_Handler")]
+                set {
+                    if (id_setRequiredFonts_Ljava_util_Set_ == IntPtr.Zero)
+                        id_setRequiredFonts_Ljava_util_Set_ = JNIEnv.GetMethodID (class_ref, "setRequiredFonts", "(Ljava/util/Set;)V");
+                    IntPtr native_value = global::Android.Runtime.JavaSet<string>.ToLocalJniHandle (value);
+                    try {
+                        if (GetType () == ThresholdType)
+                            JNIEnv.CallVoidMethod (Handle, id_setRequiredFonts_Ljava_util_Set_, new JValue (native_value));
+                        else
+                            JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setRequiredFonts", "(Ljava/util/Set;)V"), new JValue (native_value));
+                    } finally {
+                        JNIEnv.DeleteLocalRef (native_value);
+                    }
+                }
             }
 
             private static Delegate cb_getRequiredFormats;
@@ -489,6 +587,20 @@ namespace Com.Callenia.Androidsvg
                     }
                     finally
                     {
+                    }
+                }
+                [Register ("setRequiredFormats", "(Ljava/util/Set;)V", "GetSetRequiredFormats_Ljava_util_Set_Handler")]
+                set {
+                    if (id_setRequiredFormats_Ljava_util_Set_ == IntPtr.Zero)
+                        id_setRequiredFormats_Ljava_util_Set_ = JNIEnv.GetMethodID (class_ref, "setRequiredFormats", "(Ljava/util/Set;)V");
+                    IntPtr native_value = global::Android.Runtime.JavaSet<string>.ToLocalJniHandle (value);
+                    try {
+                        if (GetType () == ThresholdType)
+                            JNIEnv.CallVoidMethod (Handle, id_setRequiredFormats_Ljava_util_Set_, new JValue (native_value));
+                        else
+                            JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setRequiredFormats", "(Ljava/util/Set;)V"), new JValue (native_value));
+                    } finally {
+                        JNIEnv.DeleteLocalRef (native_value);
                     }
                 }
             }

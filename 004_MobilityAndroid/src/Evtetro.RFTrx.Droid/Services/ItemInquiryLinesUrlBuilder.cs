@@ -4,7 +4,7 @@ using Evtetro.WMS.Desktop.Utilities;
 
 namespace Evtetro.WMS.Desktop.Services
 {
-    public class ItemInquiryLinesUrlBuilder : PagedUriBuilder
+    public partial class ItemInquiryLinesUrlBuilder : PagedUriBuilder
     {
         const string PATH_PATT = "api/Item/{0}/GetItemInquiryLines";
 
@@ -29,7 +29,7 @@ namespace Evtetro.WMS.Desktop.Services
             _path = string.Format(PATH_PATT, companyCode);
         }
     }
-    public class PagedItemLookupUrlBuilder : PagedUriBuilder
+    public partial class PagedItemLookupUrlBuilder : PagedUriBuilder
     {
         const string PATH_PATT = "api/IMRcptItem/{0}/ItemLookupPaged";
 
@@ -69,7 +69,7 @@ namespace Evtetro.WMS.Desktop.Services
             _path = string.Format(PATH_PATT, _companyCode);
         }
     }
-    public class SkyLineTruckLoadPagedItemLookupUrlBuilder : PagedUriBuilder
+    public partial class SkyLineTruckLoadPagedItemLookupUrlBuilder : PagedUriBuilder
     {
         const string PATH_PATT = "api/IMRcptItem/{0}/SkyLine_ItemLookupPaged";
         const string PATH_PATH2 = "api/IMTrx/{0}/SkyLine2_ItemLookupPaged";

@@ -3,7 +3,7 @@ using Evtetro.WMS.Desktop.Utilities;
 
 namespace Evtetro.WMS.Desktop.Services
 {
-    public class AllItemsUrlBuilder : PagedUriBuilder
+    public partial class AllItemsUrlBuilder : PagedUriBuilder
     {
         private const string PATH_PATT = "api/Item/{0}/GetItemsWMS";
 

@@ -3,7 +3,7 @@ using Evtetro.WMS.Desktop.Utilities;
 
 namespace Evtetro.WMS.Desktop.Services
 {
-    public class SkyLine2TruckLoadPagedItemLookupUrlBuilder : PagedUriBuilder
+    public partial class SkyLine2TruckLoadPagedItemLookupUrlBuilder : PagedUriBuilder
     {
 
         private const string PATH_PATH2 = "api/IMTrx/{0}/SkyLine2_ItemLookupPaged";

@@ -3,7 +3,7 @@ using Evtetro.WMS.Desktop.Utilities;
 
 namespace Evtetro.WMS.Desktop.Services
 {
-    public class SkyLineUnloadTruck_PagedItemLookupUrlBuilder : PagedUriBuilder
+    public partial class SkyLineUnloadTruck_PagedItemLookupUrlBuilder : PagedUriBuilder
     {
 
         private const string PATH_PATT = "api/IMRcptItem/{0}/SkyLineUnloadTruck_ItemLookupPaged";

@@ -476,8 +476,8 @@ namespace Evtetro.WMS.Desktop.Services
 
         public BinLookupUrlBuilder(string webAddres, string companyCode, string warehouseCode, string itemCode, string salesOrderNo, int tranCode, string lotSerNo = "") : base(webAddres)
         {
-            Utilities.Assert.True(!string.IsNullOrWhiteSpace(companyCode));
-            Utilities.Assert.True(!string.IsNullOrEmpty(itemCode));
+            Assert.True(!string.IsNullOrWhiteSpace(companyCode));
+            Assert.True(!string.IsNullOrEmpty(itemCode));
 
             _companyCode = companyCode;
             _itemCode = itemCode;
@@ -521,7 +521,7 @@ namespace Evtetro.WMS.Desktop.Services
 
         public InvoicingBatchNumberUriBuilder(string webAddres, string companyCode) : base(webAddres)
         {
-            Utilities.Assert.True(!string.IsNullOrWhiteSpace(companyCode));
+            Assert.True(!string.IsNullOrWhiteSpace(companyCode));
 
             _companyCode = companyCode;
             _path = PATH;
@@ -543,7 +543,7 @@ namespace Evtetro.WMS.Desktop.Services
 
         public InvoicePickInvoiceLookupUrlBuilder(string webAddres, string companyCode, string warehouseCode) : base(webAddres)
         {
-            Utilities.Assert.True(!string.IsNullOrWhiteSpace(companyCode));
+            Assert.True(!string.IsNullOrWhiteSpace(companyCode));
 
             _companyCode = companyCode;
             _warehouseCode = warehouseCode;
@@ -558,7 +558,7 @@ namespace Evtetro.WMS.Desktop.Services
             return qs;
         }
     }
-    public class PagedSalesOrderLoadUrlBuilder : PagedUriBuilder
+    public partial class PagedSalesOrderLoadUrlBuilder : PagedUriBuilder
     {
         private const string PATH_PATT = "/api/SalesOrderCommon/SalesOrderLookup";
         private readonly string _companyCode;
@@ -569,7 +569,7 @@ namespace Evtetro.WMS.Desktop.Services
         public PagedSalesOrderLoadUrlBuilder(string webAddress, string companyCode, string filter, int currentPage, int pageSize, int tranCode, string warehouses)
             : base(webAddress)
         {
-            Utilities.Assert.True(!string.IsNullOrWhiteSpace(companyCode));
+            Assert.True(!string.IsNullOrWhiteSpace(companyCode));
 
             _companyCode = companyCode;
             PageSize = pageSize;
@@ -581,7 +581,7 @@ namespace Evtetro.WMS.Desktop.Services
         }
     }
 
-    public class ConfirmPickSalesOrderLookupUrlBuilder : UriBuilderBase
+    public partial class ConfirmPickSalesOrderLookupUrlBuilder : UriBuilderBase
     {
         private const string PATH = "api/WavePick/PreAllocSalesOrderLookup";
         private readonly string _companyCode;
@@ -593,7 +593,7 @@ namespace Evtetro.WMS.Desktop.Services
 
         public ConfirmPickSalesOrderLookupUrlBuilder(string webAddres, string companyCode, string warehouseCode, string filter, int currentPage = 0, int pageSize = -1) : base(webAddres)
         {
-            Utilities.Assert.True(!string.IsNullOrWhiteSpace(companyCode));
+            Assert.True(!string.IsNullOrWhiteSpace(companyCode));
 
             _companyCode = companyCode;
             _warehouseCode = warehouseCode;
@@ -607,7 +607,7 @@ namespace Evtetro.WMS.Desktop.Services
     }
 
 
-    public class PagedConfirmPickSalesOrderLookupUrlBuilder : PagedUriBuilder
+    public partial class PagedConfirmPickSalesOrderLookupUrlBuilder : PagedUriBuilder
     {
         private const string PATH_PATT = "api/WavePick/PreAllocSalesOrderLookup";
         private readonly string _companyCode;
@@ -620,7 +620,7 @@ namespace Evtetro.WMS.Desktop.Services
         public PagedConfirmPickSalesOrderLookupUrlBuilder(string webAddres, string companyCode, string warehouseCode, string filter, int currentPage, int pageSize
             , bool ignoreSOOnHold = false, bool disallowNewSO = false) : base(webAddres)
         {
-            Utilities.Assert.True(!string.IsNullOrWhiteSpace(companyCode));
+            Assert.True(!string.IsNullOrWhiteSpace(companyCode));
 
             _companyCode = companyCode;
             _warehouseCode = warehouseCode;
@@ -640,7 +640,7 @@ namespace Evtetro.WMS.Desktop.Services
 
     }
 
-    public class WavePickSalesOrderLookupUrlBuilder : UriBuilderBase
+    public partial class WavePickSalesOrderLookupUrlBuilder : UriBuilderBase
     {
         private const string PATH = "api/WavePick/WavePickSalesOrderLookupStandard";
         private readonly string _companyCode;
@@ -655,7 +655,7 @@ namespace Evtetro.WMS.Desktop.Services
         public WavePickSalesOrderLookupUrlBuilder(string webAddres, string companyCode, string warehouseCode, string filter, int currentPage = 0, int pageSize = -1
             , bool ignoreSOOnHold = false, bool disallowNewSO = false) : base(webAddres)
         {
-            Utilities.Assert.True(!string.IsNullOrWhiteSpace(companyCode));
+            Assert.True(!string.IsNullOrWhiteSpace(companyCode));
 
             _companyCode = companyCode;
             _warehouseCode = warehouseCode;

@@ -2,7 +2,7 @@ using Evtetro.WMS.Desktop.Utilities;
 
 namespace Evtetro.WMS.Desktop.Services
 {
-    public class PagedJobLookupUrlBuilder : PagedUriBuilder
+    public partial class PagedJobLookupUrlBuilder : PagedUriBuilder
     {
         const string PATH_PATT = "api/IMIssue/{0}/JobLookupPaged";
         readonly string _companyCode;

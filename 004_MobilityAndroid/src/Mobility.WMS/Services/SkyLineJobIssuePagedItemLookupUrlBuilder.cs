@@ -6,7 +6,7 @@ namespace Evtetro.WMS.Desktop.Services
     /// SkyLineJobIssuePagedItemLookupUrlBuilder
     /// </summary>
 
-    public class SkyLineJobIssuePagedItemLookupUrlBuilder : PagedUriBuilder
+    public partial class SkyLineJobIssuePagedItemLookupUrlBuilder : PagedUriBuilder
     {
         const string PATH_PATT = "api/IMIssue/{0}/SkyLineJobIssueItemLookupPaged";
         const string PATH_PATH2 = "api/IMIssue/{0}/SkyLine2JobIssueItemLookupPaged";

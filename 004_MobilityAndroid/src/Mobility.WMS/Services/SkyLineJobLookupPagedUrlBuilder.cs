@@ -6,7 +6,7 @@ namespace Evtetro.WMS.Desktop.Services
     /// SkyLineJobLookupPagedUrlBuilder
     /// </summary>
 
-    public class SkyLineJobLookupPagedUrlBuilder : PagedUriBuilder
+    public partial class SkyLineJobLookupPagedUrlBuilder : PagedUriBuilder
     {
         const string PATH_PATT = "api/IMIssue/{0}/SkyLineJobLookupPaged";
         const string PATH_PATH2 = "api/IMIssue/{0}/SkyLine2JobLookupPaged";

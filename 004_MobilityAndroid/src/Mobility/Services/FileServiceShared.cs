@@ -1,4 +1,3 @@
-using Evtetro.WMS.Sync.Models;
 using System;
 using System.IO;
 using System.Security.Cryptography;

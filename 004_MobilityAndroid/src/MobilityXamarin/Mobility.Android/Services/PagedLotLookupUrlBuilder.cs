@@ -3,7 +3,7 @@ using Evtetro.WMS.Desktop.Utilities;
 
 namespace Evtetro.WMS.Desktop.Services
 {
-    public class PagedLotLookupUrlBuilder : PagedUriBuilder
+    public partial class PagedLotLookupUrlBuilder : PagedUriBuilder
     {
         private readonly string _companyCode;
         private readonly string _filter;

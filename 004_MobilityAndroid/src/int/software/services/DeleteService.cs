@@ -228,7 +228,7 @@ namespace Evtetro.WMS.Desktop.Services
 
     #region Action_URLs
 
-    public class MidwayDeleteItemUrlBuilder : DeleteBase
+    public partial class MidwayDeleteItemUrlBuilder : DeleteBase
     {
         const string PATH_PATT = "api/Delete/{0}/DeleteItem";
         private readonly string _orderNo = "";
@@ -243,7 +243,7 @@ namespace Evtetro.WMS.Desktop.Services
         }
     }
 
-    public abstract class DeleteBase : UriBuilderBase
+    public abstract partial class DeleteBase : UriBuilderBase
     {
         protected readonly string _companyCode;
         protected readonly string _erpCode;
@@ -270,7 +270,7 @@ namespace Evtetro.WMS.Desktop.Services
         }
     }
 
-    public class DeleteComponentUrlBuilder : DeleteBase
+    public partial class DeleteComponentUrlBuilder : DeleteBase
     {
         const string PATH_PATT = "api/Delete/{0}/DeleteComponentItem";
         private readonly string _billNo;
@@ -303,7 +303,7 @@ namespace Evtetro.WMS.Desktop.Services
         }
     }
 
-    public class DeletePutAwayItemEachUrlBuilder : DeleteBase
+    public partial class DeletePutAwayItemEachUrlBuilder : DeleteBase
     {
         const string PATH_PATT = "api/Delete/{0}/DeletePutAwayItemEachRecord";
 
@@ -337,7 +337,7 @@ namespace Evtetro.WMS.Desktop.Services
         }
     }
 
-    public class DeletePutAwayItemInBinUrlBuilder : DeleteBase
+    public partial class DeletePutAwayItemInBinUrlBuilder : DeleteBase
     {
         const string PATH_PATT = "api/Delete/{0}/DeletePutAwayItemBinRecord";
 
@@ -372,7 +372,7 @@ namespace Evtetro.WMS.Desktop.Services
         }
     }
 
-    public class DeleteItemUrlBuilder : DeleteBase
+    public partial class DeleteItemUrlBuilder : DeleteBase
     {
         const string PATH_PATT = "api/Delete/{0}/DeleteItem";
 
@@ -385,7 +385,7 @@ namespace Evtetro.WMS.Desktop.Services
         }
     }
 
-    public class DeletePutAwayLotSerialUrlBuilder : DeleteBase
+    public partial class DeletePutAwayLotSerialUrlBuilder : DeleteBase
     {
         const string PATH_PATT = "api/Delete/{0}/DeletePutAwayLotSerial";
 
@@ -410,7 +410,7 @@ namespace Evtetro.WMS.Desktop.Services
         }
     }
 
-    public class DeleteLotSerialUrlBuilder : DeleteBase
+    public partial class DeleteLotSerialUrlBuilder : DeleteBase
     {
         const string PATH_PATT = "api/Delete/{0}/DeleteLotSerial";
 
@@ -423,7 +423,7 @@ namespace Evtetro.WMS.Desktop.Services
         }
     }
 
-    public class DeleteShippingPalletUrlBuilder : DeleteBase
+    public partial class DeleteShippingPalletUrlBuilder : DeleteBase
     {
         const string PATH_PATT = "api/Shipping/{0}/DeletePallet";
 

@@ -26,8 +26,8 @@ namespace Evtetro.WMS.Desktop.Services
         protected override NameValueCollection GetParameters()
         {
             NameValueCollection collection = new NameValueCollection();
-            collection.Add("companyCode", Utilities.ExtensionMethod.NullToEmptyString(_companyCode));
-            collection.Add("filter", Utilities.ExtensionMethod.NullToEmptyString(_filter));
+            collection.Add("companyCode", ExtensionMethod.NullToEmptyString(_companyCode));
+            collection.Add("filter", ExtensionMethod.NullToEmptyString(_filter));
             collection.Add("currentPage", CurrentPage.ToString(Culture));
             collection.Add("active", _active.ToString());
             collection.Add("pageSize", PageSize.ToString(Culture));

@@ -24,7 +24,7 @@ namespace Evtetro.WMS.Desktop.Services
         {
             NameValueCollection collection = new NameValueCollection();
             collection.Add("deviceID", _deviceId);
-            collection.Add("userID", Utilities.ExtensionMethod.NullToEmptyString(_userId));
+            collection.Add("userID", ExtensionMethod.NullToEmptyString(_userId));
             return collection;
         }
     }

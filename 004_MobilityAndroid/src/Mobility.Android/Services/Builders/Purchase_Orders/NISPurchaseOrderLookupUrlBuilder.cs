@@ -2,7 +2,7 @@ using System;
 
 namespace Evtetro.WMS.Desktop.Services
 {
-    public class NISPurchaseOrderLookupUrlBuilder : UriBuilderBase
+    public partial class NISPurchaseOrderLookupUrlBuilder : UriBuilderBase
     {
         private const String PATH = "api/POOrder/NISPurchaseOrderLookup";
         private readonly String _companyCode;

@@ -2,7 +2,7 @@ using System;
 
 namespace Evtetro.WMS.Desktop.Services
 {
-    public class PanorPurchaseOrderLookupUrlBuilder : UriBuilderBase
+    public partial class PanorPurchaseOrderLookupUrlBuilder : UriBuilderBase
     {
         private const String PATH = "api/POOrder/PanorPurchaseOrderLookup";
         private readonly String _companyCode;

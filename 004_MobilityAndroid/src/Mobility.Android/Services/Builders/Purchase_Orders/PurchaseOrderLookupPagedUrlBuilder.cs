@@ -2,7 +2,7 @@ using System;
 
 namespace Evtetro.WMS.Desktop.Services
 {
-    public class PurchaseOrderLookupPagedUrlBuilder : UriBuilderBase
+    public partial class PurchaseOrderLookupPagedUrlBuilder : UriBuilderBase
     {
         private const String PATH = "api/POOrder/PurchaseOrderLookupPaged";
         private readonly String _companyCode;

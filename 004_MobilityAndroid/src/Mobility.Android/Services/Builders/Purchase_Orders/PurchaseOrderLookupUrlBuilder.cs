@@ -2,7 +2,7 @@ using System;
 
 namespace Evtetro.WMS.Desktop.Services
 {
-    public class PurchaseOrderLookupUrlBuilder : UriBuilderBase
+    public partial class PurchaseOrderLookupUrlBuilder : UriBuilderBase
     {
         private const String PATH = "api/POOrder/PurchaseOrderLookup";
         private readonly String _companyCode;

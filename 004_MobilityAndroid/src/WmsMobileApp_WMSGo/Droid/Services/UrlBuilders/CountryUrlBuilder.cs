@@ -2,7 +2,7 @@ using System.Collections.Specialized;
 
 namespace Evtetro.WMS.Desktop.Services.Utilities.UrlBuilders
 {
-    public class CountryUrlBuilder : UrlBuilders.UriBuilderBase
+    public class CountryUrlBuilder : Services.UriBuilderBase
     {
         private const string PATH_PATT = "api/Utilities/GetCountries";
 

@@ -3,7 +3,6 @@ using System;
 
 namespace Com.Cognex.Dataman.Sdk
 {
-	[global::Android.Runtime.RegisterAttribute("com/cognex/dataman/sdk/DataManSystem", DoNotGenerateAcw=true)]
 	public partial class DataManSystem : global::Java.Lang.Object
 	{
 		[global::Android.Runtime.RegisterAttribute("sendCommand", "(Ljava/lang/String;Lcom/cognex/dataman/sdk/DataManSystem$OnResponseReceivedListener;)V", "GetSendCommand_Ljava_lang_String_Lcom_cognex_dataman_sdk_DataManSystem_OnResponseReceivedListener_Handler")]

@@ -2,7 +2,7 @@ using Evtetro.WMS.Desktop.Utilities;
 
 namespace Evtetro.WMS.Desktop.Services
 {
-    public class PagedPalletLookupUrlBuilder : PagedUriBuilder
+    public partial class PagedPalletLookupUrlBuilder : PagedUriBuilder
     {
         private const string PATH_PATT = "api/ItemInquiry/{0}/PalletLookupPaged";
         private readonly string _companyCode;

@@ -2,7 +2,7 @@ using Evtetro.WMS.Desktop.Utilities;
 
 namespace Evtetro.WMS.Desktop.Services
 {
-    public class PalletInquiryLinesUrlBuilder : PagedUriBuilder
+    public partial class PalletInquiryLinesUrlBuilder : PagedUriBuilder
     {
         private const string PATH_PATT = "api/Item/{0}/GetItemInquiryLines";
         private readonly string _warehouseCode;

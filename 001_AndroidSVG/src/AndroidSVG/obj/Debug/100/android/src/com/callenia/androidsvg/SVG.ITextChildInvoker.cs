@@ -48,6 +48,13 @@ namespace Com.Callenia.Androidsvg {
 						id_getTextRoot = JNIEnv.GetMethodID (class_ref, "getTextRoot", "()Lcom/callenia/androidsvg/SVG$TextRoot;");
 					return global::Java.Lang.Object.GetObject<global::Com.Callenia.Androidsvg.SVG.ITextRoot> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_getTextRoot), JniHandleOwnership.TransferLocalRef);
 				}
+				set {
+					if (id_setTextRoot_Lcom_callenia_androidsvg_SVG_TextRoot_ == IntPtr.Zero)
+						id_setTextRoot_Lcom_callenia_androidsvg_SVG_TextRoot_ = JNIEnv.GetMethodID (class_ref, "setTextRoot", "(Lcom/callenia/androidsvg/SVG$TextRoot;)V");
+					IntPtr native_value = JNIEnv.ToLocalJniHandle (value);
+					JNIEnv.CallVoidMethod (Handle, id_setTextRoot_Lcom_callenia_androidsvg_SVG_TextRoot_, new JValue (native_value));
+					JNIEnv.DeleteLocalRef (native_value);
+				}
 			}
 
 			static Delegate GetGetTextRootHandler ()

@@ -1,0 +1,18 @@
+using System.Collections.Specialized;
+
+namespace Evtetro.WMS.Desktop.Services
+{
+    public partial class PurchaseOrderLookupPagedUrlBuilder
+    {
+        protected override NameValueCollection GetParameters()
+        {
+            NameValueCollection collection = new NameValueCollection();
+            collection.Add("companyCode", _companyCode);
+            collection.Add("enterpriseMode", _enterpriseMode.ToString(Culture));
+            collection.Add("filter", _filter);
+            collection.Add("currentPage", _currentPage.ToString(Culture));
+            collection.Add("pageSize", _pageSize.ToString(Culture));
+            return collection;
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using System.Collections.Specialized;
+
+namespace Evtetro.WMS.Desktop.Services
+{
+    public partial class PurchaseOrderLookupUrlBuilder
+    {
+        protected override NameValueCollection GetParameters()
+        {
+            NameValueCollection collection = new NameValueCollection();
+            collection.Add("companyCode", _companyCode);
+            collection.Add("filter", _filter);
+            collection.Add("currentPage", _currentPage.ToString(Culture));
+            collection.Add("pageSize", _pageSize.ToString(Culture));
+            return collection;
+        }
+    }
+}

@@ -1,0 +1,67 @@
+using System.Collections.Specialized;
+
+namespace Evtetro.WMS.Desktop.Services
+{
+    public partial class PagedSalesOrderLoadUrlBuilder
+    {
+        protected override NameValueCollection GetParameters()
+        {
+            NameValueCollection collection = new NameValueCollection();
+            collection.Add("companyCode", _companyCode);
+            collection.Add("filter", _filter);
+            collection.Add("warehouses", _warehouses);
+            collection.Add("tranCode", _tranCode.ToString(Culture));
+            collection.Add("currentPage", CurrentPage.ToString(Culture));
+            collection.Add("pageSize", PageSize.ToString(Culture));
+            return collection;
+        }
+    }
+
+    public partial class ConfirmPickSalesOrderLookupUrlBuilder
+    {
+        protected override NameValueCollection GetParameters()
+        {
+            NameValueCollection collection = new NameValueCollection();
+            collection.Add("companyCode", _companyCode);
+            collection.Add("warehouseCode", _warehouseCode);
+            collection.Add("filter", _filter);
+            collection.Add("currentPage", _currentPage.ToString(Culture));
+            collection.Add("pageSize", _pageSize.ToString(Culture));
+            return collection;
+        }
+    }
+
+    public partial class PagedConfirmPickSalesOrderLookupUrlBuilder
+    {
+        protected override NameValueCollection GetParameters()
+        {
+            NameValueCollection collection = new NameValueCollection();
+            collection.Add("companyCode", _companyCode);
+            collection.Add("warehouseCode", _warehouseCode);
+            collection.Add("filter", _filter);
+            collection.Add("currentPage", CurrentPage.ToString(Culture));
+            collection.Add("pageSize", PageSize.ToString(Culture));
+            collection.Add("enterpriseMode", _enterpriseMode.ToString(Culture));
+            collection.Add("ignoreSOOnHold", _ignoreSOOnHold.ToString());
+            collection.Add("disallowNewSO", _disallowNewSO.ToString());
+            return collection;
+        }
+    }
+
+    public partial class WavePickSalesOrderLookupUrlBuilder
+    {
+        protected override NameValueCollection GetParameters()
+        {
+            NameValueCollection collection = new NameValueCollection();
+            collection.Add("companyCode", _companyCode);
+            collection.Add("warehouseCode", _warehouseCode);
+            collection.Add("filter", _filter);
+            collection.Add("currentPage", _currentPage.ToString(Culture));
+            collection.Add("pageSize", _pageSize.ToString(Culture));
+            collection.Add("enterpriseMode", _enterpriseMode.ToString(Culture));
+            collection.Add("ignoreSOOnHold", _ignoreSOOnHold.ToString());
+            collection.Add("disallowNewSO", _disallowNewSO.ToString());
+            return collection;
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using System.Collections.Specialized;
+
+namespace Evtetro.WMS.Desktop.Services
+{
+    public partial class PagedJobLookupUrlBuilder
+    {
+        protected override NameValueCollection GetParameters()
+        {
+            NameValueCollection collection = new NameValueCollection();
+            collection.Add("filter", _filter);
+            collection.Add("currentPage", CurrentPage.ToString(Culture));
+            collection.Add("pageSize", _pageSize.ToString(Culture));
+            return collection;
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using System.Collections.Specialized;
+
+namespace Evtetro.WMS.Desktop.Services
+{
+    public partial class SkyLineJobLookupPagedUrlBuilder
+    {
+        protected override NameValueCollection GetParameters()
+        {
+            NameValueCollection collection = new NameValueCollection();
+            collection.Add("truck", _truck);
+            collection.Add("lookupType", _lookupType);
+            collection.Add("filter", _filter);
+            collection.Add("currentPage", CurrentPage.ToString(Culture));
+            collection.Add("pageSize", _pageSize.ToString(Culture));
+            return collection;
+        }
+    }
+}

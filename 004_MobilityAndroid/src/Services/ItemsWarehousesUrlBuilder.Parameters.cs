@@ -1,0 +1,16 @@
+using System.Collections.Specialized;
+
+namespace Evtetro.WMS.Desktop.Services
+{
+    public partial class ItemsWarehousesUrlBuilder
+    {
+        protected override NameValueCollection GetParameters()
+        {
+            NameValueCollection collection = new NameValueCollection();
+            collection.Add("syncDate", _syncDate.ToString(Culture));
+            collection.Add("currentPage", CurrentPage.ToString(Culture));
+            collection.Add("pageSize", PageSize.ToString(Culture));
+            return collection;
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using System.Collections.Specialized;
+
+namespace Evtetro.WMS.Desktop.Services
+{
+    public partial class WarehouseFreezeItemsUrlBuilder
+    {
+        protected override NameValueCollection GetParameters()
+        {
+            NameValueCollection collection = new NameValueCollection();
+            collection.Add("warehouseCode", _warehouseCode);
+            collection.Add("useMultiBin", _useMultiBin.ToString());
+            return collection;
+        }
+    }
+}

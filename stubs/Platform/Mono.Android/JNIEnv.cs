@@ -1,0 +1,154 @@
+// Stand-in for Mono.Android's JNI runtime (Android.Runtime.JNIEnv). No Java VM runs here:
+// handles and ids are counters, strings and arrays passed in are kept under their handle,
+// and calls into Java return default values.
+using System;
+using System.Collections.Concurrent;
+using System.Threading;
+
+namespace Android.Runtime
+{
+	public static class JNIEnv
+	{
+		static long next;
+		static readonly ConcurrentDictionary<IntPtr, object> values = new ConcurrentDictionary<IntPtr, object> ();
+
+		internal static IntPtr NewHandle () => new IntPtr (Interlocked.Increment (ref next));
+
+		internal static IntPtr Keep (object value)
+		{
+			if (value == null)
+				return IntPtr.Zero;
+			var handle = NewHandle ();
+			values [handle] = value;
+			return handle;
+		}
+
+		internal static void Register (IntPtr handle, object value) => values [handle] = value;
+
+		internal static object Lookup (IntPtr handle) => handle != IntPtr.Zero && values.TryGetValue (handle, out var value) ? value : null;
+
+		internal static void Forget (IntPtr handle) => values.TryRemove (handle, out _);
+
+		public static IntPtr FindClass (string classname) => Keep (classname);
+
+		public static IntPtr FindClass (string classname, ref IntPtr cachedJniClassHandle)
+		{
+			if (cachedJniClassHandle == IntPtr.Zero)
+				cachedJniClassHandle = FindClass (classname);
+			return cachedJniClassHandle;
+		}
+
+		public static IntPtr GetMethodID (IntPtr kls, string name, string signature) => NewHandle ();
+		public static IntPtr GetStaticMethodID (IntPtr kls, string name, string signature) => NewHandle ();
+		public static IntPtr GetFieldID (IntPtr kls, string name, string signature) => NewHandle ();
+		public static IntPtr GetStaticFieldID (IntPtr kls, string name, string signature) => NewHandle ();
+
+		public static IntPtr GetObjectClass (IntPtr jobject) => NewHandle ();
+		public static bool IsInstanceOf (IntPtr obj, IntPtr clazz) => obj != IntPtr.Zero;
+		public static string GetClassNameFromInstance (IntPtr jobject) => Lookup (jobject)?.GetType ().FullName ?? "java/lang/Object";
+		public static string GetJniName (Type type) => type?.FullName?.Replace ('.', '/');
+
+		public static IntPtr NewGlobalRef (IntPtr jobject) => jobject;
+		public static void DeleteGlobalRef (IntPtr jobject) { }
+		public static void DeleteLocalRef (IntPtr jobject) { }
+
+		public static IntPtr ToLocalJniHandle (IJavaObject value) => value == null ? IntPtr.Zero : value.Handle;
+
+		public static IntPtr NewString (string text) => Keep (text);
+		public static string GetString (IntPtr value, JniHandleOwnership transfer) => Lookup (value) as string;
+
+		public static IntPtr NewArray<T> (T [] array) => Keep (array);
+		public static IntPtr NewArray (Array array) => Keep (array);
+		public static T [] GetArray<T> (IntPtr array_ptr) => Lookup (array_ptr) as T [];
+		public static T [] GetArray<T> (IntPtr array_ptr, JniHandleOwnership transfer) => GetArray<T> (array_ptr);
+		public static Array GetArray (IntPtr array_ptr, JniHandleOwnership transfer, Type element_type) =>
+			Lookup (array_ptr) as Array ?? Array.CreateInstance (element_type, 0);
+
+		public static void CopyArray (IntPtr src, Array dest)
+		{
+			if (Lookup (src) is Array source && dest != null)
+				Array.Copy (source, dest, Math.Min (source.Length, dest.Length));
+		}
+
+		public static void CopyArray (Array src, IntPtr dest)
+		{
+			if (Lookup (dest) is Array target && src != null)
+				Array.Copy (src, target, Math.Min (src.Length, target.Length));
+		}
+
+		public static IntPtr StartCreateInstance (Type type, string jniCtorSignature, params JValue [] constructorParameters) => NewHandle ();
+		public static unsafe IntPtr StartCreateInstance (Type type, string jniCtorSignature, JValue* constructorParameters) => NewHandle ();
+		public static IntPtr StartCreateInstance (string jniClassName, string jniCtorSignature, params JValue [] constructorParameters) => NewHandle ();
+		public static unsafe IntPtr StartCreateInstance (string jniClassName, string jniCtorSignature, JValue* constructorParameters) => NewHandle ();
+		public static IntPtr StartCreateInstance (IntPtr jclass, IntPtr constructorId, params JValue [] constructorParameters) => NewHandle ();
+		public static unsafe IntPtr StartCreateInstance (IntPtr jclass, IntPtr constructorId, JValue* constructorParameters) => NewHandle ();
+		public static void FinishCreateInstance (IntPtr instance, string jniCtorSignature, params JValue [] constructorParameters) { }
+		public static unsafe void FinishCreateInstance (IntPtr instance, string jniCtorSignature, JValue* constructorParameters) { }
+		public static void FinishCreateInstance (IntPtr instance, IntPtr jclass, IntPtr constructorId, params JValue [] constructorParameters) { }
+		public static unsafe void FinishCreateInstance (IntPtr instance, IntPtr jclass, IntPtr constructorId, JValue* constructorParameters) { }
+
+		public static IntPtr CallObjectMethod (IntPtr jobject, IntPtr jmethod, params JValue [] parms) => IntPtr.Zero;
+		public static unsafe IntPtr CallObjectMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) => IntPtr.Zero;
+		public static void CallVoidMethod (IntPtr jobject, IntPtr jmethod, params JValue [] parms) { }
+		public static unsafe void CallVoidMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) { }
+		public static bool CallBooleanMethod (IntPtr jobject, IntPtr jmethod, params JValue [] parms) => false;
+		public static unsafe bool CallBooleanMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) => false;
+		public static int CallIntMethod (IntPtr jobject, IntPtr jmethod, params JValue [] parms) => 0;
+		public static unsafe int CallIntMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) => 0;
+		public static long CallLongMethod (IntPtr jobject, IntPtr jmethod, params JValue [] parms) => 0;
+		public static unsafe long CallLongMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) => 0;
+		public static float CallFloatMethod (IntPtr jobject, IntPtr jmethod, params JValue [] parms) => 0;
+		public static unsafe float CallFloatMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) => 0;
+
+		public static IntPtr CallNonvirtualObjectMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, params JValue [] parms) => IntPtr.Zero;
+		public static unsafe IntPtr CallNonvirtualObjectMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, JValue* parms) => IntPtr.Zero;
+		public static void CallNonvirtualVoidMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, params JValue [] parms) { }
+		public static unsafe void CallNonvirtualVoidMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, JValue* parms) { }
+		public static bool CallNonvirtualBooleanMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, params JValue [] parms) => false;
+		public static unsafe bool CallNonvirtualBooleanMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, JValue* parms) => false;
+		public static int CallNonvirtualIntMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, params JValue [] parms) => 0;
+		public static unsafe int CallNonvirtualIntMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, JValue* parms) => 0;
+		public static long CallNonvirtualLongMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, params JValue [] parms) => 0;
+		public static unsafe long CallNonvirtualLongMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, JValue* parms) => 0;
+		public static float CallNonvirtualFloatMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, params JValue [] parms) => 0;
+		public static unsafe float CallNonvirtualFloatMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, JValue* parms) => 0;
+
+		public static IntPtr CallStaticObjectMethod (IntPtr jclass, IntPtr jmethod, params JValue [] parms) => IntPtr.Zero;
+		public static unsafe IntPtr CallStaticObjectMethod (IntPtr jclass, IntPtr jmethod, JValue* parms) => IntPtr.Zero;
+		public static void CallStaticVoidMethod (IntPtr jclass, IntPtr jmethod, params JValue [] parms) { }
+		public static unsafe void CallStaticVoidMethod (IntPtr jclass, IntPtr jmethod, JValue* parms) { }
+		public static int CallStaticIntMethod (IntPtr jclass, IntPtr jmethod, params JValue [] parms) => 0;
+		public static unsafe int CallStaticIntMethod (IntPtr jclass, IntPtr jmethod, JValue* parms) => 0;
+		public static bool CallStaticBooleanMethod (IntPtr jclass, IntPtr jmethod, params JValue [] parms) => false;
+		public static unsafe bool CallStaticBooleanMethod (IntPtr jclass, IntPtr jmethod, JValue* parms) => false;
+
+		public static IntPtr GetObjectField (IntPtr jobject, IntPtr jfieldID) => IntPtr.Zero;
+		public static bool GetBooleanField (IntPtr jobject, IntPtr jfieldID) => false;
+		public static int GetIntField (IntPtr jobject, IntPtr jfieldID) => 0;
+		public static long GetLongField (IntPtr jobject, IntPtr jfieldID) => 0;
+		public static float GetFloatField (IntPtr jobject, IntPtr jfieldID) => 0;
+		public static double GetDoubleField (IntPtr jobject, IntPtr jfieldID) => 0;
+		public static IntPtr GetStaticObjectField (IntPtr jclass, IntPtr jfieldID) => IntPtr.Zero;
+		public static bool GetStaticBooleanField (IntPtr jclass, IntPtr jfieldID) => false;
+		public static int GetStaticIntField (IntPtr jclass, IntPtr jfieldID) => 0;
+		public static long GetStaticLongField (IntPtr jclass, IntPtr jfieldID) => 0;
+		public static float GetStaticFloatField (IntPtr jclass, IntPtr jfieldID) => 0;
+
+		public static void SetField (IntPtr jobject, IntPtr jfieldID, IntPtr val) { }
+		public static void SetField (IntPtr jobject, IntPtr jfieldID, bool val) { }
+		public static void SetField (IntPtr jobject, IntPtr jfieldID, byte val) { }
+		public static void SetField (IntPtr jobject, IntPtr jfieldID, sbyte val) { }
+		public static void SetField (IntPtr jobject, IntPtr jfieldID, char val) { }
+		public static void SetField (IntPtr jobject, IntPtr jfieldID, short val) { }
+		public static void SetField (IntPtr jobject, IntPtr jfieldID, int val) { }
+		public static void SetField (IntPtr jobject, IntPtr jfieldID, long val) { }
+		public static void SetField (IntPtr jobject, IntPtr jfieldID, float val) { }
+		public static void SetField (IntPtr jobject, IntPtr jfieldID, double val) { }
+		public static void SetStaticField (IntPtr jclass, IntPtr jfieldID, IntPtr val) { }
+		public static void SetStaticField (IntPtr jclass, IntPtr jfieldID, bool val) { }
+		public static void SetStaticField (IntPtr jclass, IntPtr jfieldID, int val) { }
+		public static void SetStaticField (IntPtr jclass, IntPtr jfieldID, long val) { }
+		public static void SetStaticField (IntPtr jclass, IntPtr jfieldID, float val) { }
+		public static void SetStaticField (IntPtr jclass, IntPtr jfieldID, double val) { }
+	}
+}
