@@ -26,7 +26,7 @@ namespace Evtetro.WMS.Desktop
                     if (DataSourceSecondary != null && DataSourcePrimary != null) {
                         var p = DataSourcePrimary.FirstOrDefault(i => i.PalletID == ((dynamic)ev.Item).ID);
                         if (p != null) {
-                            var items = from i in p.Items orderby i.QuantityAllocated descending, i.ItemCode select new cj<string,string,string,string,string>(i.ItemCode, ComposeRawDetails(i), i.PalletId, i.PalletId, i.IsOnSalesOrder ? (i.QuantityAllocated > 0 ? "Green" : null) : "Red");
+                            var items = from i in p.Items orderby i.QuantityAllocated descending, i.ItemCode select new { ItemCode = i.ItemCode, Details = ComposeRawDetails(i), ID = i.PalletId, HIDEME_PalletId = i.PalletId, FONT_COLOR = i.IsOnSalesOrder ? (i.QuantityAllocated > 0 ? "Green" : null) : "Red" };
                             var s = await DesktopClient.Form.ShowLookupIntAsync(CaptionText,"",items,null,null, null);
                             var ph = new PalletLookupFormMicro();
                             ph.PalletID = ((dynamic)ev.Item).ID;

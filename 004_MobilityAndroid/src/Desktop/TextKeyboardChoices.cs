@@ -89,7 +89,7 @@ namespace Evtetro.WMS.Desktop
 
         public System.Collections.Generic.List<TextKeyboardChoice> TextKeyboardChoices { get { return _textChoices; } }
 
-        public void Update(string application, string prompt, bool shown)
+        public void Update(string application, string prompt, bool shown = false)
         {
             TextKeyboardChoice t = Find(application, prompt);
             if (t == null)
@@ -118,7 +118,7 @@ namespace Evtetro.WMS.Desktop
                 _textChoices.Remove(t);
         }
 
-        public bool IsShown(string application, string prompt, bool shown)
+        public bool IsShown(string application, string prompt, bool shown = false)
         {
             TextKeyboardChoice t = Find(application, prompt);
             return t != null && t.Shown;

@@ -13,7 +13,7 @@ using Evtetro.WMS.Desktop.DataAccess.Settings;
 using Xamarin.Forms;
 using XLabs;
 using XLabs.Forms.Controls;
-using static ExtensionMethod;
+using static Evtetro.WMS.Desktop.ExtensionMethod;
 using Acr.UserDialogs;
 using Honeywell.AIDC.CrossPlatform;
 

@@ -236,8 +236,8 @@ namespace Evtetro.WMS.Desktop
 									var batchOrders = (from s in this.DataSourceSecondary
 													   where s.BatchNo == item.BatchNo
 													   orderby s.SalesOrderNo
-													   select new ch<string, string, string, string>(s.BatchNo, string.Format("{0}\n  SalesOrder: {1}", s.ItemDescription, s.SalesOrderNo), s.ID, "1")).ToList();
-									var result = await DesktopClient.ShowLookupAsync<ch<string, string, string, string>>(this.CaptionText, "Batch Orders", batchOrders).ConfigureAwait(true);
+													   select new { BatchNo = s.BatchNo, Details = string.Format("{0}\n  SalesOrder: {1}", s.ItemDescription, s.SalesOrderNo), ID = s.ID, LineCount = "1" }).ToList();
+									var result = await DesktopClient.ShowLookupAsync(this.CaptionText, "Batch Orders", batchOrders).ConfigureAwait(true);
 									Item_Selected(this, new SelectedItemChangedEventArgs(result));
 								});
 							}
@@ -282,8 +282,8 @@ namespace Evtetro.WMS.Desktop
 													 s.BinLocation.NullToEmptyString() == item.BinLocation.NullToEmptyString() &&
 													 (s.LotSerialNo.NullToEmptyString() == item.LotSerialNo.NullToEmptyString()
 													 || String.IsNullOrEmpty(item.LotSerialNo.NullToEmptyString()))
-												 select new ae<string, string, string, string>(s.ItemCode, string.Format("{0}\n  Bin From: {1}{2}{3}{4}\n  Qty: {5}", s.ItemDescription, s.BinLocation, s.AlternateBinLocation.IsNullOrEmpty() ? "" : string.Format("\n  Bin To: {0}", s.AlternateBinLocation), string.IsNullOrEmpty(s.LotSerialNo) ? "" : "\n  Lot/Ser: " + s.LotSerialNo, s.PackageNo.IsNullOrEmpty() ? "" : string.Format("\n  Box No: {0}", s.PackageNo), s.TransactionQuantity), s.ID, "1"));
-								var result = await DesktopClient.Form.ShowLookupIntAsync<ae<string, string, string, string>>(this.CaptionText, "", btsOrders);
+												 select new { ItemCode = s.ItemCode, Details = string.Format("{0}\n  Bin From: {1}{2}{3}{4}\n  Qty: {5}", s.ItemDescription, s.BinLocation, s.AlternateBinLocation.IsNullOrEmpty() ? "" : string.Format("\n  Bin To: {0}", s.AlternateBinLocation), string.IsNullOrEmpty(s.LotSerialNo) ? "" : "\n  Lot/Ser: " + s.LotSerialNo, s.PackageNo.IsNullOrEmpty() ? "" : string.Format("\n  Box No: {0}", s.PackageNo), s.TransactionQuantity), ID = s.ID, LineCount = "1" });
+								var result = await DesktopClient.Form.ShowLookupIntAsync(this.CaptionText, "", btsOrders);
 								Item_Selected(this, new SelectedItemChangedEventArgs(result));
 							}
 						}, index > -1 ? NavigationLookupCell.NavigationMode.DependsOn : NavigationLookupCell.NavigationMode.Never); });

@@ -547,34 +547,34 @@ namespace Evtetro.WMS.Desktop
             DeviceSettings.PrinterConfig.PrintMethod = PrintConfig.LabelPrintMethod.Prompt;
             if (!DeviceSettings.PrinterConfig.AllowPOPrint && DeviceSettings.PrinterConfig.AllowPLTPrint)
             {
-                if (await this.DesktopClient.ShowMessageBoxAsync("Label Printing", "Would you like to enable Pallet Labels to be printed?\n\nNote: Quantity of labels will need to be provided after each entry.", true, false, false) == DialogResult.Yes)
+                if (await DesktopClient.ShowMessageBoxAsync("Label Printing", "Would you like to enable Pallet Labels to be printed?\n\nNote: Quantity of labels will need to be provided after each entry.", true, false, false) == DialogResult.Yes)
                 {
                     this.PrintLabelMethod = PrintLabelType.Pallet;
-                    this.DesktopClient.SetPrintIcon(true);
+                    DesktopClient.SetPrintIcon(true);
                 }
                 else
                 {
                     DeviceSettings.PrinterConfig.PrintMethod = PrintConfig.LabelPrintMethod.NotDefined;
-                    this.DesktopClient.SetPrintIcon(false);
+                    DesktopClient.SetPrintIcon(false);
                 }
             }
             else if (DeviceSettings.PrinterConfig.AllowPOPrint && !DeviceSettings.PrinterConfig.AllowPLTPrint)
             {
-                if (await this.DesktopClient.ShowMessageBoxAsync("Label Printing", "Would you like to enable Item Labels to be printed?\n\nNote: Quantity of labels will need to be provided after each entry.", true, false, false) == DialogResult.Yes)
+                if (await DesktopClient.ShowMessageBoxAsync("Label Printing", "Would you like to enable Item Labels to be printed?\n\nNote: Quantity of labels will need to be provided after each entry.", true, false, false) == DialogResult.Yes)
                 {
                     this.PrintLabelMethod = PrintLabelType.Item;
-                    this.DesktopClient.SetPrintIcon(true);
+                    DesktopClient.SetPrintIcon(true);
                 }
                 else
                 {
                     DeviceSettings.PrinterConfig.PrintMethod = PrintConfig.LabelPrintMethod.NotDefined;
-                    this.DesktopClient.SetPrintIcon(false);
+                    DesktopClient.SetPrintIcon(false);
                 }
             }
             else
             {
-                this.DesktopClient.SetPrintIcon(true);
-                switch (await this.DesktopClient.ShowMessageBoxOptionsAsync("What type of Label would you like to have printed?\n\nNote: Quantity of labels will need to be provided after each entry.", "Pallet", "Items", "Both", "Cancel"))
+                DesktopClient.SetPrintIcon(true);
+                switch (await DesktopClient.ShowMessageBoxOptionsAsync("What type of Label would you like to have printed?\n\nNote: Quantity of labels will need to be provided after each entry.", "Pallet", "Items", "Both", "Cancel"))
                 {
                     case DialogResult.Yes:
                         this.PrintLabelMethod = PrintLabelType.Pallet;
@@ -588,12 +588,12 @@ namespace Evtetro.WMS.Desktop
                         break;
                     case DialogResult.Cancel:
                         DeviceSettings.PrinterConfig.PrintMethod = PrintConfig.LabelPrintMethod.NotDefined;
-                        this.DesktopClient.SetPrintIcon(false);
+                        DesktopClient.SetPrintIcon(false);
                         break;
                 }
             }
             await SavePrintMethodAsync(false);
-            this.DesktopClient.ActivateInputFor(this.DesktopClient.CurrentApplication.CurrentField);
+            DesktopClient.ActivateInputFor(DesktopClient.CurrentApplication.CurrentField);
         }
         protected void OpenReview()
         {

@@ -21,7 +21,7 @@ namespace Evtetro.WMS.Desktop
     /// <summary>
     /// Implements Shipping Application's UI
     /// </summary>
-    public class ShippingApplication : EvtetroApplication
+    public partial class ShippingApplication : EvtetroApplication
     {
         protected SortableBindingList<SalesOrderLookup> _orders = new SortableBindingList<SalesOrderLookup>();
         protected SalesOrderService _service;
@@ -41,13 +41,13 @@ namespace Evtetro.WMS.Desktop
         protected virtual bool AllowSalesOrderPackingBinFirst => !this.UsePallet && this.CurrentPallet == null && !DeviceSettings.HasFlagZone && !DeviceSettings.HasJobOps && DeviceSettings.CurrentProfile.AllowSalesOrderPackingBinFirst && DeviceSettings.CurrentWarehouse.IsMultiBin;
 
         public ShippingApplication()
-          : base("Shipping", "Shipping", EvtetroApplication.ApplicationMode.OneByOne)
+          : base("Shipping", "Shipping", ApplicationMode.OneByOne)
         {
             this._service = new SalesOrderService();
             this.Actions = new List<FieldAction>();
         }
 
-        public ShippingApplication(string title, string key, EvtetroApplication.ApplicationMode mode)
+        public ShippingApplication(string title, string key, ApplicationMode mode)
           : base(title, key, mode)
         {
             this._service = new SalesOrderService();
@@ -71,7 +71,7 @@ namespace Evtetro.WMS.Desktop
             this.Shippers.Clear();
             this._orders.Clear();
             await Task.Delay(100);
-            this.DesktopClient.ActivateInputFor(this.CurrentField);
+            DesktopClient.ActivateInputFor(this.CurrentField);
 
         }
 
@@ -89,17 +89,17 @@ namespace Evtetro.WMS.Desktop
                 if (!ExtensionMethod.IsNullOrEmpty(this.TrackingNo))
                     await this.SetTrackingNumberForBoxAsync(this._PrevPackageNo);
             }
-            this.DesktopClient.ActivateInputFor(this.CurrentField);
+            DesktopClient.ActivateInputFor(this.CurrentField);
         }
         protected string _PrevPackageNo = string.Empty;
 
         public override async Task<bool> CheckNextBox(bool initialCheck = true)
         {
             bool newBox = true;
-            ResponseSet result = await this.DesktopClient.GetJsonAsync<ResponseSet>(string.Format("Shipping/GetNextBox?masUserID={0}&salesOrderNo={1}&companyCode={2}", (object)ExtensionMethod.ToUrlFriendly(DeviceSettings.CurrentUser.ERPCode), (object)ExtensionMethod.ToUrlFriendly(this.SONumber), (object)ExtensionMethod.ToUrlFriendly(ExtensionMethod.NullToEmptyString(DeviceSettings.CurrentCompany.ERPCode))), "", false, 60, CompressionRequestMode.Gzip);
+            ResponseSet result = await DesktopClient.GetJsonAsync<ResponseSet>(string.Format("Shipping/GetNextBox?masUserID={0}&salesOrderNo={1}&companyCode={2}", (object)ExtensionMethod.ToUrlFriendly(DeviceSettings.CurrentUser.ERPCode), (object)ExtensionMethod.ToUrlFriendly(this.SONumber), (object)ExtensionMethod.ToUrlFriendly(ExtensionMethod.NullToEmptyString(DeviceSettings.CurrentCompany.ERPCode))), "", false, 60, CompressionRequestMode.Gzip);
             if (!string.IsNullOrEmpty(result.ErrorDescription))
             {
-                await this.DesktopClient.ShowMessageBoxAsync("Server Error", "The server was not able to check for the next box number.", false, false, false);
+                await DesktopClient.ShowMessageBoxAsync("Server Error", "The server was not able to check for the next box number.", false, false, false);
                 return false;
             }
             if (!ExtensionMethod.IsNullOrEmpty(result.StringValue))
@@ -153,7 +153,7 @@ namespace Evtetro.WMS.Desktop
             if (!this.ScanEach)
             {
                 this.CurrentField.Visible = false;
-                this.DesktopClient.activeTextBox.Text = string.Empty;
+                DesktopClient.activeTextBox.Text = string.Empty;
                 if (this.CurrentLotCode.Length > 0)
                 {
                     this.CurrentLotCode = string.Empty;
@@ -164,7 +164,7 @@ namespace Evtetro.WMS.Desktop
                     {
                         this.CurrentField = this.GetField("Lot");
                         this.CurrentField.Value = string.Empty;
-                        this.DesktopClient.ActivateInputFor(this.CurrentField.Name);
+                        DesktopClient.ActivateInputFor(this.CurrentField.Name);
                         await this.CheckNextBox();
                         return;
                     }
@@ -180,9 +180,9 @@ namespace Evtetro.WMS.Desktop
                                 || !this.CurrentPallet.PalletItems.Any<PalletItemLookup>(p => p.QuantityOnHand > 0M))
                             {
                                 this.CurrentField = this.GetField("Pallet");
-                                this.CurrentField.Value = this.DesktopClient.activeTextBox.Text = string.Empty;
+                                this.CurrentField.Value = DesktopClient.activeTextBox.Text = string.Empty;
                                 this.AdjustVisibleFields(this.CurrentField);
-                                this.DesktopClient.ActivateInputFor(this.CurrentField);
+                                DesktopClient.ActivateInputFor(this.CurrentField);
                                 return;
                             }
                         }
@@ -199,7 +199,7 @@ namespace Evtetro.WMS.Desktop
                         this.CurrentField = this.GetField("Serial");
                         this.AdjustVisibleFields("Serial");
                         this.CurrentField.Value = "";
-                        this.DesktopClient.ActivateInputFor(this.CurrentField.Name);
+                        DesktopClient.ActivateInputFor(this.CurrentField.Name);
                         return;
                     }
                     this.QtyScanned++;
@@ -213,10 +213,10 @@ namespace Evtetro.WMS.Desktop
                     if (DeviceSettings.HasScanLotAtItemPrompt && !ExtensionMethod.IsNullOrEmpty(this.CurrentItem.ScannedLotSerialNo))
                     {
                         this.CurrentField = this.GetField("Item");
-                        this.CurrentField.Value = this.DesktopClient.activeTextBox.Text = string.Empty;
+                        this.CurrentField.Value = DesktopClient.activeTextBox.Text = string.Empty;
                         this.AdjustVisibleFields(this.CurrentField);
                     }
-                    this.DesktopClient.ActivateInputFor(this.CurrentField.Name);
+                    DesktopClient.ActivateInputFor(this.CurrentField.Name);
                     await this.CheckNextBox();
                     return;
                 }
@@ -249,7 +249,7 @@ namespace Evtetro.WMS.Desktop
                     if (this.ScanEachItem || this.CurrentItem.Valuation.Contains("6") && this.ScanEach)
                         this.ReturnToItemPrompt(this.IsFromPalletMode ? "PalletItem" : "Item");
                     this.CurrentField.Value = string.Empty;
-                    this.DesktopClient.ActivateInputFor(this.CurrentField.Name);
+                    DesktopClient.ActivateInputFor(this.CurrentField.Name);
                 }
             }
             await this.CheckNextBox();
@@ -261,7 +261,7 @@ namespace Evtetro.WMS.Desktop
         {
             try
             {
-                Type itemType = item.GetType();
+                System.Type itemType = item.GetType();
                 CurrentField = GetField("UOM");
                 this._CurrentUOM = new UnitOfMeasure()
                 {

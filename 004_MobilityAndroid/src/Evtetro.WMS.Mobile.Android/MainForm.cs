@@ -352,7 +352,7 @@ namespace Evtetro.WMS.Desktop
                         ToolbarItem more = new ToolbarItem()
                         {
                             Text = "More",
-                            IconImageSource = "more.png" as ImageSource,
+                            IconImageSource = (ImageSource)"more.png",
                             Order = ToolbarItemOrder.Primary,
                             Command = new Command(() =>
                             {

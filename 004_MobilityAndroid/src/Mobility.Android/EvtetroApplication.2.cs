@@ -32,9 +32,9 @@ using Android.Transitions;
 using System.Runtime.CompilerServices;
 using Evtetro.WMS.Desktop.Services;
 using Evtetro.WMS.Desktop.DataAccess;
-using ExtensionMethod;
+using static Evtetro.WMS.Desktop.ExtensionMethod;
 using Evtetro.Common;
-using Evtetro.Common.GlobalProgramSettings;
+using static Evtetro.Common.GlobalProgramSettings;
 using Microsoft.AppCenter.Crashes;
 using Android.Provider;
 using FilenamesDataAccess;
@@ -120,8 +120,8 @@ namespace Evtetro.WMS.Desktop
             }
             if (lookup.RecordList.Count > 0)
             {
-                var list = lookup.RecordList.Select(s => new ak<string, string>(s.ItemCode, AliasItemDetailBuilder(s)));
-                var result = await DesktopClient.ShowLookupAsync<ak<string, string>>("Item Alias Lookup", "Choose the correct Item number below and press OK.", list.ToSortedBindingList());
+                var list = lookup.RecordList.Select(s => new { ItemCode = s.ItemCode, Details = AliasItemDetailBuilder(s) });
+                var result = await DesktopClient.ShowLookupAsync("Item Alias Lookup", "Choose the correct Item number below and press OK.", list.ToSortedBindingList());
 
                 if (result != null)
                     strItemCode = result.ItemCode;

@@ -385,18 +385,10 @@ namespace Evtetro.WMS.Desktop
         #region SetServerStatus
         bool bStatusInCheck = false;
 
-        private async Task SetServerStatus(string message)
-        {
-        }
         #endregion
 
         #region ---------------------------------- [ SetupCompleted ] --------------------------------------
 
-        protected virtual async void OnSetupCompleted(object sender, SetupCompletedEventArgs e)
-        {
-            await OnSetupCompletedAsync(sender, e);
-        }
-        
         protected async Task OnSetupCompletedAsync(object sender, SetupCompletedEventArgs e)
         {
             string message = $"Setup completed, HasError:{e.HasError}, User:{DeviceSettings.CurrentUserLogin}, IsBusy:{DeviceSettings.SetupIsBusy}";
@@ -442,7 +434,7 @@ namespace Evtetro.WMS.Desktop
         {
             CheckForUpdates softwareChecker = new CheckForUpdates();
             softwareChecker.eventSoftwareCheck += new SoftwareVersionUpdateAvailableEvent(SoftwareUpdateChecked);
-            softwareChecker.CheckForNewerVersion(Forms.Context); 
+            softwareChecker.CheckForNewerVersion(Xamarin.Forms.Forms.Context); 
         }
 
         public void SoftwareUpdateChecked(object IntentSender, CheckForNewVersionAsyncCompletedArgs e)
@@ -451,7 +443,7 @@ namespace Evtetro.WMS.Desktop
                 if (e.IsAvailable)
                 {
                     // prepare notification creation
-                    var ctx = Forms.Context;
+                    var ctx = Xamarin.Forms.Forms.Context;
                     var uri = Android.Net.Uri.Parse(e.Version.FileUrl);
                     Intent browserIntent = new Intent(Intent.ActionView, uri);
 

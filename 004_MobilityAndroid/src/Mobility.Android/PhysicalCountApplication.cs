@@ -6,8 +6,8 @@ using Evtetro.Common;
 using Evtetro.WMS.Desktop.Classes;
 using Evtetro.WMS.Desktop.Classes.ConnectIt;
 using Evtetro.WMS.Desktop.DataAccess;
-using Evtetro.WMS.Desktop.DataAccess.PrintConfig;
-using Evtetro.WMS.Desktop.PrintFactory;
+using static Evtetro.WMS.Desktop.DataAccess.PrintConfig;
+using static Evtetro.WMS.Desktop.PrintFactory;
 using Evtetro.WMS.Desktop.Properties;
 using Evtetro.WMS.Desktop.Repositories;
 using Evtetro.WMS.Desktop.Services;
@@ -41,7 +41,7 @@ namespace Evtetro.WMS.Desktop
 
 		protected List<ItemInfoSet> _pcItems = new List<ItemInfoSet>();
 
-		public PhysicalCountApplication() : base(title: "Count by Item", applicationKey: "PhysicalCount",
+		public PhysicalCountApplication() : base(title: "Count by Item", key: "PhysicalCount",
 			mode: ApplicationMode.OneByOne)
 		{
 			Actions = new List<FieldAction>();

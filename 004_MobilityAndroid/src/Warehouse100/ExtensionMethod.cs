@@ -1,10 +1,16 @@
+using System;
+using System.Collections.Generic;
 using System.Text.RegularExpressions;
+using System.Threading.Tasks;
+using Evtetro.Common;
+using Evtetro.WMS.Desktop.DataAccess;
+using Evtetro.WMS.Desktop.Services;
 using Evtetro.WMS.Sync.Helpers;
 
 namespace Evtetro.WMS.Desktop
 {
 	// The app's helpers; those that Evtetro.WMS.Sync.Helpers.ExtensionMethods already has are passed on to it.
-	public static class ExtensionMethod
+	public static partial class ExtensionMethod
 	{
 		public static string NullToEmptyString(this string text) => ExtensionMethods.NullToEmptyString(text);
 
@@ -17,6 +23,97 @@ namespace Evtetro.WMS.Desktop
 		public static int ToInt(this string value) => ExtensionMethods.ToInt(value);
 
 		public static int NullToZeroInt(this object value, int defaultValue = 0) => ExtensionMethods.NullToZeroInt(value, defaultValue);
+
+		public static string NullToEmptyString(this object value) => ExtensionMethods.NullToEmptyString(value);
+
+		public static int ToInt32(this string value) => ExtensionMethods.ToInt32(value);
+
+		public static short ToInt16(this string value) => ExtensionMethods.ToInt16(value);
+
+		public static decimal ToDecimal(this string value) => ExtensionMethods.ToDecimal(value);
+
+		public static decimal? ToDecimalNullable(this string value) => ExtensionMethods.ToDecimalNullable(value);
+
+		public static decimal NullToZeroDecimal(this object value) => ExtensionMethods.NullToZeroDecimal(value);
+
+		public static string EmptyStringToNull(this string text) => ExtensionMethods.EmptyStringToNull(text);
+
+		public static string PadSingleQuotes(this string text) => ExtensionMethods.PadSingleQuotes(text);
+
+		public static bool IsNumeric(this string value) => ExtensionMethods.IsNumeric(value);
+
+		public static double VersionToDouble(this string value) => ExtensionMethods.VersionToDouble(value);
+
+		public static T Clone<T>(this T source) => ExtensionMethods.Clone(source);
+
+		public static T CloneJson<T>(this T source) => ExtensionMethods.Clone(source);
+
+		// For values that are not text: null, or nothing when written out.
+		public static bool IsNullOrEmpty(this object value) => value == null || value.ToString().Length == 0;
+
+		// The list from its end, without copying it.
+		public static IEnumerable<T> FastReverse<T>(this List<T> list)
+		{
+			for (var i = list.Count - 1; i >= 0; i--)
+				yield return list[i];
+		}
+
+		// The transaction code as the number the server knows it by.
+		public static string Encode(this TransactionCode code) => ((int)code).ToString();
+
+		public static double NullToZeroDouble(this string value) => double.TryParse(value, out var result) ? result : 0;
+
+		// Sage keeps flags as "Y"/"N".
+		public static bool FromSageBool(this string value) => value.NullToEmptyString().Trim().ToUpper() == "Y";
+
+		// Look-up filter: the value begins the text when the WH_BEGINS_WITH_LOOKUP modification is on, else it may stand anywhere in it.
+		public static bool ContainsOrStartsWith(this string text, string value)
+		{
+			return DeviceSettings.HasBeginsWithLookups ? text.NullToEmptyString().StartsWith(value.NullToEmptyString()) : text.NullToEmptyString().Contains(value.NullToEmptyString());
+		}
+
+		// A single '&' shows as a mnemonic marker in message texts; doubled it shows as itself.
+		public static string PadSingleAmpersandSign(this string text) => text.NullToEmptyString().Replace("&", "&&");
+
+		// A pallet id entered as just its number gets the pallet's type in front of it.
+		public static string AddType2PalletID(this string palletId, PalletInfoSet pallet)
+		{
+			var id = palletId.NullToEmptyString().Trim();
+			var type = pallet?.PalletType.NullToEmptyString() ?? string.Empty;
+			return id.StartsWith(type) || !id.IsNumber() ? id : type + id;
+		}
+
+		public static SortableBindingList<T> ToSortedBindingList<T>(this IEnumerable<T> source)
+		{
+			var list = new SortableBindingList<T>();
+			foreach (var item in source)
+				list.Add(item);
+			return list;
+		}
+
+		// For fire-and-forget tasks: a failure is written to the error log instead of being lost.
+		public static void LogExceptions(this Task task)
+		{
+			task.ContinueWith(t => LogWriterClass.WriteErrorLog("LogExceptions", t.Exception.GetBaseException()), TaskContinuationOptions.OnlyOnFaulted);
+		}
+
+		static readonly string[] SizeSuffixes = { "bytes", "KB", "MB", "GB", "TB" };
+
+		// A byte count as "12.3 MB".
+		public static string SizeSuffix(long value)
+		{
+			var size = (decimal)Math.Abs(value);
+			var i = 0;
+			for (; size >= 1024 && i < SizeSuffixes.Length - 1; i++)
+				size /= 1024;
+			return string.Format("{0}{1:n1} {2}", value < 0 ? "-" : "", size, SizeSuffixes[i]);
+		}
+
+		// Plain forms for the files that import this class with "using static" (which brings in no extension methods);
+		// the type parameter only keeps their signatures apart from the extension forms.
+		public static string NullToEmptyString<T>(T value) => ExtensionMethods.NullToEmptyString(value);
+
+		public static string ToUrlFriendly<T>(T text) => ToUrlFriendly(Convert.ToString(text));
 
 		// A value made safe to put in a URL's query string.
 		public static string ToUrlFriendly(this string text) => System.Uri.EscapeDataString(text ?? string.Empty);
@@ -52,6 +149,18 @@ namespace Evtetro.WMS.Desktop
 			DirectedShipping = (int)ExtensionMethods.TransactionCode.DirectedShipping,
 			DirectedInvoicing = (int)ExtensionMethods.TransactionCode.DirectedInvoicing,
 			WaveBatch = (int)ExtensionMethods.TransactionCode.WaveBatch,
+			// Codes of this app only, clear of the codes above: 0 is no transaction; the variants are negative like the directed ones.
+			NONE = 0,
+			Zero = NONE,
+			TransferOffPallet = -InventoryTransfers,
+			TruckUnload = -InventoryReceipts,
+			Packing = -23,
+		}
+
+		// Enterprise mode of the sales order look-up (the server's enterpriseMode parameter).
+		public enum EnterpriseLookupMode
+		{
+			Standard = 0,
 		}
 
 		// Modification (customisation) keys; compared by name with the keys the server sends.

@@ -19,6 +19,12 @@ namespace Platform
 		// The app's data folder (files, preferences, Application.Properties).
 		public static string DataFolder { get; set; } = System.IO.Path.GetFullPath (".device");
 
+		// The app's Android resources (layout/NAME.xml), read by LayoutInflater.
+		public static string ResourcesFolder { get; set; } = System.IO.Path.Combine (AppContext.BaseDirectory, "Resources");
+
+		// Plays the activity manager for Context.StartActivity (without it the start is printed).
+		public static Action<Android.Content.Intent> StartActivity { get; set; }
+
 		// Host settings such as the Wi-Fi MAC address; read by the Android stand-ins.
 		public static IDictionary<string, string> Settings { get; } = new ConcurrentDictionary<string, string> ();
 

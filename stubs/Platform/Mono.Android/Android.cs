@@ -6,15 +6,15 @@ using Android.Runtime;
 namespace Android.Graphics
 {
 	public partial class Bitmap : Java.Lang.Object { }
-	public class Canvas : Java.Lang.Object { }
+	public partial class Canvas : Java.Lang.Object { }
 	public class Matrix : Java.Lang.Object { }
 	public partial class Paint : Java.Lang.Object { }
 	public class Path : Java.Lang.Object { }
 	public class Picture : Java.Lang.Object { }
 	public class Point : Java.Lang.Object { }
 	public class PointF : Java.Lang.Object { }
-	public sealed class Rect : Java.Lang.Object { }
-	public class RectF : Java.Lang.Object { }
+	public sealed partial class Rect : Java.Lang.Object { }
+	public partial class RectF : Java.Lang.Object { }
 }
 
 namespace Android.Content

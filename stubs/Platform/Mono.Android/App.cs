@@ -1,5 +1,5 @@
 // Stand-in for Mono.Android's Android.App: the Activity with its lifecycle (run by the host), the
-// process-wide Application context, the [Activity] attribute and the notifications the app posts.
+// process-wide Application context, the [Activity] attribute, services (none run) and the notifications the app posts.
 using System;
 using System.Linq;
 using Android.Content;
@@ -17,6 +17,10 @@ namespace Android.App
 		public bool IsFinishing { get; private set; }
 
 		public void RunOnUiThread (Action action) => global::Platform.DeviceHost.RunOnUiThread (action);
+		public View CurrentFocus => View.Focused;
+		public ActionBar ActionBar { get; } = new ActionBar ();
+		// Finishes an activity this one started for a result; it starts none here.
+		public void FinishActivity (int requestCode) { }
 		public virtual void Finish () => IsFinishing = true;
 
 		// The host plays Android's activity manager: it calls these on the UI thread, in Android's order
@@ -56,6 +60,21 @@ namespace Android.App
 		public virtual bool OnOptionsItemSelected (IMenuItem item) => false;
 		public virtual void OnBackPressed () => Finish ();
 	}
+
+	// The activity's title bar; the host always shows the page title.
+	public class ActionBar : Java.Lang.Object
+	{
+		public void Show () { }
+	}
+
+	// A background service; the host starts none (Context.StopService has nothing to stop).
+	public abstract class Service : Android.Content.Context
+	{
+		public abstract IBinder OnBind (Intent intent);
+	}
+
+	[AttributeUsage (AttributeTargets.Class)]
+	public sealed class ServiceAttribute : Attribute { }
 
 	public enum Result
 	{
@@ -129,6 +148,8 @@ namespace Android.App
 	{
 		public void Notify (int id, Notification notification) =>
 			global::Platform.DeviceHost.Print ("[notification] " + notification);
+		public void Cancel (int id) => global::Platform.DeviceHost.Print ("[notification] cancelled #" + id);
+		public void CancelAll () => global::Platform.DeviceHost.Print ("[notification] all cancelled");
 	}
 
 	public sealed class PendingIntent : Java.Lang.Object

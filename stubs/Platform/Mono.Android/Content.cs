@@ -69,6 +69,23 @@ namespace Android.Content
 
 		// No services run here.
 		public bool StopService (Intent service) => false;
+
+		public AssetManager Assets { get; } = new AssetManager ();
+
+		// The host plays the activity manager (Platform.DeviceHost.StartActivity).
+		public void StartActivity (Intent intent)
+		{
+			if (global::Platform.DeviceHost.StartActivity != null)
+				global::Platform.DeviceHost.StartActivity (intent);
+			else
+				global::Platform.DeviceHost.Print ("[activity] start " + (intent.Component?.Name ?? intent.Action + " " + intent.Data));
+		}
+	}
+
+	[Flags]
+	public enum ActivityFlags
+	{
+		ReorderToFront = 0x20000,
 	}
 
 	public abstract class BroadcastReceiver : Java.Lang.Object
@@ -111,6 +128,13 @@ namespace Android.Content
 		public Android.Net.Uri Data { get; }
 		public Type Component { get; }
 		public Bundle Extras => extras;
+		public ActivityFlags Flags { get; private set; }
+
+		public Intent AddFlags (ActivityFlags flags)
+		{
+			Flags |= flags;
+			return this;
+		}
 
 		public Intent SetAction (string action)
 		{
@@ -226,12 +250,13 @@ namespace Android.Content.PM
 	public class PackageManager : Java.Lang.Object
 	{
 		public PackageInfo GetPackageInfo (string packageName, int flags) =>
-			new PackageInfo { VersionName = Android.OS.Build.Setting ("VersionName", "1.0") };
+			new PackageInfo { VersionName = Android.OS.Build.Setting ("VersionName", "1.0"), VersionCode = int.Parse (Android.OS.Build.Setting ("VersionCode", "1")) };
 	}
 
 	public class PackageInfo : Java.Lang.Object
 	{
 		public string VersionName { get; set; }
+		public int VersionCode { get; set; }
 	}
 }
 
@@ -239,6 +264,9 @@ namespace Android.Content.Res
 {
 	public class Resources : Java.Lang.Object
 	{
+		// Only the system strings the app shows are known.
+		public string GetString (int id) => id == Android.Resource.String.Ok ? "OK" : throw new ArgumentException ("No string resource #0x" + id.ToString ("x"));
+
 		public class Theme : Java.Lang.Object { }
 	}
 

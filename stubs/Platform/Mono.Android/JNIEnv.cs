@@ -3,6 +3,7 @@
 // and calls into Java return default values.
 using System;
 using System.Collections.Concurrent;
+using System.Reflection;
 using System.Threading;
 
 namespace Android.Runtime
@@ -26,6 +27,15 @@ namespace Android.Runtime
 		internal static void Register (IntPtr handle, object value) => values [handle] = value;
 
 		internal static object Lookup (IntPtr handle) => handle != IntPtr.Zero && values.TryGetValue (handle, out var value) ? value : null;
+
+		// The managed peer of a Java object first seen through its handle: T itself, or T's Invoker for interfaces and abstract classes.
+		internal static object CreatePeer (Type type, IntPtr handle, JniHandleOwnership transfer)
+		{
+			if (type.IsInterface || type.IsAbstract)
+				type = type.Assembly.GetType (type.FullName + "Invoker");
+			var ctor = type?.GetConstructor (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new [] { typeof (IntPtr), typeof (JniHandleOwnership) }, null);
+			return ctor?.Invoke (new object [] { handle, transfer });
+		}
 
 		internal static void Forget (IntPtr handle) => values.TryRemove (handle, out _);
 
@@ -113,8 +123,9 @@ namespace Android.Runtime
 		public static float CallNonvirtualFloatMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, params JValue [] parms) => 0;
 		public static unsafe float CallNonvirtualFloatMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, JValue* parms) => 0;
 
-		public static IntPtr CallStaticObjectMethod (IntPtr jclass, IntPtr jmethod, params JValue [] parms) => IntPtr.Zero;
-		public static unsafe IntPtr CallStaticObjectMethod (IntPtr jclass, IntPtr jmethod, JValue* parms) => IntPtr.Zero;
+		// Static methods returning objects are mostly factories: they hand out a new object (GetObject makes its peer).
+		public static IntPtr CallStaticObjectMethod (IntPtr jclass, IntPtr jmethod, params JValue [] parms) => NewHandle ();
+		public static unsafe IntPtr CallStaticObjectMethod (IntPtr jclass, IntPtr jmethod, JValue* parms) => NewHandle ();
 		public static void CallStaticVoidMethod (IntPtr jclass, IntPtr jmethod, params JValue [] parms) { }
 		public static unsafe void CallStaticVoidMethod (IntPtr jclass, IntPtr jmethod, JValue* parms) { }
 		public static int CallStaticIntMethod (IntPtr jclass, IntPtr jmethod, params JValue [] parms) => 0;

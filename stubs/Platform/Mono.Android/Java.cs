@@ -24,8 +24,13 @@ namespace Java.Lang
 				JNIEnv.Register (value, this);
 		}
 
-		public static T GetObject<T> (IntPtr handle, JniHandleOwnership transfer) where T : class, IJavaObject =>
-			JNIEnv.Lookup (handle) as T;
+		public static T GetObject<T> (IntPtr handle, JniHandleOwnership transfer) where T : class, IJavaObject
+		{
+			if (handle == IntPtr.Zero)
+				return null;
+			var known = JNIEnv.Lookup (handle);
+			return (known ?? JNIEnv.CreatePeer (typeof (T), handle, transfer)) as T;
+		}
 
 		public static T GetObject<T> (IntPtr jnienv, IntPtr handle, JniHandleOwnership transfer) where T : class, IJavaObject =>
 			GetObject<T> (handle, transfer);

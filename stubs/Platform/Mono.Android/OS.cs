@@ -1,6 +1,6 @@
 // Stand-in for Mono.Android's Android.OS (Build, Bundle, Handler), Android.Net (Uri, Wifi) and
 // Android.Util (Log): the device answers as a plain Android 9 phone; host settings (Platform.DeviceHost.Settings:
-// "Model", "Manufacturer", "User", "PackageName", "VersionName", "WifiMacAddress") override its answers.
+// "Model", "Manufacturer", "User", "PackageName", "VersionName", "VersionCode", "WifiMacAddress") override its answers.
 using System;
 using System.Collections.Generic;
 
@@ -46,7 +46,8 @@ namespace Android.OS
 	{
 		internal readonly Dictionary<string, object> Values = new Dictionary<string, object> ();
 
-		public string GetString (string key) => Values.TryGetValue (key, out var value) ? value as string : null;
+		public string GetString (string key) => GetString (key, null);
+		public string GetString (string key, string defaultValue) => Values.TryGetValue (key, out var value) && value is string text ? text : defaultValue;
 	}
 
 	public partial class Handler

@@ -20,9 +20,12 @@ namespace Android.Views
 
 		public Android.Content.Context Context { get; }
 		public int Width => 0;
+		public int Height => 0;
 		public int PaddingLeft => 0;
 		public int PaddingRight => 0;
 		public bool HasFocus { get; private set; }
+		// The one view that has the input focus on the device (Activity.CurrentFocus).
+		internal static View Focused { get; private set; }
 		public bool HasWindowFocus => true;
 		public bool Focusable { get; set; } = true;
 		public bool FocusableInTouchMode { get; set; }
@@ -49,6 +52,10 @@ namespace Android.Views
 			if (HasFocus == focus)
 				return;
 			HasFocus = focus;
+			if (focus)
+				Focused = this;
+			else if (Focused == this)
+				Focused = null;
 			FocusChange?.Invoke (this, new FocusChangeEventArgs (focus));
 		}
 
@@ -158,6 +165,8 @@ namespace Android.Views.InputMethods
 	// There is no soft keyboard to show: the requests succeed.
 	public sealed class InputMethodManager : Java.Lang.Object
 	{
+		public static InputMethodManager FromContext (Android.Content.Context context) => new InputMethodManager ();
+
 		public bool ShowSoftInput (Android.Views.View view, ShowFlags flags) => true;
 		public bool HideSoftInputFromWindow (IBinder windowToken, HideSoftInputFlags flags) => true;
 	}
@@ -203,6 +212,7 @@ namespace Android.Widget
 		public float TextSize { get; private set; } = 42;
 		public Paint Paint => new Paint { TextSize = TextSize };
 		public IMovementMethod MovementMethod { get; set; }
+		public Typeface Typeface { get; set; }
 
 		public event EventHandler<AfterTextChangedEventArgs> AfterTextChanged;
 		public event EventHandler<EditorActionEventArgs> EditorAction;
@@ -288,8 +298,7 @@ namespace Android.Graphics
 
 	public partial class Bitmap
 	{
-		// There are no pixels to write.
-		public Task<bool> CompressAsync (CompressFormat format, int quality, Stream stream) => Task.FromResult (true);
+		public Task<bool> CompressAsync (CompressFormat format, int quality, Stream stream) => Task.FromResult (Compress (format, quality, stream));
 
 		public sealed class CompressFormat : Java.Lang.Object
 		{
@@ -297,7 +306,7 @@ namespace Android.Graphics
 		}
 	}
 
-	public static class BitmapFactory
+	public static partial class BitmapFactory
 	{
 		public static Bitmap DecodeResource (Resources res, int id) => new Bitmap ();
 	}

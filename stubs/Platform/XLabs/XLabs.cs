@@ -115,10 +115,6 @@ namespace XLabs.Platform.Services.Media
 	public interface ISoundService { }
 
 	public class SoundService : ISoundService { }
-
-	public interface IMediaPicker { }
-
-	public class MediaPicker : IMediaPicker { }
 }
 
 // Namespaces the app imports without using a type from them; a type keeps each one in the assembly.
@@ -127,3 +123,9 @@ namespace XLabs.Platform.Device { internal sealed class NamespacePlaceholder { }
 namespace XLabs.Platform.Services { internal sealed class NamespacePlaceholder { } }
 namespace XLabs.Platform.Services.Media.Contracts { internal sealed class NamespacePlaceholder { } }
 namespace XLabs.Platform.Services.Media.Droid { internal sealed class NamespacePlaceholder { } }
+namespace XLabs.Forms.Converters { internal sealed class NamespacePlaceholder { } }
+namespace XLabs.Forms.Extensions { internal sealed class NamespacePlaceholder { } }
+namespace XLabs.Forms.Mvvm { internal sealed class NamespacePlaceholder { } }
+namespace XLabs.Forms.Validation { internal sealed class NamespacePlaceholder { } }
+namespace XLabs.Platform.Controls { internal sealed class NamespacePlaceholder { } }
+namespace XLabs.Platform.Functions { internal sealed class NamespacePlaceholder { } }

@@ -1,4 +1,4 @@
-// Stand-in for Xamarin.Essentials: the device's model and display, the UI thread check, and
+// Stand-in for Xamarin.Essentials: the app's version, the device's model and display, the UI thread check, and
 // SecureStorage, kept (unencrypted) as a preferences file under the host's data folder.
 using System.Threading.Tasks;
 using Android.App;
@@ -12,6 +12,14 @@ namespace Xamarin.Essentials
 
 		// No runtime permissions are asked here.
 		public static void OnRequestPermissionsResult (int requestCode, string [] permissions, Android.Content.PM.Permission [] grantResults) { }
+	}
+
+	public static class AppInfo
+	{
+		static Android.Content.PM.PackageInfo Package => Android.App.Application.Context.PackageManager.GetPackageInfo (Android.App.Application.Context.PackageName, 0);
+
+		public static string VersionString => Package.VersionName;
+		public static string BuildString => Package.VersionCode.ToString ();
 	}
 
 	public static class DeviceInfo

@@ -51,6 +51,9 @@ namespace Xamarin.Forms
 		public string Text { get => (string) GetValue (TextProperty); set => SetValue (TextProperty, value); }
 		public Color TextColor { get => (Color) GetValue (TextColorProperty); set => SetValue (TextColorProperty, value); }
 		public double FontSize { get => (double) GetValue (FontSizeProperty); set => SetValue (FontSizeProperty, value); }
+		public string FontFamily { get; set; }
+		public FontAttributes FontAttributes { get; set; }
+		public LineBreakMode LineBreakMode { get; set; } = LineBreakMode.WordWrap;
 	}
 
 	public abstract class InputView : View
@@ -74,6 +77,9 @@ namespace Xamarin.Forms
 		public static readonly BindableProperty IsPasswordProperty = BindableProperty.Create (nameof (IsPassword), typeof (bool), typeof (Entry), false);
 
 		public bool IsPassword { get => (bool) GetValue (IsPasswordProperty); set => SetValue (IsPasswordProperty, value); }
+		public string FontFamily { get; set; }
+		public int CursorPosition { get; set; }
+		public int SelectionLength { get; set; }
 
 		public event EventHandler Completed;
 
@@ -113,6 +119,7 @@ namespace Xamarin.Forms
 		public double BorderWidth { get; set; } = -1;
 		public Color BorderColor { get; set; } = Color.Default;
 		public int BorderRadius { get; set; }
+		public FileImageSource Image { get; set; }
 
 		public event EventHandler Clicked;
 
@@ -144,6 +151,7 @@ namespace Xamarin.Forms
 		public static ImageSource FromStream (Func<Stream> stream) => new StreamImageSource { Stream = stream };
 
 		public static implicit operator ImageSource (string source) => FromFile (source);
+		public static implicit operator ImageSource (Uri uri) => new UriImageSource { Uri = uri };
 	}
 
 	public sealed class FileImageSource : ImageSource
@@ -174,7 +182,12 @@ namespace Xamarin.Forms
 		public Color Color { get; set; } = Color.Default;
 	}
 
-	public class BoxView : View { }
+	public class BoxView : View
+	{
+		public static readonly BindableProperty CornerRadiusProperty = BindableProperty.Create (nameof (CornerRadius), typeof (CornerRadius), typeof (BoxView), default (CornerRadius));
+
+		public CornerRadius CornerRadius { get => (CornerRadius) GetValue (CornerRadiusProperty); set => SetValue (CornerRadiusProperty, value); }
+	}
 
 	public class MenuItem : Element
 	{

@@ -113,6 +113,8 @@ namespace Xamarin.Forms
 
 	public abstract class NavigableElement : Element
 	{
+		public Style Style { get; set; }
+
 		// The navigation of the NavigationPage this element sits in.
 		public INavigation Navigation {
 			get {

@@ -108,8 +108,13 @@ namespace Xamarin.Forms
 
 		readonly List<KeyValuePair<object, Cell>> cells = new List<KeyValuePair<object, Cell>> ();
 
+		public ListView () { }
+		public ListView (ListViewCachingStrategy cachingStrategy) { CachingStrategy = cachingStrategy; }
+
+		public ListViewCachingStrategy CachingStrategy { get; }
 		public object SelectedItem { get => GetValue (SelectedItemProperty); set => SetValue (SelectedItemProperty, value); }
 		public bool HasUnevenRows { get; set; }
+		public SeparatorVisibility SeparatorVisibility { get; set; }
 		public int RowHeight { get; set; } = -1;
 		public bool IsRefreshing { get; set; }
 

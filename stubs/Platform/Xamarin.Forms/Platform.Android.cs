@@ -1,7 +1,8 @@
 // Stand-in for Xamarin.Forms.Platform.Android: Forms.Init, the activity that hosts the Forms
 // application (lifecycle to Application.OnStart/OnSleep/OnResume, page appearing, back button),
 // and the renderers: once the application is loaded, an element whose type has an
-// [assembly: ExportRenderer] gets its renderer and native control (without pixels) when it joins the tree.
+// [assembly: ExportRenderer] (or a date picker, which has its own) gets its renderer and native control
+// (without pixels) when it joins the tree.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -51,28 +52,44 @@ namespace Xamarin.Forms.Platform.Android
 	internal static class Renderers
 	{
 		static Dictionary<Type, Type> handlers;
-		static readonly ConditionalWeakTable<VisualElement, IVisualElementRenderer> made = new ConditionalWeakTable<VisualElement, IVisualElementRenderer> ();
+		static readonly ConditionalWeakTable<Element, object> made = new ConditionalWeakTable<Element, object> ();
 
 		public static void Attach (Element element)
 		{
 			if (!Forms.IsInitialized)
 				return;
 			if (handlers == null) {
-				handlers = new Dictionary<Type, Type> ();
+				// The date picker's own renderer opens its dialog; the app's exports come on top.
+				handlers = new Dictionary<Type, Type> { [typeof (DatePicker)] = typeof (DatePickerRenderer) };
 				foreach (var assembly in AppDomain.CurrentDomain.GetAssemblies ())
 					foreach (var export in assembly.GetCustomAttributes<ExportRendererAttribute> ())
 						handlers [export.Handler] = export.Target;
 			}
-			if (element is VisualElement visual && !made.TryGetValue (visual, out _))
+			if (!made.TryGetValue (element, out _))
 				for (var type = element.GetType (); type != null; type = type.BaseType)
-					if (handlers.TryGetValue (type, out var rendererType)) {
-						var renderer = (IVisualElementRenderer) Activator.CreateInstance (rendererType, Forms.Context);
-						made.Add (visual, renderer);
-						renderer.SetElement (visual);
+					if (handlers.TryGetValue (type, out var rendererType) && Fits (rendererType, element)) {
+						var renderer = rendererType.GetConstructor (new [] { typeof (global::Android.Content.Context) }) != null
+							? Activator.CreateInstance (rendererType, Forms.Context) : Activator.CreateInstance (rendererType);
+						made.Add (element, renderer);
+						if (renderer is IVisualElementRenderer visual)
+							visual.SetElement ((VisualElement) element);
+						else
+							((CellRenderer) renderer).GetCell ((Cell) element, null, null, Forms.Context);
 						break;
 					}
 			foreach (var child in element.LogicalChildren)
 				Attach (child);
+		}
+
+		// A renderer registered for an element it can't render (its element type doesn't match) is passed over.
+		static bool Fits (Type rendererType, Element element)
+		{
+			if (typeof (CellRenderer).IsAssignableFrom (rendererType))
+				return element is Cell;
+			for (var type = rendererType; type != null; type = type.BaseType)
+				if (type.IsGenericType && type.GetGenericTypeDefinition () == typeof (VisualElementRenderer<>))
+					return type.GetGenericArguments () [0].IsInstanceOfType (element);
+			return false;
 		}
 	}
 
@@ -91,6 +108,7 @@ namespace Xamarin.Forms.Platform.Android
 
 	public abstract class VisualElementRenderer<TElement> : global::Android.Views.ViewGroup, IVisualElementRenderer where TElement : VisualElement
 	{
+		protected VisualElementRenderer () : base (Forms.Context) { }
 		protected VisualElementRenderer (global::Android.Content.Context context) : base (context) { }
 
 		public TElement Element { get; private set; }
@@ -115,6 +133,7 @@ namespace Xamarin.Forms.Platform.Android
 
 	public abstract class ViewRenderer<TView, TNativeView> : VisualElementRenderer<TView> where TView : View where TNativeView : global::Android.Views.View
 	{
+		protected ViewRenderer () { }
 		protected ViewRenderer (global::Android.Content.Context context) : base (context) { }
 
 		public TNativeView Control { get; private set; }

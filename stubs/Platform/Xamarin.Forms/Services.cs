@@ -9,7 +9,7 @@ using Platform;
 
 namespace Xamarin.Forms
 {
-	public static class Device
+	public static partial class Device
 	{
 		public const string Android = "Android";
 		public const string iOS = "iOS";

@@ -25,6 +25,17 @@ namespace Xamarin.Forms
 		public static readonly Color Gray = FromRgb (128, 128, 128);
 		public static readonly Color Maroon = FromRgb (128, 0, 0);
 		public static readonly Color DodgerBlue = FromRgb (30, 144, 255);
+		public static readonly Color Silver = FromRgb (192, 192, 192);
+		public static readonly Color Brown = FromRgb (165, 42, 42);
+		public static readonly Color DarkSlateBlue = FromRgb (72, 61, 139);
+
+		// "#RRGGBB" or "#AARRGGBB".
+		public static Color FromHex (string hex)
+		{
+			hex = hex.TrimStart ('#');
+			uint argb = Convert.ToUInt32 (hex.Length == 6 ? "FF" + hex : hex, 16);
+			return new Color (((argb >> 16) & 0xFF) / 255.0, ((argb >> 8) & 0xFF) / 255.0, (argb & 0xFF) / 255.0, (argb >> 24) / 255.0);
+		}
 
 		public static bool operator == (Color a, Color b) => a.Equals (b);
 		public static bool operator != (Color a, Color b) => !a.Equals (b);

@@ -18,7 +18,7 @@ using static Evtetro.WMS.Desktop.ExtensionMethod;
 
 namespace Evtetro.WMS.Desktop.Activities
 {
-    public class QuickPickingApplication : EvtetroApplication
+    public partial class QuickPickingApplication : EvtetroApplication
     {
         protected List<string> _StagingLocationRepository;
         protected List<string> _StagingBinRepository;

@@ -38,7 +38,7 @@ namespace Evtetro.WMS.Desktop
 				return;
 			}
 
-			module = module + string.Format(" app vers: {0}", Application.ProductVersion);
+			module = module + string.Format(" app vers: {0}", Xamarin.Essentials.AppInfo.VersionString);
 
 			var url = $"Utilities/PostSOLogMessage?salesOrder={salesOrderNo}&moduleName={module}";
 

@@ -5,7 +5,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using Evtetro.Common;
 using Evtetro.WMS.Desktop.DataAccess;
-using Evtetro.WMS.Desktop.PrintFactory;
+using static Evtetro.WMS.Desktop.PrintFactory;
 using Evtetro.WMS.Desktop.Repositories;
 using Evtetro.WMS.Desktop.Services;
 using Xamarin.Forms;

@@ -1,7 +1,7 @@
 using Acr.UserDialogs;
 using Microsoft.AppCenter.Crashes;
 using Evtetro.Common;
-using Evtetro.WMS.Desktop.Android;
+//using Evtetro.WMS.Desktop.Android; -- no such namespace here (would hide Android.*)
 using Evtetro.WMS.Desktop.Controls;
 using Evtetro.WMS.Desktop.DataAccess;
 using Evtetro.WMS.Desktop.Managers;

@@ -8,11 +8,11 @@ using Evtetro.WMS.Desktop;
 using Newtonsoft.Json;
 using Evtetro.WMS.Desktop.DataAccess;
 using Evtetro.WMS.Desktop.Services;
-using static ExtensionMethod;
+using static Evtetro.WMS.Desktop.ExtensionMethod;
 using System.Threading.Tasks;
 using System.Linq;
 using Evtetro.WMS.Desktop.Properties;
-using Evtetro.WMS.Desktop.DataAccess.PrintConfig;
+using static Evtetro.WMS.Desktop.DataAccess.PrintConfig;
 
 namespace Evtetro.WMS.Desktop
 {

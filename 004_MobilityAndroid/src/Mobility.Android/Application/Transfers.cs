@@ -696,9 +696,9 @@ namespace Evtetro.WMS.Desktop
 				Services.ItemBindingService _service;
 
 				if (AllowInventoryTransfersBinFirst)
-					_service = new Services.ItemBindingService(filterText, DeviceSettings.CurrentWarehouseCode, ExtensionMethod.TransactionCode.InventoryTransfers, CurrentBinCode);
+					_service = new Services.ItemBindingService(filterText, DeviceSettings.CurrentWarehouseCode, (int)ExtensionMethod.TransactionCode.InventoryTransfers, CurrentBinCode);
 				else
-					_service = new Services.ItemBindingService(filterText, DeviceSettings.CurrentWarehouseCode, ExtensionMethod.TransactionCode.InventoryTransfers);
+					_service = new Services.ItemBindingService(filterText, DeviceSettings.CurrentWarehouseCode, (int)ExtensionMethod.TransactionCode.InventoryTransfers);
 
 				await _service.LoadQueuedPages();
 
@@ -997,7 +997,7 @@ namespace Evtetro.WMS.Desktop
 
 				string filterText = DesktopClient.activeTextBox.FilterText.Trim();
 
-				var _service = new Services.BinBindingService(DeviceSettings.CurrentWarehouseToCode, DeviceSettings.CurrentWarehouseCode, CurrentBinCode, CurrentItem == null ? string.Empty : CurrentItem.ItemCode, _CurrentUOM.ConversionFactor, filterText, ExtensionMethod.TransactionCode.InventoryTransfers, string.Empty);
+				var _service = new Services.BinBindingService(DeviceSettings.CurrentWarehouseToCode, DeviceSettings.CurrentWarehouseCode, CurrentBinCode, CurrentItem == null ? string.Empty : CurrentItem.ItemCode, _CurrentUOM.ConversionFactor, filterText, (int)ExtensionMethod.TransactionCode.InventoryTransfers, string.Empty);
 
 				await _service.LoadQueuedPages();
 
@@ -2173,7 +2173,7 @@ namespace Evtetro.WMS.Desktop
 			else if (!string.IsNullOrEmpty(this.CurrentField.Value) && this.CurrentField.Visible && this.CurrentField.Name.Equals("WarehouseFrom"))
 			{ // We came in on the from warehouse and the field is visible, so the user did not come
 				// in at the To warehouse that doesn't always show. This will set it for next field ready.
-				this.DesktopClient.ActivateInputFor("WarehouseTo");
+				DesktopClient.ActivateInputFor("WarehouseTo");
 			}
 		}
 

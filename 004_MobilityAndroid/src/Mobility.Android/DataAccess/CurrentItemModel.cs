@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace Evtetro.WMS.Desktop.DataAccess
 {
-    public class CurrentItemModel : IBusinessStringEntity
+    public partial class CurrentItemModel : IBusinessStringEntity
     {
         public virtual string ID { get; set; }
         public virtual string CompanyCode { get; set; }

@@ -13,7 +13,7 @@ namespace Evtetro.WMS.Desktop.Services
     /// <summary>
     /// Event Arguments used for setup completed event
     /// </summary>
-    public class SetupCompletedEventArgs : EventArgs
+    public partial class SetupCompletedEventArgs : EventArgs
     {
         /// <summary>
         /// Setup Result

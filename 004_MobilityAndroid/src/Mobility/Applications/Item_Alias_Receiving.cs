@@ -35,8 +35,8 @@ namespace Evtetro.WMS.Desktop
 					Label = "Alias",
 					Actions = new List<FieldAction>()
 					{
-                        new FieldAction("Enter", image: Resources.Tool_Enter, method: AliasProceed),
-                        new FieldAction("Keys", image: Resources.Tool_Keyboard, method: Show_Keyboard),						
+                        new FieldAction("Enter", bg: Resources.Tool_Enter, routine: AliasProceed),
+                        new FieldAction("Keys", bg: Resources.Tool_Keyboard, routine: Show_Keyboard),						
                     }
 				},
                 new Field()
@@ -48,8 +48,8 @@ namespace Evtetro.WMS.Desktop
 					ReadString = "Alias description",MaxLength=30,AllowsEmpty=true,
 					Actions = new List<FieldAction>()
 					{
-						new FieldAction("Enter", image: Resources.Tool_Enter, method: AliasDescriptionProceed),
-						new FieldAction("Keys", image: Resources.Tool_Keyboard, method: Show_Keyboard),
+						new FieldAction("Enter", bg: Resources.Tool_Enter, routine: AliasDescriptionProceed),
+						new FieldAction("Keys", bg: Resources.Tool_Keyboard, routine: Show_Keyboard),
 					}
 				},
                 new Field(new EventHandler(ShowImage))
@@ -60,9 +60,9 @@ namespace Evtetro.WMS.Desktop
 					ReadOnly = false,
 					Actions = new List<FieldAction>()
 					{
-						new FieldAction("Enter", image: Resources.Tool_Enter, method: ItemProceed),
+						new FieldAction("Enter", bg: Resources.Tool_Enter, routine: ItemProceed),
 						DesktopClient.CreateLookupAction(DeviceSettings.CurrentUser.WMSProfile.AllowLookupItemNumber, ItemLookup),
-						new FieldAction("Keys", image: Resources.Tool_Keyboard, method: Show_Keyboard),
+						new FieldAction("Keys", bg: Resources.Tool_Keyboard, routine: Show_Keyboard),
 					}
 				},
 				new Field()
@@ -72,7 +72,7 @@ namespace Evtetro.WMS.Desktop
 					ReadOnly = true,
                     Actions = new List<FieldAction>()
 					{
-						new FieldAction("Submit", image: Resources.Tool_Submit, method: Post, keyValue: "Send")
+						new FieldAction("Submit", bg: Resources.Tool_Submit, routine: Post, text: "Send")
 					}
 				},
                 new Field()
@@ -83,8 +83,8 @@ namespace Evtetro.WMS.Desktop
 					Label = "Alias Qty",
 					Actions = new List<FieldAction>()
 					{
-					   new FieldAction("Enter", image: Resources.Tool_Enter, method: AliasQuantityProceed),
-						new FieldAction("Keys", image: Resources.Tool_Keyboard, method: Show_Keyboard),
+					   new FieldAction("Enter", bg: Resources.Tool_Enter, routine: AliasQuantityProceed),
+						new FieldAction("Keys", bg: Resources.Tool_Keyboard, routine: Show_Keyboard),
 					}
                 },
                 new Field()
@@ -95,9 +95,9 @@ namespace Evtetro.WMS.Desktop
 					Label = "Alias Desc",ReadString="Alias description",MaxLength=50,AllowsEmpty=false,
 					Actions = new List<FieldAction>()
 					{
-						new FieldAction("Enter", image: Resources.Tool_Enter, method: AliasQtyDescProceed),
-					    new FieldAction("Keys", image: Resources.Tool_Keyboard, method: Show_Keyboard),
-						new FieldAction("Submit", image: Resources.Tool_Submit, method: Post, keyValue: "Send")
+						new FieldAction("Enter", bg: Resources.Tool_Enter, routine: AliasQtyDescProceed),
+					    new FieldAction("Keys", bg: Resources.Tool_Keyboard, routine: Show_Keyboard),
+						new FieldAction("Submit", bg: Resources.Tool_Submit, routine: Post, text: "Send")
 					}
                 }
             };

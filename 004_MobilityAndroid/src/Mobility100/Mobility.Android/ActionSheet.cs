@@ -94,7 +94,7 @@ namespace Evtetro.WMS.Desktop
             }
         }
 
-        void OnItemSelect(Object sender, DialogClickEventArgs e)
+        void OnItemSelect(Object sender, Android.Content.DialogClickEventArgs e)
         {
             tcs.TrySetResult(strCancel ?? "");
             dlg.Dismiss();

@@ -378,7 +378,7 @@ namespace Evtetro.WMS.Desktop
             }
 
             var items = r.RecordList
-                .Select(s => new n<string, string>(s.BatchNo, s.Comment))
+                .Select(s => new { s.BatchNo, s.Comment })
                 .Where(b => ExtensionMethod.ContainsOrStartsWith(b.BatchNo, strFilter))
                 .OrderBy(b => b.BatchNo)
                 ;
@@ -568,7 +568,7 @@ namespace Evtetro.WMS.Desktop
             if (DeviceSettings.HasModKey("WH_VENDOR_INVOICE"))
             {
                 this.CurrentField = GetField("InvoiceNo");
-                this.CurrentField.Value = this.DesktopClient.activeTextBox.Text = string.Empty;
+                this.CurrentField.Value = DesktopClient.activeTextBox.Text = string.Empty;
                 this.CurrentField.Visible = true;
                 DesktopClient.ActivateInputFor(CurrentField);
             }

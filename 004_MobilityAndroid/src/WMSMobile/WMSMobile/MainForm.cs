@@ -88,7 +88,7 @@ namespace Evtetro.WMS.Desktop
                 }
             };
 
-            return await ShowDynamicLookupAsync<ItemLookupMicro, DelItemLookupFull>(form, caption, message, dataSource.Items, empty, alternate, null, null, null);
+            return (ItemLookupMicro)await ShowDynamicLookupAsync<ItemLookupMicro, DelItemLookupFull>(form, caption, message, dataSource.Items, empty, alternate, null, null, null);
         }
 
         public async Task<PalletLookupMicro> ShowBoundPalletLookup(string caption
@@ -167,7 +167,7 @@ namespace Evtetro.WMS.Desktop
                 }
             };
 
-            return await ShowDynamicLookupAsync<PalletLookupMicro, PalletLookupMicro>(form, caption, message, dataSource.Items, Empty, Alt, null, null, null);
+            return (PalletLookupMicro)await ShowDynamicLookupAsync<PalletLookupMicro, PalletLookupMicro>(form, caption, message, dataSource.Items, Empty, Alt, null, null, null);
         }
 
         public async Task<WaveBatchLookupMicro> ShowWaveBatchReviewLookup(string caption
@@ -180,7 +180,7 @@ namespace Evtetro.WMS.Desktop
             form.DataSourcePrimary = dataSourcePrimary;
             form.DataSourceSecondary = dataSourceSecondary;
             form.SetupDataSource<WaveBatchLookupMicro>(dataSource);
-            return await ShowDynamicLookupAsync<WaveBatchLookupMicro, WaveBatchLineItem>(form, caption, null, dataSource, dataSourcePrimary, dataSourceSecondary);
+            return (WaveBatchLookupMicro)await ShowDynamicLookupAsync<WaveBatchLookupMicro, WaveBatchLineItem>(form, caption, null, dataSource, dataSourcePrimary, dataSourceSecondary);
         }
 
         public async Task<PalletLookupFormMicro> ShowPalletLookupAsync(string caption
@@ -192,7 +192,7 @@ namespace Evtetro.WMS.Desktop
             form.DataSourcePrimary = dataSourcePrimary;
             form.DataSourceSecondary = dataSourcePrimary;
             form.SetupDataSource<PalletLookupFormMicro>(dataSource);
-            return await ShowDynamicLookupAsync<PalletLookupFormMicro, PalletLookup>(form, caption, null, dataSource, dataSourcePrimary, dataSourcePrimary);
+            return (PalletLookupFormMicro)await ShowDynamicLookupAsync<PalletLookupFormMicro, PalletLookup>(form, caption, null, dataSource, dataSourcePrimary, dataSourcePrimary);
         }
 
         public async Task<ItemInquiryLineMicro> ShowInquiryLookup(string caption, string msg
@@ -234,7 +234,7 @@ namespace Evtetro.WMS.Desktop
 
             vData.ItemsSource = dataSource;
 
-            return await ShowDynamicLookupAsync<ItemInquiryLineMicro, ItemInquiryLine>(form, caption, String.Empty, dataSource, dataSourcePrimary, dataSourceSecondary);
+            return (ItemInquiryLineMicro)await ShowDynamicLookupAsync<ItemInquiryLineMicro, ItemInquiryLine>(form, caption, String.Empty, dataSource, dataSourcePrimary, dataSourceSecondary);
         }
 
         public async Task<PurchaseOrderLookup> ShowPOLookup(string caption
@@ -262,7 +262,7 @@ namespace Evtetro.WMS.Desktop
 
             vData.ItemsSource = dataSource;
 
-            return await ShowDynamicLookupAsync<PurchaseOrderLookup, PurchaseOrderLookup>(form, caption
+            return (PurchaseOrderLookup)await ShowDynamicLookupAsync<PurchaseOrderLookup, PurchaseOrderLookup>(form, caption
                 , String.Empty, dataSource, empty, alternate, totalRecords, pageSize, filter);
         }
 
@@ -292,7 +292,7 @@ namespace Evtetro.WMS.Desktop
 
             vData.ItemsSource = dataSource;
 
-            return await ShowDynamicLookupAsync<SalesOrderLookup, SalesOrderLookup>(form, caption
+            return (SalesOrderLookup)await ShowDynamicLookupAsync<SalesOrderLookup, SalesOrderLookup>(form, caption
                 , String.Empty, dataSource, empty, alternate, totalRecords, pageSize, filter);
         }
 
@@ -351,7 +351,7 @@ namespace Evtetro.WMS.Desktop
                 }
             };
 
-            return await ShowDynamicLookupAsync<SalesOrderLookup, DelItemLookupFull>(form, caption
+            return (SalesOrderLookup)await ShowDynamicLookupAsync<SalesOrderLookup, DelItemLookupFull>(form, caption
                 , string.Empty, dataSource.Items, empty, alternate);
         }
     }

@@ -4,7 +4,7 @@ using Android.Widget;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
-[assembly: ExportRenderer(typeof(InputPanel), typeof(Evtetro.WMS.Desktop.InputPanelRender))]
+[assembly: ExportRenderer(typeof(Evtetro.WMS.Desktop.InputPanel), typeof(Evtetro.WMS.Desktop.InputPanelRender))]
 namespace Evtetro.WMS.Desktop
 {
     public class InputPanelRender : ViewRenderer

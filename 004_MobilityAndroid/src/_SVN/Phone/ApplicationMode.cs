@@ -7,5 +7,6 @@ namespace Evtetro.WMS.Desktop
 	{
 		All = 0,
 		OneByOne = 1,
+		Stateless = 2,
 	}
 }

@@ -9,5 +9,6 @@ namespace Evtetro.WMS.Desktop
 		Details = 1,
 		Optional2 = 2,
 		Optional3 = 3,
+		Seek = 4,
 	}
 }

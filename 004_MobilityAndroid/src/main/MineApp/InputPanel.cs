@@ -751,7 +751,7 @@ namespace Evtetro.WMS.Desktop
                     _text.TextColor = Color.White;
                     _text.SelectionLength = _text.Text.Length;
                     _text.OnSelectAll(EventArgs.Empty);
-                    var currentActionBar = (Forms.Context as Android.App.Activity).ActionBar;
+                    var currentActionBar = (Xamarin.Forms.Forms.Context as Android.App.Activity).ActionBar;
                     if (currentActionBar != null)
                     {
                         currentActionBar.Show();

@@ -748,7 +748,7 @@ namespace Evtetro.WMS.Desktop
             resolverContainer.RegisterSingle<IDeviceService, DeviceService>();
             resolverContainer.RegisterSingle<ISQLite, Evtetro.WMS.Data.Droid.SQLite_Droid>();
             resolverContainer.RegisterSingle<ISQLiteAsync, Evtetro.WMS.Data.Droid.SQLiteAsync_Droid>();
-            resolverContainer.RegisterSingle<IOffline100Mapper, Offline100Mapper>();
+            // resolverContainer.RegisterSingle<IOffline100Mapper, Offline100Mapper>(); // waits for the offline-mode issue: Offline100Mapper is not in the build yet
             resolverContainer.Register<ISoundService, XLabs.Platform.Services.Media.SoundService>();
             resolverContainer.Register<IMediaPicker, MediaPicker>();
             resolverContainer.Register<IPhotoResizer, PhotoResizer>();
@@ -878,7 +878,7 @@ namespace Evtetro.WMS.Desktop
                 try
                 {
                     var settingsBuilder = new StringBuilder();
-                    settingsBuilder = settingsBuilder.AppendLine("App Version: " + Application.ProductVersion);
+                    settingsBuilder = settingsBuilder.AppendLine("App Version: " + AppInfo.VersionString);
                     try
                     {
                         if (Xamarin.Forms.Application.Current.Properties.ContainsKey("PauseScanner"))

@@ -7,7 +7,7 @@ using Xamarin.Forms;
 
 using Evtetro.Common;
 using Evtetro.WMS.Desktop.Services;
-using Evtetro.WMS.Desktop.Resources;
+//using Evtetro.WMS.Desktop.Resources; -- no such namespace here (would hide Properties.Resources)
 using Evtetro.WMS.Desktop.DataAccess;
 using Evtetro.WMS.Desktop.Repositories;
 

@@ -30,8 +30,8 @@ namespace Evtetro.WMS.Desktop
                         var item = DataSourcePrimary.FirstOrDefault(i => i.ID == ((dynamic)ev.Item).ID);
                         if (item != null)
                         {
-                            var items = DataSourceSecondary.Where(w => w.WavePickNo == item.WavePickNo).Select(s => new ci<string, string, string>(s.ItemCode, ComposeRawDetails(s), s.ID));
-                            var ret = await DesktopClient.Form.ShowLookupIntAsync<ci<string, string, string>>(CaptionText, "", items);
+                            var items = DataSourceSecondary.Where(w => w.WavePickNo == item.WavePickNo).Select(s => new { ItemCode = s.ItemCode, Details = ComposeRawDetails(s), ID = s.ID });
+                            var ret = await DesktopClient.Form.ShowLookupIntAsync(CaptionText, "", items);
                             Item_Selected(this, new SelectedItemChangedEventArgs(ret));
                         }
                     }

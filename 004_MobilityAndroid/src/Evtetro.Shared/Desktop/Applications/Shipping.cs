@@ -13,7 +13,7 @@ namespace Evtetro.WMS.Desktop
     /// </summary>
     public partial class ShippingApplication : EvtetroApplication
     {
-        private async void ShipItemsFromPallet()
+        private async System.Threading.Tasks.Task ShipItemsFromPallet()
         {
             try
             {

@@ -36,17 +36,17 @@ public partial class PurchaseOrderApplication : EvtetroApplication
             _RecordList.RemoveAll(l => l.WarehouseCode != CurrentPallet.WarehouseCode);
         }
 
-        IEnumerable<aq<string, string, string>> itemList = (from s in _RecordList
-                                                            select new aq<string, string, string>(s.ItemCode, s.LineKey, $"Warehouse: {s.WarehouseCode}\n" +
+        var itemList = (from s in _RecordList
+                                                            select new { ItemCode = s.ItemCode, HIDEME_LineKey = s.LineKey, Detail = $"Warehouse: {s.WarehouseCode}\n" +
                                                                                                   $"{s.ItemCodeDesc}\n" +
                                                                                                   $"  Ordered:         {s.QuantityOrdered.ToString(Services.DeviceSettings.DigitPattern)}\n" +
                                                                                                   $"  Received:        {s.QuantityReceived.ToString(Services.DeviceSettings.DigitPattern)}\n" +
-                                                                                                  $"  {((s.QuantityOrdered - s.QuantityReceived) >= 0 ? "Unreceived " : "Over Rcvd")}:    {(s.QuantityOrdered - s.QuantityReceived).ToString(Services.DeviceSettings.DigitPattern)}"))
+                                                                                                  $"  {((s.QuantityOrdered - s.QuantityReceived) >= 0 ? "Unreceived " : "Over Rcvd")}:    {(s.QuantityOrdered - s.QuantityReceived).ToString(Services.DeviceSettings.DigitPattern)}" })
                                                             .Where(i => i.ItemCode.ToUpper().ContainsOrStartsWith(strFilter.ToUpper()));
 
         DesktopClient.UnlockScreen();
 
-        aq<string, string, string> s1 = await DesktopClient.ShowLookupAsync<aq<string, string, string>>("Item Lookup", recordList: itemList.ToSortedBindingList());
+        var s1 = await DesktopClient.ShowLookupAsync("Item Lookup", recordList: itemList.ToSortedBindingList());
         if (s1 != null)
         {
             DesktopClient.SetInputText(s1.ItemCode);
@@ -66,16 +66,16 @@ public partial class PurchaseOrderApplication : EvtetroApplication
 
             string warehouseCode = CurrentItem == null ? CurrentPurchaseOrder.POWarehouseCode : CurrentItem.WarehouseCode.NullToEmptyString();
 
-            IEnumerable<ad<string>> BinList = (from s in (await DesktopClient.GetJsonAsync<DataAccess.Lookup<DataAccess.BinLookupMicro>>($"IMRcptBin/BinLookup" +
+            var BinList = (from s in (await DesktopClient.GetJsonAsync<DataAccess.Lookup<DataAccess.BinLookupMicro>>($"IMRcptBin/BinLookup" +
                                               $"?warehouseCode={warehouseCode.ToUrlFriendly()}" +
                                               $"&excludePutAwayBin={true}"+
                                               $"&companyCode={Services.DeviceSettings.CurrentCompany.ERPCode.NullToEmptyString().ToUrlFriendly()}")).RecordList
-                       select new ad<string>(s.BinID))
+                       select new { Bin = s.BinID })
                        .Where(i => i.Bin.ContainsOrStartsWith(strFilter));
 
             DesktopClient.UnlockScreen();
 
-            ad<string> s1 = await DesktopClient.ShowLookupAsync<ad<string>>("Bin Lookup", recordList: BinList.ToSortedBindingList());
+            var s1 = await DesktopClient.ShowLookupAsync("Bin Lookup", recordList: BinList.ToSortedBindingList());
             if (s1 != null)
             {
                 DesktopClient.SetInputText(s1.Bin);
@@ -246,11 +246,11 @@ public partial class PurchaseOrderApplication : EvtetroApplication
         string strFilter = DesktopClient.activeTextBox.FilterText.Trim();
             
 
-        IEnumerable<ac<string>> UOMList = CurrentItem.UOMList.Select(s => new ac<string>(s.UOM))
+        var UOMList = CurrentItem.UOMList.Select(s => new { UnitOfMeasure = s.UOM })
                 .Where(u => u.UnitOfMeasure.ContainsOrStartsWith(strFilter))
                 .Distinct();
 
-        ac<string> s1 = await DesktopClient.ShowLookupAsync<ac<string>>("UOM Lookup", recordList: UOMList.ToSortedBindingList());
+        var s1 = await DesktopClient.ShowLookupAsync("UOM Lookup", recordList: UOMList.ToSortedBindingList());
         if (s1 != null)
         {
             DesktopClient.SetInputText(s1.UnitOfMeasure);
@@ -448,16 +448,16 @@ public partial class PurchaseOrderApplication : EvtetroApplication
 
         DesktopClient.LockScreen("Loading... Please wait", true);
         
-        IEnumerable<ad<string>> BinList = (from s in (await DesktopClient.GetJsonAsync<DataAccess.Lookup<DataAccess.BinLookupMicro>>($"IMRcptBin/BinLookup?" +
+        var BinList = (from s in (await DesktopClient.GetJsonAsync<DataAccess.Lookup<DataAccess.BinLookupMicro>>($"IMRcptBin/BinLookup?" +
                                                            $"warehouseCode={(CurrentItem.WarehouseCode.ToUrlFriendly() ?? string.Empty)}" +
                                                            $"&excludePutAwayBin={true}" +
                                                            $"&companyCode={Services.DeviceSettings.CurrentCompany.ERPCode.NullToEmptyString().ToUrlFriendly()}")).RecordList
-                                           select new ad<string>(s.BinID))
+                                           select new { Bin = s.BinID })
                        .Where(i => i.Bin.ContainsOrStartsWith(strFilter));
 
         DesktopClient.UnlockScreen();
 
-        ad<string> s1 = await DesktopClient.ShowLookupAsync<ad<string>>("Primary Bin Lookup", recordList: BinList.ToSortedBindingList());
+        var s1 = await DesktopClient.ShowLookupAsync("Primary Bin Lookup", recordList: BinList.ToSortedBindingList());
         if (s1 != null)
         {
             DesktopClient.SetInputText(s1.Bin);

@@ -18,7 +18,7 @@ using Evtetro.WMS.Desktop.Controls;
 using Evtetro.WMS.Desktop.Forms;
 using Evtetro.WMS.Desktop.Droid;
 using Evtetro.WMS.Desktop.Properties;
-using Field = Evtetro.WMS.Desktop.DataAccess.Field;
+using Field = Evtetro.WMS.Desktop.Field;
 
 namespace Evtetro.WMS.Desktop
 {

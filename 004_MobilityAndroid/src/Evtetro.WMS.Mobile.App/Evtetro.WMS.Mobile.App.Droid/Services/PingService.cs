@@ -5,7 +5,7 @@ using Evtetro.WMS.Desktop.Utilities;
 using System;
 using System.Threading.Tasks;
 using System.Linq;
-using ExtensionMethods = Evtetro.WMS.Desktop.Utilities.ExtensionMethod;
+using ExtensionMethods = Evtetro.WMS.Desktop.ExtensionMethod;
 
 namespace Evtetro.WMS.Desktop.Services
 {

@@ -1,5 +1,6 @@
 using Evtetro.WMS.Desktop.Properties;
 using Evtetro.WMS.Desktop.Services;
+using System;
 using System.Threading.Tasks;
 using Xamarin.Forms;
 

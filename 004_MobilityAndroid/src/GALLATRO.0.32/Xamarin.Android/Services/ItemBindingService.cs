@@ -1,4 +1,4 @@
-using ExtensionMethods;
+using static Evtetro.WMS.Desktop.ExtensionMethod;
 using Evtetro.Common;
 using Evtetro.WMS.Desktop.DataAccess;
 using System;
@@ -9,7 +9,7 @@ using System.Threading.Tasks;
 
 namespace Evtetro.WMS.Desktop.Services
 {
-    public class ItemBindingService
+    public partial class ItemBindingService
     {
         public delegate void DataPageLoadedEvent();
 

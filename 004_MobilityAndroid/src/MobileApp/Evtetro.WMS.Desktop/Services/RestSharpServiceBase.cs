@@ -15,7 +15,7 @@ namespace Evtetro.WMS.Desktop.Services
     using System.Linq;
     using System.Text;
 
-    public class RestSharpServiceBase
+    public partial class RestSharpServiceBase
     {
         private const string product = "Mobility";
 

@@ -84,7 +84,7 @@ namespace Evtetro.WMS.Desktop
             }
 
             AliasDescription = "";
-	        ResponseSet response = await this.DesktopClient.GetJsonAsync<ResponseSet>(string.Format("Utilities/ValidateAlias?itemAlias={0}&companyCode={1}",
+	        ResponseSet response = await DesktopClient.GetJsonAsync<ResponseSet>(string.Format("Utilities/ValidateAlias?itemAlias={0}&companyCode={1}",
 			        Alias.ToUrlFriendly(), DeviceSettings.CurrentCompany.ERPCode.NullToEmptyString().ToUrlFriendly()),
 			        "", true, 60, CompressionRequestMode.GZIP);
 
@@ -409,7 +409,7 @@ namespace Evtetro.WMS.Desktop
 
             try
             {
-                oResponse = await this.DesktopClient.GetJsonAsync<ResponseSet>($"Utilities/AddAliasQty?itemCode={this.CurrentItem.ItemCode.ToUrlFriendly()}&itemAlias={this.Alias.ToUrlFriendly()}&aliasQty={aliasQty}&companyCode={DeviceSettings.CurrentCompany.ERPCode.NullToEmptyString().ToUrlFriendly()}", "", true, 60, CompressionRequestMode.GZIP);
+                oResponse = await DesktopClient.GetJsonAsync<ResponseSet>($"Utilities/AddAliasQty?itemCode={this.CurrentItem.ItemCode.ToUrlFriendly()}&itemAlias={this.Alias.ToUrlFriendly()}&aliasQty={aliasQty}&companyCode={DeviceSettings.CurrentCompany.ERPCode.NullToEmptyString().ToUrlFriendly()}", "", true, 60, CompressionRequestMode.GZIP);
             }
             catch (Exception) { }
 

@@ -8,7 +8,7 @@ using Evtetro.WMS.Desktop.Services;
 using Evtetro.WMS.Desktop.DataAccess;
 using Evtetro.WMS.Desktop.Repositories;
 using Microsoft.AppCenter.Crashes;
-using static Evtetro.WMS.Desktop.DataAccess.ExtensionMethod;
+using static Evtetro.WMS.Desktop.ExtensionMethod;
 
 namespace Evtetro.WMS.Desktop
 {

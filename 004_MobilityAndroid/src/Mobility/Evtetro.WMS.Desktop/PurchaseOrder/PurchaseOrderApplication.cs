@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Evtetro.WMS.Desktop.Resources;
+//using Evtetro.WMS.Desktop.Resources; -- no such namespace here (would hide Properties.Resources)
 using Evtetro.WMS.Desktop.DataAccess;
 using Evtetro.WMS.Desktop.Services;
 using Evtetro.WMS.Desktop.Properties;
@@ -9,7 +9,7 @@ using static DWDataCapture.Barcode;
 using Evtetro.WMS.Desktop.Helper;
 using Xamarin.Essentials;
 using Evtetro.WMS.Desktop.Scan;
-using Evtetro.WMS.Desktop.DataAccess.PrintConfig;
+using static Evtetro.WMS.Desktop.DataAccess.PrintConfig;
 using System.Threading.Tasks;
 
 namespace Evtetro.WMS.Desktop

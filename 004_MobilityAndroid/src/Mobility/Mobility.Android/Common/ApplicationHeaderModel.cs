@@ -6,7 +6,7 @@ using Evtetro.WMS.Desktop.Services;
 using System.Threading.Tasks;
 using Evtetro.WMS.Sync.Messages;
 using Xamarin.Forms;
-using GlobalProgramSettings = Evtetro.WMS.Desktop.GlobalProgramSettings;
+using GlobalProgramSettings = Evtetro.Common.GlobalProgramSettings;
 
 namespace Evtetro.Common
 {

@@ -7,6 +7,8 @@ namespace Evtetro.WMS.Sync.Services
     using System.Threading.Tasks;
     using Evtetro.WMS.Sync.Model;
     using Xamarin.Forms;
+    using WMSUser = Evtetro.WMS.Desktop.DataAccess.WMSUser;
+    using WMSSetup = Evtetro.WMS.Desktop.DataAccess.WMSSetup;
 
     public interface ISignalRService
     {

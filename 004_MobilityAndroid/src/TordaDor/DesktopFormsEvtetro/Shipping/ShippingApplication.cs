@@ -114,7 +114,7 @@ namespace Evtetro.WMS.Desktop
                 }
             }
 
-            var _rs = recordList.RecordList.Select(s => new an<string, decimal, string, string>(s.LotSerialNo, s.QtyOnHand, $" Qty Avail: {s.QtyOnHand.ToString(DeviceSettings.DigitPattern)}\n Alloc this SO: {s.QtyAllocated.ToString(DeviceSettings.DigitPattern)}{(s.ExpireDate.IsNullOrEmpty() ? "" : "\nSell By: " + s.ExpireDate)}", s.QtyAllocated > 0 ? "Green" : null)
+            var _rs = recordList.RecordList.Select(s => new { Lot = s.LotSerialNo, HIDEME_Qty = s.QtyOnHand, Description = $" Qty Avail: {s.QtyOnHand.ToString(DeviceSettings.DigitPattern)}\n Alloc this SO: {s.QtyAllocated.ToString(DeviceSettings.DigitPattern)}{(s.ExpireDate.IsNullOrEmpty() ? "" : "\nSell By: " + s.ExpireDate)}", Color = s.QtyAllocated > 0 ? "Green" : null }
                                                           )
                                                    .ToList();
 
@@ -125,7 +125,7 @@ namespace Evtetro.WMS.Desktop
                     recordList.RecordList
                               .Where(s => s.LotSerialNo.ContainsOrStartsWith(strFilter) && !s.ExpireDate.IsNullOrEmpty())
                               .OrderBy(s => s.ExpireDate)
-                              .Select(s => new an<string, decimal, string, string>(s.LotSerialNo, s.QtyOnHand, $" Qty Avail: {s.QtyOnHand.ToString(DeviceSettings.DigitPattern)}\n Alloc this SO: {s.QtyAllocated.ToString(DeviceSettings.DigitPattern)}{(s.ExpireDate.IsNullOrEmpty() ? "" : "\nSell By: " + s.ExpireDate)}", s.QtyAllocated > 0 ? "Green" : null)
+                              .Select(s => new { Lot = s.LotSerialNo, HIDEME_Qty = s.QtyOnHand, Description = $" Qty Avail: {s.QtyOnHand.ToString(DeviceSettings.DigitPattern)}\n Alloc this SO: {s.QtyAllocated.ToString(DeviceSettings.DigitPattern)}{(s.ExpireDate.IsNullOrEmpty() ? "" : "\nSell By: " + s.ExpireDate)}", Color = s.QtyAllocated > 0 ? "Green" : null }
                                      )
                               .ToList();
                 
@@ -134,7 +134,7 @@ namespace Evtetro.WMS.Desktop
                                .Where(s => s.LotSerialNo.ContainsOrStartsWith(strFilter) && s.ExpireDate.IsNullOrEmpty())
                                .OrderBy(s => s.ExpireDate.IsNullOrEmpty())
                                .ThenBy(s => s.LotSerialNo)
-                               .Select(s => new an<string, decimal, string, string>(s.LotSerialNo, s.QtyOnHand, $" Qty Avail: {s.QtyOnHand.ToString(DeviceSettings.DigitPattern)}\n Alloc this SO: {s.QtyAllocated.ToString(DeviceSettings.DigitPattern)}{(s.ExpireDate.IsNullOrEmpty() ? "" : "\nSell By: " + s.ExpireDate)}", s.QtyAllocated > 0 ? "Green" : null)
+                               .Select(s => new { Lot = s.LotSerialNo, HIDEME_Qty = s.QtyOnHand, Description = $" Qty Avail: {s.QtyOnHand.ToString(DeviceSettings.DigitPattern)}\n Alloc this SO: {s.QtyAllocated.ToString(DeviceSettings.DigitPattern)}{(s.ExpireDate.IsNullOrEmpty() ? "" : "\nSell By: " + s.ExpireDate)}", Color = s.QtyAllocated > 0 ? "Green" : null }
                                      )
                               .ToList()
                 );
@@ -154,7 +154,7 @@ namespace Evtetro.WMS.Desktop
                 recordlist2 = _rs.ToList().Where(i => i.Lot.ToUpper().ContainsOrStartsWith(strFilter.ToUpper())).ToSortedBindingList();
             }
 
-            var result = await DesktopClient.ShowLookupAsync<an<string, decimal, string, string>>("Lot Lookup",
+            var result = await DesktopClient.ShowLookupAsync("Lot Lookup",
                                                                                 footerLine,
                                                                                 displayList: recordlist2);
 

@@ -74,22 +74,22 @@ namespace Evtetro.WMS.Desktop
                 }
             }
 
-            var l = res.RecordList.Select(s => new Tuple<string, string, string, string>(s.LotSerialNo,
-                $" Qty Avail: {s.QtyOnHand.ToString(DeviceSettings.DigitPattern)}\n Alloc this SO: {s.QtyAllocated.ToString(DeviceSettings.DigitPattern)}{(s.ExpireDate.IsNullOrEmpty() ? "" : "\nSell By: " + s.ExpireDate)}",
-                s.QtyAllocated > 0 ? "Green" : null, s.QtyOnHand.ToString(DeviceSettings.DigitPattern))).ToList();
+            var l = res.RecordList.Select(s => new { Serial = s.LotSerialNo,
+                Description = $" Qty Avail: {s.QtyOnHand.ToString(DeviceSettings.DigitPattern)}\n Alloc this SO: {s.QtyAllocated.ToString(DeviceSettings.DigitPattern)}{(s.ExpireDate.IsNullOrEmpty() ? "" : "\nSell By: " + s.ExpireDate)}",
+                Color = s.QtyAllocated > 0 ? "Green" : null, HIDEME_Qty = s.QtyOnHand.ToString(DeviceSettings.DigitPattern) }).ToList();
 
             if (res.RecordList.Any(s => !s.ExpireDate.IsNullOrEmpty()))
             {
                 l = res.RecordList.Where(s => s.LotSerialNo.ContainsOrStartsWith(strFilter) && !(s.ExpireDate.IsNullOrEmpty()))
                             .OrderBy(s => s.ExpireDate)
-                            .Select(s => new Tuple<string, string, string, string>(s.LotSerialNo,
-                            $" Qty Avail: {s.QtyOnHand.ToString(DeviceSettings.DigitPattern)}\n Alloc this SO: {s.QtyAllocated.ToString(DeviceSettings.DigitPattern)}{(s.ExpireDate.IsNullOrEmpty() ? "" : "\nSell By: " + s.ExpireDate)}",
-                            s.QtyAllocated > 0 ? "Green" : null, s.QtyOnHand.ToString(DeviceSettings.DigitPattern))).ToList();
+                            .Select(s => new { Serial = s.LotSerialNo,
+                            Description = $" Qty Avail: {s.QtyOnHand.ToString(DeviceSettings.DigitPattern)}\n Alloc this SO: {s.QtyAllocated.ToString(DeviceSettings.DigitPattern)}{(s.ExpireDate.IsNullOrEmpty() ? "" : "\nSell By: " + s.ExpireDate)}",
+                            Color = s.QtyAllocated > 0 ? "Green" : null, HIDEME_Qty = s.QtyOnHand.ToString(DeviceSettings.DigitPattern) }).ToList();
                 l.AddRange(res.RecordList.Where(s => s.LotSerialNo.ContainsOrStartsWith(strFilter) && s.ExpireDate.IsNullOrEmpty())
                             .OrderBy(s => s.ExpireDate.IsNullOrEmpty()).ThenBy(s => s.LotSerialNo)
-                            .Select(s => new Tuple<string, string, string, string>(s.LotSerialNo,
-                            $" Qty Avail: {s.QtyOnHand.ToString(DeviceSettings.DigitPattern)}\n Alloc this SO: {s.QtyAllocated.ToString(DeviceSettings.DigitPattern)}{(s.ExpireDate.IsNullOrEmpty() ? "" : "\nSell By: " + s.ExpireDate)}",
-                            s.QtyAllocated > 0 ? "Green" : null, s.QtyOnHand.ToString(DeviceSettings.DigitPattern))).ToList());
+                            .Select(s => new { Serial = s.LotSerialNo,
+                            Description = $" Qty Avail: {s.QtyOnHand.ToString(DeviceSettings.DigitPattern)}\n Alloc this SO: {s.QtyAllocated.ToString(DeviceSettings.DigitPattern)}{(s.ExpireDate.IsNullOrEmpty() ? "" : "\nSell By: " + s.ExpireDate)}",
+                            Color = s.QtyAllocated > 0 ? "Green" : null, HIDEME_Qty = s.QtyOnHand.ToString(DeviceSettings.DigitPattern) }).ToList());
             }
 
             var list = l.ToSortedBindingList();
@@ -152,7 +152,7 @@ namespace Evtetro.WMS.Desktop
             }
 
             var serials = DesktopClient.GetInputText().TrimEnd();
-            if (HasTelsaNex)
+            if (DeviceSettings.HasTelsaNex)
             {
                 var l = serials.Length - 15;
                 if (l>0)
@@ -201,7 +201,7 @@ namespace Evtetro.WMS.Desktop
                         CurrentField.Value = string.Empty;
                         AdjustVisibleFields(CurrentField);
                         DesktopClient.ActivateInputFor(CurrentField);
-                        await PostAsync(showmessage: true);
+                        await PostAsync(true);
                     }
                     else
                     {

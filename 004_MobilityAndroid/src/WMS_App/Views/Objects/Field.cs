@@ -11,7 +11,7 @@ using Evtetro.WMS.Desktop.Services;
 
 namespace Evtetro.WMS.Desktop
 {
-    public class Field
+    public partial class Field
     {
         public bool Visible = false;
         private bool _readonly = false;

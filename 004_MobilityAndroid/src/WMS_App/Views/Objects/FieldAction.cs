@@ -4,7 +4,7 @@ using Evtetro.WMS.Desktop.Services;
 
 namespace Evtetro.WMS.Desktop
 {
-    public class FieldAction
+    public partial class FieldAction
     {
         public string Name;
         public Image Background;

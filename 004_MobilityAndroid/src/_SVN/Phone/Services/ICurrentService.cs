@@ -3,6 +3,9 @@ using Evtetro.WMS.Desktop.DataAccess;
 using Evtetro.WMS.Sync.Model;
 using Xamarin.Forms;
 using WMSSetup = Evtetro.WMS.Desktop.DataAccess.WMSSetup;
+using WMSUser = Evtetro.WMS.Desktop.DataAccess.WMSUser;
+using Warehouse = Evtetro.WMS.Desktop.DataAccess.Warehouse;
+using Company = Evtetro.WMS.Desktop.DataAccess.Company;
 
 namespace Evtetro.WMS.Native
 {

@@ -1,7 +1,7 @@
 using Newtonsoft.Json.Linq;
 using Evtetro.WMS.Desktop.DataAccess;
 using Evtetro.WMS.Desktop.Utilities;
-using ExtensionMethods = Evtetro.WMS.Desktop.Utilities.ExtensionMethod;
+using ExtensionMethods = Evtetro.WMS.Desktop.ExtensionMethod;
 
 namespace Evtetro.WMS.Desktop.Services
 {

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using RestSharp;
 using System.Threading.Tasks;
 using RestSharp.Serialization.Json;
-using ExtensionMethods = Evtetro.WMS.Desktop.Utilities.ExtensionMethod;
+using ExtensionMethods = Evtetro.WMS.Desktop.ExtensionMethod;
 
 namespace Evtetro.WMS.Desktop.Services
 {

@@ -6,7 +6,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using RestSharp;
 using RestSharp.Serialization.Json;
-using ExtensionMethods = Evtetro.WMS.Desktop.Utilities.ExtensionMethod;
+using ExtensionMethods = Evtetro.WMS.Desktop.ExtensionMethod;
 
 namespace Evtetro.WMS.Desktop.Services
 {

@@ -7,7 +7,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using Evtetro.WMS.Desktop.DataAccess;
 using Evtetro.WMS.Desktop.Utilities;
-using ExtensionMethods = Evtetro.WMS.Desktop.Utilities.ExtensionMethod;
+using ExtensionMethods = Evtetro.WMS.Desktop.ExtensionMethod;
 
 namespace Evtetro.WMS.Desktop.Services
 {

@@ -15,7 +15,7 @@ using Environment = System.Environment;
 
 namespace Evtetro.WMS.Desktop.Services
 {
-    public class DeviceSettings
+    public partial class DeviceSettings
     {
         private WMSSetup
             _setup = new WMSSetup();
@@ -629,7 +629,7 @@ namespace Evtetro.WMS.Desktop.Services
                 var bindingModel = new DevicePortalInfo
                 {
                     DeviceKey = DeviceId,
-                    MobilityVersion = Application.ProductVersion,
+                    MobilityVersion = Xamarin.Essentials.AppInfo.VersionString,
                     ScannerAttached = DesktopClient.AppHeaderModel.ScannerName.EmptyStringToNull() ?? DesktopClient.ScannerAttached,
                     OS = DeviceHelper.PLATFORM.NullToEmptyString()
                 };

@@ -26,7 +26,7 @@ namespace Evtetro.WMS.Desktop.Services.ReviewItemsService
             }
             var urlBuilder = new ReviewItemUrlBuilder(BaseAddress, warehouse,
                                                     DeviceSettings.CurrentUser.ERPCode,
-                                                    code, orderNo, includeLocked: includeLocked, isOMShipping: isOMShipping);
+                                                    code, orderNo, includeLockedItems: includeLocked, isOMShipping: isOMShipping);
 
             TIMEOUT_MS = 50 * 1000;
             try

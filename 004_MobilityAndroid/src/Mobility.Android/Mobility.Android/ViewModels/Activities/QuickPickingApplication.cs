@@ -328,7 +328,7 @@ namespace Evtetro.WMS.Desktop.Activities
 		{
 			string strBinFilter = DesktopClient.activeTextBox.FilterText.Trim();
 			DesktopClient.LockScreen("Loading... Please wait", true);
-			Lookup<BinQtyAllocated> bins = await _service.BinLookup(DeviceSettings.CurrentWarehouseCode, CurrentItem.ItemCode, SONumber.NullToEmptyString());
+			Lookup<BinQtyAllocated> bins = await _service.BinLookup(DeviceSettings.CurrentWarehouseCode, CurrentItem.ItemCode, SONumber.NullToEmptyString(), (int)ExtensionMethod.TransactionCode.QuickPicking);
 			DesktopClient.UnlockScreen();
 
 			List<BinQtyAllocated> binlist = bins.RecordList;

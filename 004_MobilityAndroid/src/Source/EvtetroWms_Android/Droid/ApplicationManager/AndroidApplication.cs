@@ -13,7 +13,7 @@ namespace Evtetro.WMS.Desktop
 {
     public partial class ShippingApplication : EvtetroApplication
     {
-        protected override async void ReviewApplicationClosing(object sender, EventArgs e)
+        public override async void ReviewApplicationClosing(object sender, EventArgs e)
         {
             DesktopClient.OnReviewApplicationClosing -= DesktopClient_OnReviewApplicationClosing;
 

@@ -95,7 +95,7 @@ namespace Evtetro.WMS.Desktop
                 }
 
                 #region 2. Validate Pallet ID
-                var PalletLookup = await ValidatePalletAsync(strInputValue);
+                var PalletLookup = await ValidatePalletAsync(strInputValue, (short)TranCode);
 
                 if (PalletLookup == null)
                 {

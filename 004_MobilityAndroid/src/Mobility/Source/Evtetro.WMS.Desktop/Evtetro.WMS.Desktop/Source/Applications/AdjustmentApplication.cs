@@ -8,7 +8,7 @@ using System.Threading.Tasks;
 using Xamarin.Forms;
 using System.Diagnostics;
 using Evtetro.WMS.Desktop.Helpers;
-using Evtetro.WMS.Desktop.DataAccess.PrintConfig;
+using static Evtetro.WMS.Desktop.DataAccess.PrintConfig;
 
 
 namespace Evtetro.WMS.Desktop

@@ -491,7 +491,7 @@ namespace Evtetro.WMS.Desktop
                 await Task.Delay(5000);
 
                 this.GetField("ConnectIt").Value = DesktopClient.GetStringSetting("ConnectIt");
-                this.DesktopClient.SetTextBoxText(DesktopClient.GetStringSetting("ConnectIt"), this.GetField("ConnectIt"));
+                DesktopClient.SetTextBoxText(DesktopClient.GetStringSetting("ConnectIt"), this.GetField("ConnectIt"));
             });
             
         }
@@ -506,7 +506,7 @@ namespace Evtetro.WMS.Desktop
             this.GetField("Server").Value = sAddress = DesktopClient.GetStringSetting("Server");
             this.GetField("Port").Value = sPort = DesktopClient.GetStringSetting("Port");
             this.GetField("DeviceId").Value = Evtetro.WMS.Desktop.Services.DeviceSettings.DeviceId;
-            this.GetField("Version").Value = Application.ProductVersion;
+            this.GetField("Version").Value = AppInfo.VersionString;
             this.GetField("ConnectIt").Value = DesktopClient.GetStringSetting("ConnectIt");
             if (string.IsNullOrEmpty(GetField("Server").Value))
             {
@@ -581,7 +581,7 @@ namespace Evtetro.WMS.Desktop
 
             this.GetField("Port").Value = sPort = DesktopClient.GetStringSetting("Port");
             this.GetField("DeviceId").Value = Evtetro.WMS.Desktop.Services.DeviceSettings.DeviceId;
-            this.GetField("Version").Value = Application.ProductVersion;
+            this.GetField("Version").Value = AppInfo.VersionString;
             this.GetField("ConnectIt").Value = DesktopClient.GetStringSetting("ConnectIt");
             GetField("Server").Value = DesktopClient.GetStringSetting("Server");
             GetField("IPAddress").Value = externalIp;
@@ -608,7 +608,7 @@ namespace Evtetro.WMS.Desktop
             DeviceSettings.DefaultSetup.Port = CurrentField.Value;
 
             DesktopClient.activeTextBox.Handled = true;
-            this.DesktopClient.CheckForServer.EnableCheckForServer();
+            DesktopClient.CheckForServer.EnableCheckForServer();
 
             DesktopClient.LoadCompanyData(true, 90000, true);
             DeviceSettings.CurrentUser = new WMSUser();

@@ -1,0 +1,11 @@
+using Xamarin.Forms;
+
+namespace Evtetro.WMS.Desktop
+{
+    /// <summary>
+    /// Base page of the EvtetroApplication screens.
+    /// </summary>
+    public class MyContentPage : ContentPage
+    {
+    }
+}

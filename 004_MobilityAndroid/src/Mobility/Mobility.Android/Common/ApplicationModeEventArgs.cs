@@ -1,0 +1,9 @@
+using System;
+
+namespace Evtetro.Common
+{
+    public class ApplicationModeEventArgs : EventArgs
+    {
+        public bool IsLiveMode { get; set; }
+    }
+}

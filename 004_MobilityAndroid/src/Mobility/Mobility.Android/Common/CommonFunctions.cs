@@ -1,0 +1,9 @@
+namespace Evtetro.Common
+{
+    /// <summary>
+    /// Shared helper functions (imported with "using static").
+    /// </summary>
+    public static class CommonFunctions
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using System;
+
+namespace Evtetro.WMS.Desktop
+{
+	public class SyncTimeEventArgs : EventArgs
+	{
+	}
+}
