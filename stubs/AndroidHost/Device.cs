@@ -28,12 +28,16 @@ namespace AndroidHost
 			Environment.SetEnvironmentVariable ("HOME", DeviceHost.DataFolder);
 			Directory.CreateDirectory (Path.Combine (DeviceHost.DataFolder, "Documents"));
 			DeviceHost.Settings ["WifiMacAddress"] = "02:00:00:00:00:01";
+			// This device's network is this machine: the Settings screen's server search probes it, not the LAN.
+			Evtetro.WMS.Desktop.DesktopClient.ServerSearchAddress = System.Net.IPAddress.Loopback;
 			idleMilliseconds = 500;
 			foreach (var setting in settings ?? new Dictionary<string, string> ()) {
 				if (setting.Key == "mac")
 					DeviceHost.Settings ["WifiMacAddress"] = setting.Value;
 				else if (setting.Key == "model")
 					DeviceHost.Settings ["Model"] = setting.Value;
+				else if (setting.Key == "search-address")
+					Evtetro.WMS.Desktop.DesktopClient.ServerSearchAddress = System.Net.IPAddress.Parse (setting.Value);
 				else if (setting.Key == "idle")
 					idleMilliseconds = int.Parse (setting.Value);
 				else
@@ -179,6 +183,14 @@ namespace AndroidHost
 				toolbarItem.Activate ();
 				return null;
 			}
+			// A switch is tapped by the label of its prompt (the InputPanel it sits in).
+			var toggle = Walk (page).OfType<Xamarin.Forms.Switch> ().FirstOrDefault (t => t.Parent != null && Walk (t.Parent).OfType<Label> ().Any (l => Same (l.Text, text)));
+			if (toggle != null) {
+				if (!toggle.IsEnabled)
+					return text + " is disabled";
+				DeviceHost.RunOnUiThread (() => toggle.IsToggled = !toggle.IsToggled);
+				return null;
+			}
 			foreach (var element in Walk (page)) {
 				switch (element) {
 				case Button button when Same (button.Text, text) || Same (AutomationProperties.GetName (button), text):
@@ -205,7 +217,10 @@ namespace AndroidHost
 			return "nothing to tap called " + text;
 		}
 
-		static bool Same (string a, string b) => a != null && string.Equals (a.Trim (), b, StringComparison.OrdinalIgnoreCase);
+		// Texts match without regard to case or to how they break into lines ("Test /\nReload" is "Test / Reload").
+		static bool Same (string a, string b) => a != null && string.Equals (OneLine (a), OneLine (b), StringComparison.OrdinalIgnoreCase);
+
+		static string OneLine (string text) => string.Join (" ", (text ?? "").Split ((char []) null, StringSplitOptions.RemoveEmptyEntries));
 
 		static Page TopPage ()
 		{
@@ -252,7 +267,7 @@ namespace AndroidHost
 			}
 		}
 
-		// The top page as text: title, toolbar, labels, entries (* = focused), buttons, list items, and the open alert.
+		// The top page as text: title, toolbar, labels, entries (* = focused), buttons, switches, list items, and the open alert.
 		public string Screen ()
 		{
 			var text = new StringBuilder ();
@@ -261,7 +276,7 @@ namespace AndroidHost
 				text.AppendLine ("(no page)");
 			} else {
 				text.AppendLine ("== " + (page.Title ?? "") + " ==");
-				var toolbar = page.ToolbarItems.Select (t => t.IsEnabled ? t.Text : t.Text + " (disabled)").ToList ();
+				var toolbar = page.ToolbarItems.Select (t => t.IsEnabled ? OneLine (t.Text) : OneLine (t.Text) + " (disabled)").ToList ();
 				if (toolbar.Count > 0)
 					text.AppendLine ("toolbar: " + string.Join (" | ", toolbar));
 				foreach (var element in Walk (page))
@@ -294,8 +309,12 @@ namespace AndroidHost
 			case Button button:
 				text.AppendLine ("(" + (button.Text ?? AutomationProperties.GetName (button)) + ")" + (button.IsEnabled ? "" : " disabled"));
 				break;
-			case Image image when image.GestureRecognizers.Count > 0 && AutomationProperties.GetName (image) != null:
+			// An image button: tappable, or shown to accessibility as a button (the launcher's disabled Login).
+			case Image image when AutomationProperties.GetName (image) != null && (image.GestureRecognizers.Count > 0 || image.GetValue (AutomationProperties.IsInAccessibleTreeProperty) as bool? == true):
 				text.AppendLine ("(" + AutomationProperties.GetName (image) + ")" + (image.IsEnabled ? "" : " disabled"));
+				break;
+			case Xamarin.Forms.Switch toggle:
+				text.AppendLine (toggle.IsToggled ? "(on)" : "(off)");
 				break;
 			case ListView list:
 				foreach (var item in Items (list))

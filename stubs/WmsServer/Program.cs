@@ -12,7 +12,10 @@ namespace WmsServer
 {
     public static class Program
     {
-        public static void Main(string[] args)
+        public static void Main(string[] args) => Build(args).Run();
+
+        // The server, ready to run; the tests start it in-process.
+        public static WebApplication Build(string[] args)
         {
             var builder = WebApplication.CreateBuilder(args);
             if (string.IsNullOrEmpty(builder.Configuration["urls"]))
@@ -45,7 +48,8 @@ namespace WmsServer
             SetupApi.Map(app, state);
             TestApi.Map(app, state);
             UtilitiesApi.Map(app, state);
-            app.Run();
+            LoginApi.Map(app, state);
+            return app;
         }
     }
 }

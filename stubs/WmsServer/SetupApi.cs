@@ -41,22 +41,28 @@ namespace WmsServer
             return new ResponseSet { BooleanValue = true, StringValue = state.ConnectItVersion, String2Value = device.DeviceName, ID = state.CustomerId };
         }
 
-        // WMSSetup: users carry their WMSProfile, whose Companies/Warehouses are the full records.
+        // A user as the app's WMSUser, carrying its WMSProfile, whose Companies/Warehouses are the full records (also LoginWMSUser/Get).
+        internal static JsonObject UserNode(WmsState state, User user)
+        {
+            var node = JsonSerializer.SerializeToNode(user, WmsState.Json).AsObject();
+            var profile = state.Profiles.FirstOrDefault(p => p.ProfileId == user.ProfileId);
+            if (profile != null)
+            {
+                var profileNode = JsonSerializer.SerializeToNode(profile, WmsState.Json).AsObject();
+                profileNode["Companies"] = JsonSerializer.SerializeToNode(state.Companies.Where(c => profile.Companies.Any(p => p.ERPCode == c.ERPCode)).ToList(), WmsState.Json);
+                profileNode["Warehouses"] = JsonSerializer.SerializeToNode(state.Warehouses.Where(w => profile.Warehouses.Any(p => p.ERPCode == w.ERPCode && p.CompanyERPCode == w.CompanyERPCode)).ToList(), WmsState.Json);
+                node["WMSProfile"] = profileNode;
+            }
+            return node;
+        }
+
+        // WMSSetup: the users as UserNode gives them.
         static JsonObject BuildSetup(WmsState state)
         {
             var users = new JsonArray();
             foreach (var user in state.Users.Where(u => u.Active))
             {
-                var node = JsonSerializer.SerializeToNode(user, WmsState.Json).AsObject();
-                var profile = state.Profiles.FirstOrDefault(p => p.ProfileId == user.ProfileId);
-                if (profile != null)
-                {
-                    var profileNode = JsonSerializer.SerializeToNode(profile, WmsState.Json).AsObject();
-                    profileNode["Companies"] = JsonSerializer.SerializeToNode(state.Companies.Where(c => profile.Companies.Any(p => p.ERPCode == c.ERPCode)).ToList(), WmsState.Json);
-                    profileNode["Warehouses"] = JsonSerializer.SerializeToNode(state.Warehouses.Where(w => profile.Warehouses.Any(p => p.ERPCode == w.ERPCode && p.CompanyERPCode == w.CompanyERPCode)).ToList(), WmsState.Json);
-                    node["WMSProfile"] = profileNode;
-                }
-                users.Add(node);
+                users.Add(UserNode(state, user));
             }
             return new JsonObject
             {

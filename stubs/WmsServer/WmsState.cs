@@ -60,7 +60,8 @@ namespace WmsServer
         public string OrderStatus { get; set; } public List<SOLine> Items { get; set; } = new List<SOLine>();
     }
     // A collected line waiting for import into Sage (filled by the Populate calls); Rejected = failed the import.
-    public class CollectedLine : Record { public string CompanyCode { get; set; } public string UserId { get; set; } public string HeaderKey { get; set; } public bool Rejected { get; set; } }
+    // TransactionCode = the app's tran code (31 PO, 11 transfers…); Sent = moved to the import queue by a Proceed call (before that: unposted).
+    public class CollectedLine : Record { public string CompanyCode { get; set; } public string UserId { get; set; } public string HeaderKey { get; set; } public bool Rejected { get; set; } public int TransactionCode { get; set; } public bool Sent { get; set; } }
     public class DevicePortalInfo : Record { public string DeviceKey { get; set; } public string OS { get; set; } public string MobilityVersion { get; set; } public string ScannerAttached { get; set; } }
     public class DeviceLogEntry { public DateTime Time { get; set; } public string DeviceId { get; set; } public string ModuleName { get; set; } public string Message { get; set; } }
 
@@ -114,6 +115,9 @@ namespace WmsServer
         public List<PurchaseOrder> PurchaseOrders { get; set; } = new List<PurchaseOrder>();
         public List<SalesOrder> SalesOrders { get; set; } = new List<SalesOrder>();
         public List<CollectedLine> Collected { get; set; } = new List<CollectedLine>();
+        public List<PrintConfig> PrintConfigs { get; set; } = new List<PrintConfig>();
+        public List<ScanEachState> ScanEachStates { get; set; } = new List<ScanEachState>();
+        public Dictionary<string, SageLogon> SageLogons { get; set; } = new Dictionary<string, SageLogon>(StringComparer.OrdinalIgnoreCase);
         public Dictionary<string, DevicePortalInfo> DeviceInfos { get; set; } = new Dictionary<string, DevicePortalInfo>(StringComparer.OrdinalIgnoreCase);
         public List<DeviceLogEntry> DeviceLog { get; set; } = new List<DeviceLogEntry>();
 

@@ -29,7 +29,7 @@ namespace Evtetro.WMS.Desktop
                 new System.Net.Security.RemoteCertificateValidationCallback(
                        (sender, certificate, chain, sslPolicyErrors)
                                => { return sslPolicyErrors == System.Net.Security.SslPolicyErrors.None; });
-            System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls12;
+            System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
 
             if (Application.Current.Properties.ContainsKey("IsLiveMode"))
             {

@@ -64,6 +64,9 @@ namespace Evtetro.WMS.Desktop
         // Set when the server is reached through its relay: request paths then go through "api/Relay?path=".
         public static bool IsRelayed { get; set; }
 
+        // Where the Settings screen's server search sends its UDP probe: the network's broadcast on a device.
+        public static System.Net.IPAddress ServerSearchAddress { get; set; } = System.Net.IPAddress.Broadcast;
+
         public static string ScannerAttached { get; set; }
 
         public static bool IsScannerAttached

@@ -4,8 +4,23 @@ namespace Evtetro.WMS.Desktop
 {
     public partial class MainForm
     {
+        private bool _started;
+
         /// <summary>
-        /// Tells the user why the setup could not be read from the server at start-up.
+        /// The main form starts (Init: settings, launcher, home screen, server check) once it is placed in the app's navigation page, before App.OnStart.
+        /// </summary>
+        protected override void OnParentSet()
+        {
+            base.OnParentSet();
+            if (Parent != null && !_started)
+            {
+                _started = true;
+                Init().LogExceptions();
+            }
+        }
+
+        /// <summary>
+        /// Tells the user why the server would not give the setup at start-up (its MessageForUser or ErrorDescription).
         /// </summary>
         private async void ShowSetupErrorsDuringStartupMessage()
         {
@@ -15,12 +30,11 @@ namespace Evtetro.WMS.Desktop
                 message = DeviceSettings.Setup == null ? null : DeviceSettings.Setup.ErrorDescription;
             }
 
-            if (string.IsNullOrEmpty(message))
+            // Without the server's own reason GetWMSSetup has already told the user that the server could not be reached.
+            if (!string.IsNullOrEmpty(message))
             {
-                message = "The setup could not be read from the server.\nPlease confirm server settings and the ConnectIt server is online, then try again.";
+                await DesktopClient.ShowMessageBoxAsync("Server Error", message);
             }
-
-            await DesktopClient.ShowMessageBoxAsync("Server Error", message);
         }
     }
 }

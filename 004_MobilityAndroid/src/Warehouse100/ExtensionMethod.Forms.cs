@@ -73,7 +73,7 @@ namespace Evtetro.WMS.Desktop
 
 		public static TResult SafeInvoke<TResult>(Page page, Func<Page, TResult> call, string module, string info) => page.SafeInvoke(call, module, info);
 
-		// UI work goes where the target, or else the main form, says (ISynchronizeInvoke); without either, to Xamarin.Forms' main thread.
+		// UI work goes where the target, or else the main form, says (ISynchronizeInvoke); the main form does it in place, so off the main thread it goes to Xamarin.Forms' main thread.
 		static ISynchronizeInvoke Invoker<T>(T target) => target as ISynchronizeInvoke ?? DesktopClient.Form;
 
 		// Runs the action on the UI thread's terms; when it has to be passed on, it is not waited for.
@@ -91,10 +91,10 @@ namespace Evtetro.WMS.Desktop
 				}
 			};
 			var invoker = Invoker(target);
-			if (invoker == null && Device.IsInvokeRequired)
-				Device.BeginInvokeOnMainThread(run);
-			else if (invoker != null && invoker.InvokeRequired)
+			if (invoker != null && invoker.InvokeRequired)
 				invoker.BeginInvoke(run, null);
+			else if (Device.IsInvokeRequired)
+				Device.BeginInvokeOnMainThread(run);
 			else
 				run();
 		}

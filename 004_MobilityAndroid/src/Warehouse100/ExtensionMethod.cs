@@ -36,7 +36,8 @@ namespace Evtetro.WMS.Desktop
 
 		public static decimal NullToZeroDecimal(this object value) => ExtensionMethods.NullToZeroDecimal(value);
 
-		public static string EmptyStringToNull(this string text) => ExtensionMethods.EmptyStringToNull(text);
+		// Null stays null: InputPanel's constructor passes its ReadString before it is set.
+		public static string EmptyStringToNull(this string text) => string.IsNullOrEmpty(text) ? null : text;
 
 		public static string PadSingleQuotes(this string text) => ExtensionMethods.PadSingleQuotes(text);
 

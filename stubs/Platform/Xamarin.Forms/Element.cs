@@ -81,8 +81,11 @@ namespace Xamarin.Forms
 
 		public ElementCollection (Element owner) { this.owner = owner; }
 
+		// Adding a child that is already in the list changes nothing (as Xamarin.Forms' child lists do).
 		protected override void InsertItem (int index, T item)
 		{
+			if (index == Count && Contains (item))
+				return;
 			base.InsertItem (index, item);
 			owner.AddChild (item);
 		}

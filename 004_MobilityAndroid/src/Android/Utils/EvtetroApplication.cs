@@ -534,7 +534,7 @@ namespace Evtetro.WMS.Desktop
 
 		public virtual Task FormLoadedAsync()
 		{
-			return null;
+			return Task.CompletedTask;
 		}
 
 		public async Task<decimal> GetPackUOMFactor()

@@ -1,6 +1,8 @@
 using System;
 using Xamarin.Forms;
 
+[assembly: ExportRenderer(typeof(Evtetro.WMS.Desktop.TextBoxExtended), typeof(Evtetro.WMS.Desktop.TextBoxExtendedRenderer))]
+
 namespace Evtetro.WMS.Desktop
 {
     // The input box of a prompt (InputPanel): an Entry with the prompt's action, focus request and keyboard requests.

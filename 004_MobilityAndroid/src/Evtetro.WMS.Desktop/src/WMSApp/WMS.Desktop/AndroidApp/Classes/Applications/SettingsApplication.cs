@@ -1198,7 +1198,7 @@ namespace Evtetro.WMS.Desktop
                         udpClient.EnableBroadcast = true;
                         udpClient.Client.ReceiveTimeout = 300;
                         udpClient.Send(sendBytes, sendBytes.Length,
-                            new IPEndPoint(IPAddress.Broadcast, port));
+                            new IPEndPoint(DesktopClient.ServerSearchAddress, port));
                         while (timedout)
                         {
                             udpClient.Receive(ref Remote);
