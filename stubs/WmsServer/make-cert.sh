@@ -31,7 +31,7 @@ EOF
 	chmod 600 "$KEY"
 	echo "made $PWD/$CRT"
 fi
-TRUSTED=/usr/local/share/ca-certificates/wmsserver.crt
+TRUSTED=/usr/local/share/ca-certificates/wmsserver-$(echo "$PWD" | md5sum | cut -c1-8).crt  # one per checkout
 if ! cmp -s "$CRT" "$TRUSTED"; then
 	$SUDO cp "$CRT" "$TRUSTED"
 	$SUDO update-ca-certificates >/dev/null 2>&1
