@@ -30,7 +30,7 @@ namespace AndroidHost
 			DeviceHost.Settings ["WifiMacAddress"] = "02:00:00:00:00:01";
 			// This device's network is this machine: the Settings screen's server search probes it, not the LAN.
 			Evtetro.WMS.Desktop.DesktopClient.ServerSearchAddress = System.Net.IPAddress.Loopback;
-			idleMilliseconds = 500;
+			idleMilliseconds = 800;
 			foreach (var setting in settings ?? new Dictionary<string, string> ()) {
 				if (setting.Key == "mac")
 					DeviceHost.Settings ["WifiMacAddress"] = setting.Value;
@@ -78,11 +78,6 @@ namespace AndroidHost
 			switch (command) {
 			case "show":
 				break;
-			case "dump":
-				var sb = new StringBuilder ();
-				void D (Element e, int d) { sb.AppendLine (new string (' ', d * 2) + e.GetType ().Name + ((e as VisualElement)?.IsVisible == false ? " [hidden]" : "") + " " + ((e as Label)?.Text ?? (e as InputView)?.Text ?? (e as Button)?.Text ?? (e as Page)?.Title)); foreach (var c in e.LogicalChildren) D (c, d + 1); }
-				D (Xamarin.Forms.Application.Current.MainPage, 0);
-				return sb.ToString ();
 			case "type":
 				error = Type (argument);
 				break;
@@ -198,6 +193,13 @@ namespace AndroidHost
 						return text + " is disabled";
 					button.SendClicked ();
 					return null;
+				case Layout named when IsImageButton (named) && (Same (AutomationProperties.GetName (named), text) || Walk (named).OfType<Label> ().Any (l => Same (l.Text, text))):
+					if (!named.IsEnabled)
+						return text + " is disabled";
+					foreach (var view in Walk (named).OfType<View> ().Where (v => v.IsEnabled).ToList ())
+						foreach (var tap in view.GestureRecognizers.OfType<TapGestureRecognizer> ().ToList ())
+							tap.SendTapped (view);
+					return null;
 				case ListView list:
 					var item = Items (list).FirstOrDefault (i => Same (i.Value, text));
 					if (item.Key != null) {
@@ -252,6 +254,16 @@ namespace AndroidHost
 			}
 		}
 
+		static bool IsImageButton (Element element) => element is Layout layout && AutomationProperties.GetName (layout) != null
+			&& layout.GetValue (AutomationProperties.IsInAccessibleTreeProperty) as bool? == true
+			&& Walk (layout).OfType<View> ().Any (v => v.GestureRecognizers.OfType<TapGestureRecognizer> ().Any ());
+
+		static IEnumerable<Element> Ancestors (Element element)
+		{
+			for (; element != null; element = element.Parent)
+				yield return element;
+		}
+
 		static IEnumerable<KeyValuePair<object, string>> Items (ListView list)
 		{
 			if (list.ItemsSource == null)
@@ -298,7 +310,11 @@ namespace AndroidHost
 		static void Describe (Element element, StringBuilder text)
 		{
 			switch (element) {
-			case Label label when !string.IsNullOrWhiteSpace (label.Text):
+			// A button made of an image and its caption, shown to accessibility by its name (the home menu's buttons).
+			case Layout named when IsImageButton (named):
+				text.AppendLine ("(" + AutomationProperties.GetName (named) + ")" + (named.IsEnabled ? "" : " disabled"));
+				break;
+			case Label label when !string.IsNullOrWhiteSpace (label.Text) && !Ancestors (label.Parent).Any (IsImageButton):
 				text.AppendLine (label.Text);
 				break;
 			case InputView input:

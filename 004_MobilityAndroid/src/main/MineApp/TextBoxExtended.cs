@@ -19,6 +19,12 @@ namespace Evtetro.WMS.Desktop
         public event Action OnShowKeyboard;
         public event Action OnHideKeyboard;
 
+        // A prompt box reads "" until typed into: the app takes its Text's Length/ToUpper without a null check (InputPanel's focus handler, Login).
+        public TextBoxExtended()
+        {
+            Text = string.Empty;
+        }
+
         public bool FocusRequest
         {
             get { return (bool)GetValue(FocusRequestProperty); }
