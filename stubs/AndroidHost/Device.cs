@@ -201,7 +201,9 @@ namespace AndroidHost
 							tap.SendTapped (view);
 					return null;
 				case ListView list:
-					var item = Items (list).FirstOrDefault (i => Same (i.Value, text));
+					// A list item by its whole text, or by its first words (a lookup row by its code).
+					var item = Items (list).FirstOrDefault (i => Same (i.Value, text))
+						is var whole && whole.Key != null ? whole : Items (list).FirstOrDefault (i => OneLine (i.Value).StartsWith (OneLine (text) + " ", StringComparison.OrdinalIgnoreCase));
 					if (item.Key != null) {
 						list.NotifyItemTapped (item.Key);
 						return null;

@@ -49,6 +49,14 @@ namespace WmsServer
             TestApi.Map(app, state);
             UtilitiesApi.Map(app, state);
             LoginApi.Map(app, state);
+            InquiryApi.Map(app, state);
+            // What the app asks for that this server does not serve: a 404, named in the log.
+            app.MapFallback(context =>
+            {
+                Console.WriteLine($"not served: {context.Request.Method} {context.Request.Path}{context.Request.QueryString}");
+                context.Response.StatusCode = StatusCodes.Status404NotFound;
+                return System.Threading.Tasks.Task.CompletedTask;
+            });
             return app;
         }
     }

@@ -13,7 +13,17 @@ namespace WmsServer
 {
     public class Record
     {
-        [JsonExtensionData] public Dictionary<string, JsonElement> More { get; set; }
+        [JsonExtensionData] public Dictionary<string, JsonElement> More { get; set; } = new Dictionary<string, JsonElement>();
+    }
+
+    public static class RecordValues
+    {
+        // A pass-through value as text (null when absent) or as a number (0 when absent or not a number).
+        public static string Str(this Dictionary<string, JsonElement> more, string name) =>
+            more != null && more.TryGetValue(name, out var v) ? (v.ValueKind == JsonValueKind.String ? v.GetString() : v.ToString().ToLower()) : null;
+
+        public static decimal Dec(this Dictionary<string, JsonElement> more, string name) =>
+            more != null && more.TryGetValue(name, out var v) && v.ValueKind == JsonValueKind.Number ? v.GetDecimal() : 0;
     }
 
     public class Company : Record { public string ERPCode { get; set; } public string Name { get; set; } }
@@ -33,6 +43,7 @@ namespace WmsServer
         public string StandardUnitOfMeasure { get; set; } public string SalesUnitOfMeasure { get; set; } public decimal SalesUMConvFctr { get; set; }
         public string PurchaseUnitOfMeasure { get; set; } public decimal PurchaseUMConvFctr { get; set; }
     }
+    public class ItemAlias : Record { public string CompanyCode { get; set; } public string ItemCode { get; set; } public string AliasItemNo { get; set; } }
     public class ItemWarehouse : Record { public string CompanyCode { get; set; } public string ItemCode { get; set; } public string WarehouseCode { get; set; } }
     public class Bin : Record { public string CompanyCode { get; set; } public string WarehouseCode { get; set; } public string BinLocation { get; set; } public string BinLocationDesc { get; set; } }
     // One quantity row per item/warehouse/bin/lot-serial/pallet (the app's ItemLotSerial table; LotSerialNo "" for plain items).
@@ -106,6 +117,7 @@ namespace WmsServer
         public List<BatchNumber> BatchLookups { get; set; } = new List<BatchNumber>();
         public List<Device> Devices { get; set; } = new List<Device>();
         public List<Item> Items { get; set; } = new List<Item>();
+        public List<ItemAlias> ItemAliases { get; set; } = new List<ItemAlias>();
         public List<ItemWarehouse> ItemWarehouses { get; set; } = new List<ItemWarehouse>();
         public List<Bin> Bins { get; set; } = new List<Bin>();
         public List<ItemLotSerial> ItemLotSerials { get; set; } = new List<ItemLotSerial>();
@@ -130,6 +142,29 @@ namespace WmsServer
         public User FindUser(string userId) => Users.FirstOrDefault(u => string.Equals(u.ERPCode, userId, StringComparison.OrdinalIgnoreCase));
 
         public Company FindCompany(string code) => Companies.FirstOrDefault(c => string.Equals(c.ERPCode, code, StringComparison.OrdinalIgnoreCase));
+
+        public static bool Same(string a, string b) => string.Equals(a, b, StringComparison.OrdinalIgnoreCase);
+
+        public Warehouse FindWarehouse(string co, string code) => Warehouses.FirstOrDefault(w => Same(w.CompanyERPCode, co) && Same(w.ERPCode, code));
+
+        // By item code, or by an alias that stands for one item only.
+        public Item FindItem(string co, string code)
+        {
+            var aliases = ItemAliases.Where(a => Same(a.CompanyCode, co) && Same(a.AliasItemNo, code)).ToList();
+            return Items.FirstOrDefault(i => Same(i.CompanyCode, co) && (Same(i.ItemCode, code) || aliases.Count == 1 && Same(i.ItemCode, aliases[0].ItemCode)));
+        }
+
+        public Bin FindBin(string co, string wh, string bin) => Bins.FirstOrDefault(b => Same(b.CompanyCode, co) && Same(b.WarehouseCode, wh) && Same(b.BinLocation, bin));
+
+        public Pallet FindPallet(string co, string id) => Pallets.FirstOrDefault(p => Same(p.CompanyCode, co) && Same(p.PalletID, id));
+
+        // The quantity rows of a company that match; a null or empty filter matches all.
+        public List<ItemLotSerial> Stock(string co, string item, string wh, string bin = null, string lot = null, string pallet = null)
+        {
+            static bool match(string value, string filter) => string.IsNullOrEmpty(filter) || Same(value, filter);
+            return ItemLotSerials.Where(s => Same(s.CompanyCode, co) && match(s.ItemCode, item) && match(s.WarehouseCode, wh) && match(s.BinLocation, bin)
+                && match(s.LotSerialNo, lot) && match(s.PalletID, pallet)).ToList();
+        }
 
         // Authorization: Basic base64("{ERPCode}:{PasswordText}:{DeviceId}") → (user, password, device id).
         public static (string User, string Password, string DeviceId) BasicAuth(HttpRequest request)

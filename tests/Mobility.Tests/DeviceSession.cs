@@ -37,6 +37,13 @@ namespace Mobility.Tests
             return Screen;
         }
 
+        // Sets the server on the first start and logs the user in: the home menu, or the Login screen's message.
+        public string LogIn(int port, string user, string password)
+        {
+            Run("answer OK", "type 127.0.0.1", "enter", "type " + port, "enter", "wait 2000");
+            return Run("tap Log In Button, Enabled", "wait 1000", "type " + user, "enter", "type " + password, "enter", "wait 2000");
+        }
+
         public void Dispose()
         {
             stop.Invoke(device, null);

@@ -12,18 +12,12 @@ namespace Mobility.Tests
             this.server = server;
         }
 
-        string LogIn(DeviceSession device, string user, string password)
-        {
-            device.Run("answer OK", "type 127.0.0.1", "enter", "type " + server.Port, "enter", "wait 2000");
-            return device.Run("tap Log In Button, Enabled", "wait 1000", "type " + user, "enter", "type " + password, "enter", "wait 2000");
-        }
-
         [Fact]
         public void UserWithPasswordReachesTheHomeMenuOfTheProfile()
         {
             using (var device = new DeviceSession(DeviceSession.NewDataFolder()))
             {
-                var screen = LogIn(device, "CLK", "clerk");
+                var screen = device.LogIn(server.Port, "CLK", "clerk");
 
                 Assert.Contains("== Mobility ==", screen);
                 Assert.Contains("(Inquiry)", screen);
@@ -37,7 +31,7 @@ namespace Mobility.Tests
         {
             using (var device = new DeviceSession(DeviceSession.NewDataFolder()))
             {
-                var screen = LogIn(device, "ADM", "wrong");
+                var screen = device.LogIn(server.Port, "ADM", "wrong");
 
                 Assert.Contains("Password or UserId is not valid.", screen);
                 Assert.DoesNotContain("(Inquiry)", screen);
