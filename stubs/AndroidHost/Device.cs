@@ -218,6 +218,14 @@ namespace AndroidHost
 					return null;
 				}
 			}
+			// An entry is tapped by the label of its prompt: it takes the focus.
+			var entry = Walk (page).OfType<Entry> ().FirstOrDefault (e => e.Parent != null && Walk (e.Parent).OfType<Label> ().Any (l => Same (l.Text, text)));
+			if (entry != null) {
+				if (!entry.IsEnabled)
+					return text + " is disabled";
+				DeviceHost.RunOnUiThread (() => entry.Focus ());
+				return null;
+			}
 			return "nothing to tap called " + text;
 		}
 

@@ -50,6 +50,7 @@ namespace WmsServer
             UtilitiesApi.Map(app, state);
             LoginApi.Map(app, state);
             InquiryApi.Map(app, state);
+            PopulateApi.Map(app, state);
             // What the app asks for that this server does not serve: a 404, named in the log.
             app.MapFallback(context =>
             {

@@ -1,5 +1,6 @@
 // Stands in for ConnectIt's Utilities controller: device log messages and the user's import status.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text.Json;
@@ -31,6 +32,37 @@ namespace WmsServer
                     state.DeviceLog.Add(entry);
                     return new ResponseSet { BooleanValue = true, Int32Value = state.DeviceLog.Count(e => e.DeviceId == entry.DeviceId) };
                 }
+            });
+            // A new alias is refused when it is on file already (StringValue says for which item).
+            InquiryApi.Get(app, state, "api/Utilities/ValidateAlias", q =>
+            {
+                var alias = state.ItemAliases.FirstOrDefault(a => WmsState.Same(a.CompanyCode, q("companyCode")) && WmsState.Same(a.AliasItemNo, q("itemAlias")));
+                return alias == null ? new ResponseSet { BooleanValue = true } : new ResponseSet { StringValue = $"Alias {alias.AliasItemNo} already exists for item {alias.ItemCode}." };
+            });
+            InquiryApi.Get(app, state, "api/Utilities/{co}/ValidateItem", q =>
+            {
+                var item = state.FindItem(q("co"), q("itemCode"));
+                return Lookup<System.Text.Json.Nodes.JsonObject>.Of(item == null ? new() : new() { InquiryApi.ItemInfo(state, item, "", state.Stock(item.CompanyCode, item.ItemCode, null)) });
+            });
+            // The units an alias stands for, kept until the alias itself is posted.
+            InquiryApi.Get(app, state, "api/Utilities/AddAliasQty", q =>
+            {
+                if (!decimal.TryParse(q("aliasQty"), System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out var qty) || qty <= 0)
+                    return new ResponseSet { ErrorDescription = $"Alias quantity {q("aliasQty")} is not valid." };
+                state.AliasQuantities[$"{q("companyCode")}|{q("itemAlias")}".ToUpper()] = qty;
+                return new ResponseSet { BooleanValue = true, DecimalValue = qty };
+            });
+            PopulateApi.MapProceed(app, state, "api/Utilities/ProceedUtilitiesTran", 16, (line, co) =>
+            {
+                string alias = line.More.Str("AliasItem"), itemCode = line.More.Str("ItemCode");
+                if (state.FindItem(co, itemCode) == null) return $"Item {itemCode} is not valid.";
+                if (state.ItemAliases.Any(a => WmsState.Same(a.CompanyCode, co) && WmsState.Same(a.AliasItemNo, alias))) return $"Alias {alias} already exists.";
+                var record = new ItemAlias { CompanyCode = co.ToUpper(), ItemCode = state.FindItem(co, itemCode).ItemCode, AliasItemNo = alias };
+                record.More["AliasItemDesc"] = JsonSerializer.SerializeToElement(line.More.Str("Description") ?? "");
+                record.More["AliasQty"] = JsonSerializer.SerializeToElement(state.AliasQuantities.GetValueOrDefault($"{co}|{alias}".ToUpper(), 1));
+                state.ItemAliases.Add(record);
+                Console.WriteLine($"alias {alias} added for item {record.ItemCode}");
+                return null;
             });
             // Int32Value = headers waiting for import, Int64Value = records that failed the import.
             app.MapGet("api/Utilities/GetUserImportStatus", (HttpContext context) =>

@@ -118,6 +118,7 @@ namespace WmsServer
         public List<Device> Devices { get; set; } = new List<Device>();
         public List<Item> Items { get; set; } = new List<Item>();
         public List<ItemAlias> ItemAliases { get; set; } = new List<ItemAlias>();
+        public Dictionary<string, decimal> AliasQuantities { get; set; } = new Dictionary<string, decimal>();
         public List<ItemWarehouse> ItemWarehouses { get; set; } = new List<ItemWarehouse>();
         public List<Bin> Bins { get; set; } = new List<Bin>();
         public List<ItemLotSerial> ItemLotSerials { get; set; } = new List<ItemLotSerial>();

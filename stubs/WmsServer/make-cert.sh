@@ -8,18 +8,21 @@ if ! command -v openssl >/dev/null || ! command -v update-ca-certificates >/dev/
 	$SUDO apt-get update -qq && $SUDO apt-get install -y -qq openssl ca-certificates >/dev/null
 fi
 CRT=cert/wmsserver.crt KEY=cert/wmsserver.key
+# One certificate per checkout, with a subject of its own: two trusted certificates of one subject hide each other.
+CHECKOUT=$(echo "$PWD" | md5sum | cut -c1-8)
 mkdir -p cert
 if [ -s "$CRT" ] && [ -s "$KEY" ] && openssl x509 -in "$CRT" -noout -checkend 86400 >/dev/null \
+	&& openssl x509 -in "$CRT" -noout -subject | grep -q "$CHECKOUT" \
 	&& openssl x509 -in "$CRT" -noout -checkip 127.0.0.1 | grep -q 'does match'; then
 	echo "reusing $PWD/$CRT"
 else
-	cat > cert/openssl.cnf <<'EOF'
+	cat > cert/openssl.cnf <<EOF
 [req]
 distinguished_name = dn
 x509_extensions = v3
 prompt = no
 [dn]
-CN = WmsServer 127.0.0.1
+CN = WmsServer 127.0.0.1 $CHECKOUT
 [v3]
 basicConstraints = critical, CA:TRUE
 keyUsage = critical, digitalSignature, keyEncipherment, keyCertSign
@@ -31,7 +34,7 @@ EOF
 	chmod 600 "$KEY"
 	echo "made $PWD/$CRT"
 fi
-TRUSTED=/usr/local/share/ca-certificates/wmsserver-$(echo "$PWD" | md5sum | cut -c1-8).crt  # one per checkout
+TRUSTED=/usr/local/share/ca-certificates/wmsserver-$CHECKOUT.crt
 if ! cmp -s "$CRT" "$TRUSTED"; then
 	$SUDO cp "$CRT" "$TRUSTED"
 	$SUDO update-ca-certificates >/dev/null 2>&1

@@ -1,0 +1,57 @@
+// Stands in for ConnectIt's Populate controller and the Proceed calls: collected lines are kept per user, company and
+// transaction code until a Proceed call posts them (a line that fails to post stays, marked rejected).
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.Json;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Http;
+using static WmsServer.WmsState;
+
+namespace WmsServer
+{
+    public static class PopulateApi
+    {
+        public static void Map(WebApplication app, WmsState state)
+        {
+            MapCollect(app, state, "api/Populate/PostPopulateUtilTransaction", 16);
+        }
+
+        // POST of one collected line (the app's Populate*Item as JSON), kept as sent.
+        internal static void MapCollect(WebApplication app, WmsState state, string pattern, int tranCode) =>
+            app.MapPost(pattern, (HttpContext context, Dictionary<string, JsonElement> body) =>
+            {
+                var line = new CollectedLine { TransactionCode = tranCode, More = body };
+                line.CompanyCode = (line.More.Str("CompanyCode") ?? context.Request.Query["companyCode"].ToString()).ToUpper();
+                line.UserId = (line.More.Str("MasUserID") ?? "").ToUpper();
+                line.HeaderKey = $"{tranCode}|{line.More.Str("OrderNo") ?? line.More.Str("BatchNo") ?? ""}";
+                lock (state.Sync)
+                {
+                    if (state.FindUser(line.UserId) == null) return new ResponseSet { ErrorDescription = $"User {line.UserId} is not set up." };
+                    state.Collected.Add(line);
+                    Console.WriteLine($"collected for {line.UserId} tran {tranCode}: {string.Join(", ", body.Where(p => p.Value.ValueKind is JsonValueKind.String or JsonValueKind.Number && p.Value.ToString() != "" && p.Value.ToString() != "0").Select(p => $"{p.Key}={p.Value}"))}");
+                    return new ResponseSet { BooleanValue = true, Int32Value = state.Collected.Count(l => l.TransactionCode == tranCode && Same(l.UserId, line.UserId) && !l.Sent) };
+                }
+            });
+
+        // GET …?userID&companyCode: posts the user's collected lines of the transaction code; post(line, company) answers null or why it failed.
+        // Int32Value = lines posted; ErrorDescription names the rejected ones.
+        internal static void MapProceed(WebApplication app, WmsState state, string pattern, int tranCode, Func<CollectedLine, string, string> post) =>
+            InquiryApi.Get(app, state, pattern, q =>
+            {
+                string userId = q("userID"), co = q("companyCode");
+                if (state.FindUser(userId) == null) return new ResponseSet { ErrorDescription = $"User {userId} is not set up." };
+                int posted = 0;
+                var errors = new List<string>();
+                foreach (var line in state.Collected.Where(l => l.TransactionCode == tranCode && !l.Sent && !l.Rejected && Same(l.UserId, userId) && Same(l.CompanyCode, co)).ToList())
+                {
+                    var error = post(line, co);
+                    if (error == null) { line.Sent = true; posted++; }
+                    else { line.Rejected = true; errors.Add(error); }
+                }
+                state.Collected.RemoveAll(l => l.Sent);
+                Console.WriteLine($"proceed tran {tranCode} for {userId}: {posted} posted, {errors.Count} rejected");
+                return new ResponseSet { BooleanValue = errors.Count == 0, Int32Value = posted, ErrorDescription = errors.Count == 0 ? "" : "\n" + string.Join("\n", errors) };
+            });
+    }
+}
