@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json;
+using System.Text.Json.Nodes;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Http;
 using static WmsServer.WmsState;
@@ -15,13 +16,49 @@ namespace WmsServer
         public static void Map(WebApplication app, WmsState state)
         {
             MapCollect(app, state, "api/Populate/PostPopulateUtilTransaction", 16);
+            // The review: the user's collected lines of a transaction code (and order), one row a line (DetailKey = the line's id).
+            InquiryApi.Get(app, state, "api/Delete/{co}/DeleteItemLookupFull", q => Lookup<JsonObject>.Of(Pending(state, q("co"), q("userID"), int.Parse(q("tranCode")), q("orderNo"))
+                .Select(l => ReviewRow(state, l)).ToList()));
+            // The deletes of the review: by line (DetailKey), by lot/serial, by bin, or the item's lines.
+            foreach (var action in new[] { "DeleteItemEach", "DeleteLotSerial", "DeleteItemInBin", "DeleteItem" })
+                InquiryApi.Get(app, state, "api/Delete/{co}/" + action, q => Delete(state, Pending(state, q("co"), q("userId"), int.Parse(q("tranCode")), q("orderNo")).Where(l =>
+                    action == "DeleteItemEach" ? l.LineId.ToString() == q("detailKey")
+                    : Same(l.More.Str("ItemCode"), q("itemCode")) && (action == "DeleteItem" || Same(l.More.Str("BinLocation") ?? "", q("binLocation")))
+                        && (action != "DeleteLotSerial" || Same(l.More.Str("Lotsn") ?? "", q("lotSerialNo"))))));
+        }
+
+        // The user's collected lines not yet posted; an order number narrows them to that order.
+        internal static IEnumerable<CollectedLine> Pending(WmsState state, string co, string userId, int tranCode, string orderNo) =>
+            state.Collected.Where(l => l.TransactionCode == tranCode && !l.Sent && Same(l.CompanyCode, co) && Same(l.UserId, userId)
+                && (string.IsNullOrEmpty(orderNo) || Same(l.More.Str("OrderNo") ?? l.More.Str("PurchaseOrderNo"), orderNo)));
+
+        internal static ResponseSet Delete(WmsState state, IEnumerable<CollectedLine> lines)
+        {
+            var gone = lines.ToList();
+            state.Collected.RemoveAll(gone.Contains);
+            Console.WriteLine($"deleted {gone.Count} collected line(s): {string.Join(", ", gone.Select(l => l.More.Str("ItemCode") + " " + l.More.Str("Lotsn")))}");
+            return gone.Count == 0 ? new ResponseSet { ErrorDescription = "No collected line matches." } : new ResponseSet { BooleanValue = true, Int32Value = gone.Count };
+        }
+
+        static JsonObject ReviewRow(WmsState state, CollectedLine l)
+        {
+            var item = state.FindItem(l.CompanyCode, l.More.Str("ItemCode"));
+            return new JsonObject
+            {
+                ["ID"] = l.LineId.ToString(), ["DetailKey"] = l.LineId.ToString(), ["HeaderKey"] = l.HeaderKey, ["UserId"] = l.UserId, ["CompanyCode"] = l.CompanyCode,
+                ["ItemCode"] = item?.ItemCode ?? l.More.Str("ItemCode"), ["ItemDescription"] = item?.ItemCodeDesc, ["Valuation"] = item?.Valuation ?? "",
+                ["TransactionQuantity"] = l.TransactionCode == 31 ? PurchaseOrderApi.EnteredQty(state, l) : l.More.Dec("Qty"), ["TransactionUnitOfMeasure"] = l.More.Str("UOM"),
+                ["BinLocation"] = l.More.Str("BinLocation") ?? "", ["LotSerialNo"] = l.More.Str("Lotsn") ?? "", ["WarehouseCode"] = l.More.Str("WarehouseCode"),
+                ["PurchaseOrderNo"] = l.More.Str("OrderNo") ?? l.More.Str("PurchaseOrderNo"), ["SalesOrderNo"] = l.More.Str("OrderNo"), ["BatchNo"] = l.More.Str("BatchNo"),
+                ["PalletID"] = l.More.Str("PalletID") ?? "", ["LineCount"] = 1,
+            };
         }
 
         // POST of one collected line (the app's Populate*Item as JSON), kept as sent.
         internal static void MapCollect(WebApplication app, WmsState state, string pattern, int tranCode) =>
             app.MapPost(pattern, (HttpContext context, Dictionary<string, JsonElement> body) =>
             {
-                var line = new CollectedLine { TransactionCode = tranCode, More = body };
+                var line = new CollectedLine { TransactionCode = tranCode, More = body, LineId = ++state.LastLineId };
                 line.CompanyCode = (line.More.Str("CompanyCode") ?? context.Request.Query["companyCode"].ToString()).ToUpper();
                 line.UserId = (line.More.Str("MasUserID") ?? "").ToUpper();
                 line.HeaderKey = $"{tranCode}|{line.More.Str("OrderNo") ?? line.More.Str("BatchNo") ?? ""}";
@@ -30,7 +67,7 @@ namespace WmsServer
                     if (state.FindUser(line.UserId) == null) return new ResponseSet { ErrorDescription = $"User {line.UserId} is not set up." };
                     state.Collected.Add(line);
                     Console.WriteLine($"collected for {line.UserId} tran {tranCode}: {string.Join(", ", body.Where(p => p.Value.ValueKind is JsonValueKind.String or JsonValueKind.Number && p.Value.ToString() != "" && p.Value.ToString() != "0").Select(p => $"{p.Key}={p.Value}"))}");
-                    return new ResponseSet { BooleanValue = true, Int32Value = state.Collected.Count(l => l.TransactionCode == tranCode && Same(l.UserId, line.UserId) && !l.Sent) };
+                    return new ResponseSet { BooleanValue = true, DecimalValue = 0, Int32Value = state.Collected.Count(l => l.TransactionCode == tranCode && Same(l.UserId, line.UserId) && !l.Sent) };
                 }
             });
 

@@ -72,7 +72,7 @@ namespace WmsServer
     }
     // A collected line waiting for import into Sage (filled by the Populate calls); Rejected = failed the import.
     // TransactionCode = the app's tran code (31 PO, 11 transfers…); Sent = moved to the import queue by a Proceed call (before that: unposted).
-    public class CollectedLine : Record { public string CompanyCode { get; set; } public string UserId { get; set; } public string HeaderKey { get; set; } public bool Rejected { get; set; } public int TransactionCode { get; set; } public bool Sent { get; set; } }
+    public class CollectedLine : Record { public int LineId { get; set; } public string CompanyCode { get; set; } public string UserId { get; set; } public string HeaderKey { get; set; } public bool Rejected { get; set; } public int TransactionCode { get; set; } public bool Sent { get; set; } }
     public class DevicePortalInfo : Record { public string DeviceKey { get; set; } public string OS { get; set; } public string MobilityVersion { get; set; } public string ScannerAttached { get; set; } }
     public class DeviceLogEntry { public DateTime Time { get; set; } public string DeviceId { get; set; } public string ModuleName { get; set; } public string Message { get; set; } }
 
@@ -128,6 +128,7 @@ namespace WmsServer
         public List<PurchaseOrder> PurchaseOrders { get; set; } = new List<PurchaseOrder>();
         public List<SalesOrder> SalesOrders { get; set; } = new List<SalesOrder>();
         public List<CollectedLine> Collected { get; set; } = new List<CollectedLine>();
+        public int LastLineId { get; set; }
         public List<PrintConfig> PrintConfigs { get; set; } = new List<PrintConfig>();
         public List<ScanEachState> ScanEachStates { get; set; } = new List<ScanEachState>();
         public Dictionary<string, SageLogon> SageLogons { get; set; } = new Dictionary<string, SageLogon>(StringComparer.OrdinalIgnoreCase);
@@ -158,6 +159,16 @@ namespace WmsServer
         public Bin FindBin(string co, string wh, string bin) => Bins.FirstOrDefault(b => Same(b.CompanyCode, co) && Same(b.WarehouseCode, wh) && Same(b.BinLocation, bin));
 
         public Pallet FindPallet(string co, string id) => Pallets.FirstOrDefault(p => Same(p.CompanyCode, co) && Same(p.PalletID, id));
+
+        // Adds units to the quantity row of the item in the warehouse, bin, lot/serial and pallet (a new row where there is none).
+        public void Receive(string co, string item, string wh, string bin, string lot, string pallet, decimal units)
+        {
+            var row = ItemLotSerials.FirstOrDefault(s => Same(s.CompanyCode, co) && Same(s.ItemCode, item) && Same(s.WarehouseCode, wh) && Same(s.BinLocation, bin ?? "")
+                && Same(s.LotSerialNo, lot ?? "") && Same(s.PalletID, pallet ?? ""));
+            if (row == null)
+                ItemLotSerials.Add(row = new ItemLotSerial { CompanyCode = co.ToUpper(), ItemCode = item, WarehouseCode = wh, BinLocation = (bin ?? "").ToUpper(), LotSerialNo = (lot ?? "").ToUpper(), PalletID = (pallet ?? "").ToUpper() });
+            row.QuantityOnHand += units;
+        }
 
         // The quantity rows of a company that match; a null or empty filter matches all.
         public List<ItemLotSerial> Stock(string co, string item, string wh, string bin = null, string lot = null, string pallet = null)
