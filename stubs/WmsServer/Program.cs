@@ -51,6 +51,7 @@ namespace WmsServer
             LoginApi.Map(app, state);
             InquiryApi.Map(app, state);
             PopulateApi.Map(app, state);
+            PrintApi.Map(app, state);
             // What the app asks for that this server does not serve: a 404, named in the log.
             app.MapFallback(context =>
             {

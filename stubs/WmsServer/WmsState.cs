@@ -75,6 +75,8 @@ namespace WmsServer
     public class CollectedLine : Record { public string CompanyCode { get; set; } public string UserId { get; set; } public string HeaderKey { get; set; } public bool Rejected { get; set; } public int TransactionCode { get; set; } public bool Sent { get; set; } }
     public class DevicePortalInfo : Record { public string DeviceKey { get; set; } public string OS { get; set; } public string MobilityVersion { get; set; } public string ScannerAttached { get; set; } }
     public class DeviceLogEntry { public DateTime Time { get; set; } public string DeviceId { get; set; } public string ModuleName { get; set; } public string Message { get; set; } }
+    // A label print job as sent to a printer: TranType is the label kind (INV, PO, SO, PLT), Data the app's print data as posted.
+    public class PrintJob { public DateTime Time { get; set; } public string TranType { get; set; } public string UserID { get; set; } public string PrintDirector { get; set; } public string PrinterName { get; set; } public string LabelFileName { get; set; } public int LabelsQty { get; set; } public Dictionary<string, JsonElement> Data { get; set; } }
 
     // The app's ResponseSet (same defaults: -1 numbers, empty strings).
     public class ResponseSet
@@ -133,6 +135,7 @@ namespace WmsServer
         public Dictionary<string, SageLogon> SageLogons { get; set; } = new Dictionary<string, SageLogon>(StringComparer.OrdinalIgnoreCase);
         public Dictionary<string, DevicePortalInfo> DeviceInfos { get; set; } = new Dictionary<string, DevicePortalInfo>(StringComparer.OrdinalIgnoreCase);
         public List<DeviceLogEntry> DeviceLog { get; set; } = new List<DeviceLogEntry>();
+        public List<PrintJob> PrintLog { get; set; } = new List<PrintJob>();
 
         public static WmsState Load(string path) => JsonSerializer.Deserialize<WmsState>(File.ReadAllText(path), Json);
 

@@ -164,6 +164,9 @@ namespace Evtetro.WMS.Desktop
                     case "QuickPickingReview":
                         DesktopClient.Applications.Add("QuickPickingReview", new QuickPickingReviewApplication());
                         break;
+                    case "PrintPrepare":
+                        DesktopClient.Applications.Add("PrintPrepare", new PrintPrepareApplication());
+                        break;
                 }
             }
         }
