@@ -92,7 +92,7 @@ namespace WmsServer
                 var poLine = po.Items.FirstOrDefault(l => Same(l.LineKey, line.More.Str("LineKey"))) ?? po.Items.FirstOrDefault(l => Same(l.ItemCode, item.ItemCode));
                 // Qty is in the PO line's unit of measure.
                 var units = Math.Round(line.More.Dec("Qty") * Factor(item, poLine?.UnitOfMeasure ?? line.More.Str("UOM")), 4);
-                state.Receive(co, item.ItemCode, line.More.Str("WarehouseCode") ?? po.WareHouseCode, line.More.Str("BinLocation"), line.More.Str("Lotsn"), line.More.Str("PalletID"), units);
+                state.Receive(co, item.ItemCode, line.More.Str("WarehouseCode") ?? po.WareHouseCode, line.More.Str("BinLocation"), line.More.Str("Lotsn"), line.More.Str("PalletID"), units, line.More.Str("ExpirationDate"));
                 if (poLine != null) poLine.QuantityReceived += line.More.Dec("Qty");
                 Console.WriteLine($"received {units} {item.StandardUnitOfMeasure} of {item.ItemCode} on PO {po.PurchaseOrderNo}");
                 return null;

@@ -164,13 +164,15 @@ namespace WmsServer
         public Pallet FindPallet(string co, string id) => Pallets.FirstOrDefault(p => Same(p.CompanyCode, co) && Same(p.PalletID, id));
 
         // Adds units to the quantity row of the item in the warehouse, bin, lot/serial and pallet (a new row where there is none).
-        public void Receive(string co, string item, string wh, string bin, string lot, string pallet, decimal units)
+        public void Receive(string co, string item, string wh, string bin, string lot, string pallet, decimal units, string expiration = null)
         {
             var row = ItemLotSerials.FirstOrDefault(s => Same(s.CompanyCode, co) && Same(s.ItemCode, item) && Same(s.WarehouseCode, wh) && Same(s.BinLocation, bin ?? "")
                 && Same(s.LotSerialNo, lot ?? "") && Same(s.PalletID, pallet ?? ""));
             if (row == null)
                 ItemLotSerials.Add(row = new ItemLotSerial { CompanyCode = co.ToUpper(), ItemCode = item, WarehouseCode = wh, BinLocation = (bin ?? "").ToUpper(), LotSerialNo = (lot ?? "").ToUpper(), PalletID = (pallet ?? "").ToUpper() });
             row.QuantityOnHand += units;
+            if (!string.IsNullOrEmpty(expiration))
+                row.More["ExpirationDate"] = JsonSerializer.SerializeToElement(expiration);
         }
 
         // The quantity rows of a company that match; a null or empty filter matches all.

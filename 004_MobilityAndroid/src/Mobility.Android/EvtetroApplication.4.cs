@@ -184,13 +184,5 @@ namespace Evtetro.WMS.Desktop
         {
             return Task.CompletedTask;
         }
-
-        /// <summary>
-        /// Takes no action
-        /// </summary>
-        public virtual Task PreparePrint()
-        {
-            return Task.CompletedTask;
-        }
     }
 }

@@ -424,7 +424,7 @@ namespace Evtetro.WMS.Desktop
         /// <summary>
         /// Prepares a print job.
         /// </summary>
-        public override async Task PreparePrint()
+        public override async Task DoPrintAsync()
         {
             if (((PrintLabelMethod == PrintLabelType.Item && POPrintData == null) ||
                  (PrintLabelMethod == PrintLabelType.Pallet && PltPrintData == null) ||
