@@ -20,7 +20,7 @@ namespace WmsServer
     {
         // A pass-through value as text (null when absent) or as a number (0 when absent or not a number).
         public static string Str(this Dictionary<string, JsonElement> more, string name) =>
-            more != null && more.TryGetValue(name, out var v) ? (v.ValueKind == JsonValueKind.String ? v.GetString() : v.ToString().ToLower()) : null;
+            more != null && more.TryGetValue(name, out var v) && v.ValueKind != JsonValueKind.Null ? (v.ValueKind == JsonValueKind.String ? v.GetString() : v.ToString().ToLower()) : null;
 
         public static decimal Dec(this Dictionary<string, JsonElement> more, string name) =>
             more != null && more.TryGetValue(name, out var v) && v.ValueKind == JsonValueKind.Number ? v.GetDecimal() : 0;

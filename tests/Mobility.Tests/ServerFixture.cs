@@ -27,6 +27,9 @@ namespace Mobility.Tests
 
         public int Port { get; }
 
+        // The server's data, as its answers compute it.
+        public WmsServer.WmsState State => (WmsServer.WmsState) server.Services.GetService(typeof (WmsServer.WmsState));
+
         public void Dispose() => server.StopAsync().Wait();
     }
 }
