@@ -53,6 +53,7 @@ namespace WmsServer
             PopulateApi.Map(app, state);
             PurchaseOrderApi.Map(app, state);
             PrintApi.Map(app, state);
+            PalletApi.Map(app, state);
             // What the app asks for that this server does not serve: a 404, named in the log.
             app.MapFallback(context =>
             {

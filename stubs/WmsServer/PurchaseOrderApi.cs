@@ -57,6 +57,10 @@ namespace WmsServer
                 if (lines.Count == 0) return Lookup<JsonObject>.Error($"Item {item.ItemCode} is not on Purchase Order {po.PurchaseOrderNo}.");
                 return Lookup<JsonObject>.Of(lines.Select(l => LineInfo(state, po, l, item)).ToList());
             });
+            InquiryApi.Get(app, state, "api/POOrder/PurchaseOrderLookupPaged", q => InquiryApi.Paged(state.PurchaseOrders.Where(p => Same(p.CompanyCode, q("companyCode"))
+                && p.Items.Any(l => l.QuantityReceived < l.QuantityOrdered) && (p.PurchaseOrderNo.Contains(q("filter")) || (p.PurchaseName ?? "").Contains(q("filter"), StringComparison.OrdinalIgnoreCase)))
+                .Select(p => new JsonObject { ["PurchaseOrderNo"] = p.PurchaseOrderNo, ["VendorNo"] = p.VendorNo, ["PurchaseName"] = p.PurchaseName, ["WarehouseCode"] = p.WareHouseCode,
+                    ["PurchaseOrderDate"] = p.More.Str("PurchaseOrderDate"), ["TotalQtyOrd"] = p.Items.Sum(l => l.QuantityOrdered), ["TotalQtyRcvd"] = p.Items.Sum(l => l.QuantityReceived) }).ToList(), q));
             // The user's orders with collected lines that leave lines of the order unresolved.
             InquiryApi.Get(app, state, "api/POOrder/ShortPOLookup", q =>
             {

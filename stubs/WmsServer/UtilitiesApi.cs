@@ -64,6 +64,12 @@ namespace WmsServer
                 Console.WriteLine($"alias {alias} added for item {record.ItemCode}");
                 return null;
             });
+            // Of one transaction code: Int32Value = lines waiting, Int64Value = lines rejected.
+            InquiryApi.Get(app, state, "api/Utilities/GetUserTranImportStatus", q =>
+            {
+                var lines = state.Collected.Where(l => l.TransactionCode.ToString() == q("tranCode") && WmsState.Same(l.CompanyCode, q("companyCode")) && WmsState.Same(l.UserId, q("userId"))).ToList();
+                return new ResponseSet { BooleanValue = true, Int32Value = lines.Count(l => !l.Rejected), Int64Value = lines.Count(l => l.Rejected) };
+            });
             // Int32Value = headers waiting for import, Int64Value = records that failed the import.
             app.MapGet("api/Utilities/GetUserImportStatus", (HttpContext context) =>
             {

@@ -635,7 +635,7 @@ namespace Evtetro.WMS.Desktop
 
         protected void TogglePalletItem()
         {
-            TogglePalletItemAsync();
+            Show_PalletType();
         }
         protected virtual async Task TogglePalletItemAsync()
         {
