@@ -186,6 +186,8 @@ namespace AndroidHost
 				DeviceHost.RunOnUiThread (() => toggle.IsToggled = !toggle.IsToggled);
 				return null;
 			}
+			// Buttons first, then any other view that takes a tap (a prompt's panel may carry the same text as a button).
+			foreach (var generic in new [] { false, true })
 			foreach (var element in Walk (page)) {
 				switch (element) {
 				case Button button when Same (button.Text, text) || Same (AutomationProperties.GetName (button), text):
@@ -209,7 +211,7 @@ namespace AndroidHost
 						return null;
 					}
 					break;
-				case View view when view.GestureRecognizers.OfType<TapGestureRecognizer> ().Any ()
+				case View view when generic && view.GestureRecognizers.OfType<TapGestureRecognizer> ().Any ()
 					&& (Same (AutomationProperties.GetName (view), text) || Same ((view as Label)?.Text, text) || Walk (view).OfType<Label> ().Any (l => Same (l.Text, text))):
 					if (!view.IsEnabled)
 						return text + " is disabled";

@@ -54,6 +54,8 @@ namespace WmsServer
             PurchaseOrderApi.Map(app, state);
             PrintApi.Map(app, state);
             PalletApi.Map(app, state);
+            ReceiptApi.Map(app, state);
+            ShippingApi.Map(app, state);
             // What the app asks for that this server does not serve: a 404, named in the log.
             app.MapFallback(context =>
             {

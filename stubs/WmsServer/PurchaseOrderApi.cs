@@ -15,13 +15,7 @@ namespace WmsServer
         public static void Map(WebApplication app, WmsState state)
         {
             // BooleanValue = the batch exists (String2Value its comment; Int32Value -999 and StringValue the owner of a private batch).
-            InquiryApi.Get(app, state, "api/POOrder/ValidatePOBatch", q =>
-            {
-                var batch = state.Batches.FirstOrDefault(b => Same(b.CompanyCode, q("companyCode2")) && b.ModuleCode == "P/O" && Same(b.BatchNo, q("batchNo")));
-                if (batch == null) return new ResponseSet();
-                var owner = batch.More.Str("UserID") ?? "";
-                return new ResponseSet { BooleanValue = true, String2Value = batch.More.Str("Comment") ?? "", StringValue = owner, Int32Value = owner != "" ? -999 : 0 };
-            });
+            InquiryApi.Get(app, state, "api/POOrder/ValidatePOBatch", q => ValidateBatch(state, q("companyCode2"), "P/O", q("batchNo")));
             InquiryApi.Get(app, state, "api/POOrder/POBatchLookup", q => Lookup<BatchNumber>.Of(state.Batches.Where(b => Same(b.CompanyCode, q("companyCode1")) && b.ModuleCode == "P/O").ToList()));
             InquiryApi.Get(app, state, "api/SalesOrderCommon/GetNextBatchNo", q =>
             {
@@ -71,14 +65,7 @@ namespace WmsServer
                         ["TotalQtyOrd"] = p.Items.Sum(l => l.QuantityOrdered), ["TotalQtyRcvd"] = p.Items.Sum(l => l.QuantityReceived) }).ToList());
             });
             InquiryApi.Get(app, state, "api/IMRcptBin/ValidateBin", q => new ResponseSet { BooleanValue = state.FindBin(q("companyCode"), q("warehouseCode"), q("binID")) != null });
-            // A serial number already on hand, or already collected, is a duplicate.
-            InquiryApi.Get(app, state, "api/POOrder/ValidateSN4Duplicates", q =>
-            {
-                string co = q("companyCode"), item = q("itemCode"), serial = q("serialNo") != "" ? q("serialNo") : q("lotSerialNo");
-                var duplicate = state.Stock(co, item, null).Any(s => Same(s.LotSerialNo, serial) && s.QuantityOnHand > 0)
-                    || state.Collected.Any(l => Same(l.CompanyCode, co) && Same(l.More.Str("ItemCode"), item) && Same(l.More.Str("Lotsn"), serial));
-                return duplicate ? new ResponseSet { ErrorDescription = $"Serial number {serial} already exists for item {item}." } : new ResponseSet { BooleanValue = true };
-            });
+            InquiryApi.Get(app, state, "api/POOrder/ValidateSN4Duplicates", q => ValidateNewSerial(state, q("companyCode"), q("itemCode"), q("serialNo")));
             PopulateApi.MapCollect(app, state, "api/Populate/PostPopulatePOTransaction", 31);
             // The review's look-ups of the collected bins and lots of an item, and the delete of the user's lines of an order.
             InquiryApi.Get(app, state, "api/POOrder/DeleteBinLookup", q => Lookup<JsonObject>.Of(PopulateApi.Pending(state, q("companyCode"), q("userID"), 31, q("orderNo"))
@@ -101,6 +88,23 @@ namespace WmsServer
                 Console.WriteLine($"received {units} {item.StandardUnitOfMeasure} of {item.ItemCode} on PO {po.PurchaseOrderNo}");
                 return null;
             });
+        }
+
+        // BooleanValue = the batch exists (String2Value its comment; Int32Value -999 and StringValue the owner of a private batch).
+        internal static ResponseSet ValidateBatch(WmsState state, string co, string module, string batchNo)
+        {
+            var batch = state.Batches.FirstOrDefault(b => Same(b.CompanyCode, co) && b.ModuleCode == module && Same(b.BatchNo, batchNo));
+            if (batch == null) return new ResponseSet();
+            var owner = batch.More.Str("UserID") ?? "";
+            return new ResponseSet { BooleanValue = true, String2Value = batch.More.Str("Comment") ?? "", StringValue = owner, Int32Value = owner != "" ? -999 : 0 };
+        }
+
+        // A serial number already on hand, or already collected, is a duplicate.
+        internal static ResponseSet ValidateNewSerial(WmsState state, string co, string item, string serial)
+        {
+            var duplicate = state.Stock(co, item, null).Any(s => Same(s.LotSerialNo, serial) && s.QuantityOnHand > 0)
+                || state.Collected.Any(l => Same(l.CompanyCode, co) && Same(l.More.Str("ItemCode"), item) && Same(l.More.Str("Lotsn"), serial));
+            return duplicate ? new ResponseSet { ErrorDescription = $"Serial number {serial} already exists for item {item}." } : new ResponseSet { BooleanValue = true };
         }
 
         // A collected line's quantity in the unit of measure it was entered in (its Qty is in the PO line's unit).

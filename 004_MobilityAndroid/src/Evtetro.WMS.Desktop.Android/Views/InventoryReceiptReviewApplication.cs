@@ -337,8 +337,24 @@ namespace Evtetro.WMS.Desktop
             DesktopClient.HideScanEachIndicator();
             CurrentDeleteItem = null;
             SetInputToItem();
-            ItemLookup();
+            if (_shown)
+            {
+                ItemLookup();
+            }
             return true;
+        }
+
+        // The first look-up waits for the review to be on screen (Init runs before the page is pushed).
+        private bool _shown;
+
+        public override Task FormLoadedAsync()
+        {
+            _shown = true;
+            if (Fields.Count > 0)
+            {
+                ItemLookup();
+            }
+            return Task.CompletedTask;
         }
     }
 }
