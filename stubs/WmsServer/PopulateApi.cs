@@ -55,7 +55,8 @@ namespace WmsServer
         }
 
         // POST of one collected line (the app's Populate*Item as JSON), kept as sent.
-        internal static void MapCollect(WebApplication app, WmsState state, string pattern, int tranCode) =>
+        // check(body) answers why the line is refused, or null.
+        internal static void MapCollect(WebApplication app, WmsState state, string pattern, int tranCode, Func<Dictionary<string, JsonElement>, string> check = null) =>
             app.MapPost(pattern, (HttpContext context, Dictionary<string, JsonElement> body) =>
             {
                 var line = new CollectedLine { TransactionCode = tranCode, More = body, LineId = ++state.LastLineId };
@@ -65,6 +66,8 @@ namespace WmsServer
                 lock (state.Sync)
                 {
                     if (state.FindUser(line.UserId) == null) return new ResponseSet { ErrorDescription = $"User {line.UserId} is not set up." };
+                    var refused = check?.Invoke(body);
+                    if (refused != null) return new ResponseSet { ErrorDescription = refused };
                     state.Collected.Add(line);
                     Console.WriteLine($"collected for {line.UserId} tran {tranCode}: {string.Join(", ", body.Where(p => p.Value.ValueKind is JsonValueKind.String or JsonValueKind.Number && p.Value.ToString() != "" && p.Value.ToString() != "0").Select(p => $"{p.Key}={p.Value}"))}");
                     return new ResponseSet { BooleanValue = true, DecimalValue = 0, Int32Value = state.Collected.Count(l => l.TransactionCode == tranCode && Same(l.UserId, line.UserId) && !l.Sent) };

@@ -89,6 +89,7 @@ namespace WmsServer
         public string String2Value { get; set; } = "";
         public string ErrorDescription { get; set; } = "";
         public int ID { get; set; }
+        public DateTime? DateTimeNullable { get; set; }
     }
 
     public class WmsState
