@@ -27,10 +27,10 @@ namespace WmsServer
                         && (action != "DeleteLotSerial" || Same(l.More.Str("Lotsn") ?? "", q("lotSerialNo"))))));
         }
 
-        // The user's collected lines not yet posted; an order number narrows them to that order.
+        // The user's collected lines not yet posted; an order number narrows them to that order (for transfers: the warehouse moved to).
         internal static IEnumerable<CollectedLine> Pending(WmsState state, string co, string userId, int tranCode, string orderNo) =>
             state.Collected.Where(l => l.TransactionCode == tranCode && !l.Sent && Same(l.CompanyCode, co) && Same(l.UserId, userId)
-                && (string.IsNullOrEmpty(orderNo) || Same(l.More.Str("OrderNo") ?? l.More.Str("PurchaseOrderNo"), orderNo)));
+                && (string.IsNullOrEmpty(orderNo) || Same(l.More.Str("OrderNo") ?? l.More.Str("PurchaseOrderNo") ?? l.More.Str("ToWarehouseCode"), orderNo)));
 
         internal static ResponseSet Delete(WmsState state, IEnumerable<CollectedLine> lines)
         {
@@ -48,7 +48,7 @@ namespace WmsServer
                 ["ID"] = l.LineId.ToString(), ["DetailKey"] = l.LineId.ToString(), ["HeaderKey"] = l.HeaderKey, ["UserId"] = l.UserId, ["CompanyCode"] = l.CompanyCode,
                 ["ItemCode"] = item?.ItemCode ?? l.More.Str("ItemCode"), ["ItemDescription"] = item?.ItemCodeDesc, ["Valuation"] = item?.Valuation ?? "",
                 ["TransactionQuantity"] = l.TransactionCode == 31 ? PurchaseOrderApi.EnteredQty(state, l) : l.More.Dec("Qty"), ["TransactionUnitOfMeasure"] = l.More.Str("UOM"),
-                ["BinLocation"] = l.More.Str("BinLocation") ?? "", ["LotSerialNo"] = l.More.Str("Lotsn") ?? "", ["WarehouseCode"] = l.More.Str("WarehouseCode"),
+                ["BinLocation"] = l.More.Str("BinLocation") ?? "", ["AlternateBinLocation"] = l.More.Str("AltBinLocation"), ["ToWarehouseCode"] = l.More.Str("ToWarehouseCode"), ["LotSerialNo"] = l.More.Str("Lotsn") ?? "", ["WarehouseCode"] = l.More.Str("WarehouseCode"),
                 ["PurchaseOrderNo"] = l.More.Str("OrderNo") ?? l.More.Str("PurchaseOrderNo"), ["SalesOrderNo"] = l.More.Str("OrderNo"), ["BatchNo"] = l.More.Str("BatchNo"),
                 ["PalletID"] = l.More.Str("PalletID") ?? "", ["LineCount"] = 1,
             };

@@ -25,7 +25,7 @@ namespace WmsServer
             InquiryApi.Get(app, state, path, q => Lookup<JsonObject>.Of(state.Stock(q("companyCode"), q("itemCode"), q("warehouseFrom"), lot: q("lotSerNo"))
                 .Where(s => s.QuantityOnHand > 0).GroupBy(s => s.BinLocation)
                 .Select(g => new JsonObject { ["BinID"] = g.Key, ["QtyOnHand"] = Available(state, q("companyCode"), q("itemCode"), q("warehouseFrom"), g.Key, null), ["QtyAllocated"] = g.Sum(s => s.QuantityAllocated) }).ToList()));
-            // The item must be in the from-bin; DecimalValue = what is allocated there, Int32Value = its pallets.
+            // The item must be in the from-bin; DecimalValue = what can be moved from it, Int32Value = its pallets.
             foreach (var path in new[] { "api/IMTrx/ValidateBinFrom", "api/IMTrx/ValidateBinFromWithAllocations" })
             InquiryApi.Get(app, state, path, q =>
             {
@@ -33,7 +33,7 @@ namespace WmsServer
                 if (state.FindBin(co, wh, bin) == null) return new ResponseSet { ErrorDescription = $"Bin {bin} is not valid in warehouse {wh}." };
                 var rows = state.Stock(co, q("itemCode"), wh, bin, q("lotSerNo")).Where(s => s.QuantityOnHand > 0).ToList();
                 if (q("itemCode") != "" && rows.Count == 0) return new ResponseSet { ErrorDescription = $"Item {q("itemCode")} is not in bin {bin}." };
-                return new ResponseSet { BooleanValue = true, DecimalValue = rows.Sum(s => s.QuantityAllocated), Int32Value = rows.Count(s => s.PalletID != ""), StringValue = "" };
+                return new ResponseSet { BooleanValue = true, DecimalValue = Available(state, co, q("itemCode"), wh, bin, q("lotSerNo")), Int32Value = rows.Count(s => s.PalletID != ""), StringValue = "" };
             });
             InquiryApi.Get(app, state, "api/IMTrx/LotSnLookup", q => Lookup<JsonObject>.Of(state.Stock(q("companyCode"), q("itemCode"), q("warehouseCode"), q("binCode"))
                 .Where(s => s.LotSerialNo != "" && s.QuantityOnHand > 0).GroupBy(s => s.LotSerialNo)
