@@ -123,6 +123,8 @@ namespace WmsServer
         public List<ItemAlias> ItemAliases { get; set; } = new List<ItemAlias>();
         public Dictionary<string, decimal> AliasQuantities { get; set; } = new Dictionary<string, decimal>();
         public List<ItemWarehouse> ItemWarehouses { get; set; } = new List<ItemWarehouse>();
+        // The items frozen for counting, per warehouse.
+        public List<ItemWarehouse> Freezes { get; set; } = new List<ItemWarehouse>();
         public List<Bin> Bins { get; set; } = new List<Bin>();
         public List<ItemLotSerial> ItemLotSerials { get; set; } = new List<ItemLotSerial>();
         public List<PalletType> PalletTypes { get; set; } = new List<PalletType>();

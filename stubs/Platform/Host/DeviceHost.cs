@@ -44,18 +44,48 @@ namespace Platform
 		}
 
 		// Runs queued UI work until nothing more comes for idleMilliseconds, or maxMilliseconds have passed.
+		// The UI is not idle while the app waits for the server: HTTP requests in flight count as pending work.
 		public static void RunPending (int idleMilliseconds = 200, int maxMilliseconds = 10000)
 		{
 			var watch = Stopwatch.StartNew ();
 			while (watch.ElapsedMilliseconds < maxMilliseconds) {
-				if (!queue.TryTake (out var action, idleMilliseconds))
+				if (!queue.TryTake (out var action, idleMilliseconds)) {
+					if (HttpWatch.InFlight > 0)
+						continue;
 					return;
+				}
 				try {
 					action ();
 				} catch (Exception e) {
 					Print ("[unhandled] " + e);
 				}
 			}
+		}
+
+		// Counts the HTTP requests on the way, from the runtime's HttpClient diagnostics (RestSharp and WebClient go through it).
+		sealed class HttpWatch : IObserver<DiagnosticListener>, IObserver<KeyValuePair<string, object>>
+		{
+			static int inFlight;
+			static readonly IDisposable subscription = DiagnosticListener.AllListeners.Subscribe (new HttpWatch ());
+
+			public static int InFlight => subscription == null ? 0 : Volatile.Read (ref inFlight);
+
+			public void OnNext (DiagnosticListener listener)
+			{
+				if (listener.Name == "HttpHandlerDiagnosticListener")
+					listener.Subscribe (this);
+			}
+
+			public void OnNext (KeyValuePair<string, object> e)
+			{
+				if (e.Key == "System.Net.Http.HttpRequestOut.Start")
+					Interlocked.Increment (ref inFlight);
+				else if (e.Key == "System.Net.Http.HttpRequestOut.Stop")
+					Interlocked.Decrement (ref inFlight);
+			}
+
+			public void OnCompleted () { }
+			public void OnError (Exception error) { }
 		}
 
 		// Lines the device shows outside the page: toasts, logs.

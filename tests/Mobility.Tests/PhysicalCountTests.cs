@@ -1,0 +1,54 @@
+using System;
+using System.Linq;
+using Xunit;
+
+namespace Mobility.Tests
+{
+    // The Physical Count job (count by item) from the home menu, against the server replacement's count freeze of warehouse 000.
+    public class PhysicalCountTests : IClassFixture<ServerFixture>
+    {
+        readonly ServerFixture server;
+
+        public PhysicalCountTests(ServerFixture server)
+        {
+            this.server = server;
+        }
+
+        decimal OnHand(string item, string bin, string lot) =>
+            server.State.Stock("ABC", item, "000", bin).Where(s => s.LotSerialNo == lot && s.PalletID == "").Sum(s => s.QuantityOnHand);
+
+        [Fact]
+        public void CountBecomesTheQuantityOfTheBinAndACountDeletedInTheReviewIsNot()
+        {
+            using (var device = new DeviceSession(DeviceSession.NewDataFolder()))
+            {
+                var hammers = OnHand("1001-HAMMER", "A-01-01", "");
+                device.LogIn(server.Port, "ADM", "admin");
+                device.Run("tap Physical Count", "enter", "type 1001-HAMMER", "enter", "enter", "type A-01-01", "enter", "type 37", "enter");
+                device.Run("type 3003-PAINT", "enter", "enter", "type B-02-01", "enter", "type L2402", "enter", "type 6", "enter");
+                var screen = device.Run("tap More", "tap Review", "tap 1001-HAMMER", "tap More", "tap Item");
+                Assert.Contains("Item 1001-HAMMER has been removed.", screen);
+
+                screen = device.Run("answer OK", "back", "back", "tap Send", "answer Yes");
+                Assert.Contains("Collected data was sent to be imported.", screen);
+                Assert.Equal(6, OnHand("3003-PAINT", "B-02-01", "L2402"));
+                Assert.Equal(hammers, OnHand("1001-HAMMER", "A-01-01", ""));
+                Assert.Equal(DateTime.Today.ToString("yyyy-MM-dd"), server.State.ItemWarehouses.First(w => w.ItemCode == "3003-PAINT" && w.WarehouseCode == "000").More["LastPhysicalCountDate"].GetString());
+            }
+        }
+
+        [Fact]
+        public void ItemAndLotOutsideTheFreezeAreRefused()
+        {
+            using (var device = new DeviceSession(DeviceSession.NewDataFolder()))
+            {
+                device.LogIn(server.Port, "CLK", "clerk");
+                var screen = device.Run("tap Physical Count", "type 2002-SCREWS", "enter");
+                Assert.Contains("Item '2002-SCREWS' not found in Freeze and User does not have permissions to add.", screen);
+
+                screen = device.Run("answer OK", "tap Item", "type 3003-PAINT", "enter", "type B-02-01", "enter", "type L9999", "enter");
+                Assert.Contains("Lot not found in Freeze and User does not have permissions to add.", screen);
+            }
+        }
+    }
+}
