@@ -41,7 +41,9 @@ namespace Mobility.Tests
         public string LogIn(int port, string user, string password)
         {
             Run("answer OK", "type 127.0.0.1", "enter", "type " + port, "enter", "wait 2000");
-            return Run("tap Log In Button, Enabled", "wait 1000", "type " + user, "enter", "type " + password, "enter", "wait 2000");
+            var screen = Run("tap Log In Button, Enabled", "wait 1000", "type " + user, "enter", "type " + password, "enter", "wait 2000");
+            // The Login screen may offer its company list instead of taking the user's one company: pick it, as a user would.
+            return screen.Contains("== Company Lookup ==") ? Run("tap ABC", "wait 2000") : screen;
         }
 
         public void Dispose()
