@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.Loader;
 
@@ -38,12 +39,26 @@ namespace Mobility.Tests
         }
 
         // Sets the server on the first start and logs the user in: the home menu, or the Login screen's message.
+        // Each step waits for the screen it needs, as a user would, however slow the device is.
         public string LogIn(int port, string user, string password)
         {
-            Run("answer OK", "type 127.0.0.1", "enter", "type " + port, "enter", "wait 2000");
-            var screen = Run("tap Log In Button, Enabled", "wait 1000", "type " + user, "enter", "type " + password, "enter", "wait 2000");
-            // The Login screen may offer its company list instead of taking the user's one company: pick it, as a user would.
-            return screen.Contains("== Company Lookup ==") ? Run("tap ABC", "wait 2000") : screen;
+            Run("answer OK", "type 127.0.0.1", "enter", "type " + port, "enter");
+            WaitFor("Log In Button, Enabled");
+            Run("tap Log In Button, Enabled");
+            WaitFor("User ID\n*[]");
+            Run("type " + user, "enter");
+            WaitFor("Password\n*[]", "-- alert:");
+            Run("type " + password, "enter");
+            var screen = WaitFor("(Inquiry)", "== Company Lookup ==", "-- alert:");
+            // The Login screen may offer its company list instead of taking the user's one company: pick it.
+            return screen.Contains("== Company Lookup ==") ? Run("tap ABC", "wait 2000") : Run("wait 1000");
+        }
+
+        public string WaitFor(params string[] texts)
+        {
+            for (int i = 0; i < 60 && !texts.Any(t => Screen.Contains(t)); i++)
+                Run("wait 500");
+            return Screen;
         }
 
         public void Dispose()
