@@ -143,7 +143,7 @@ namespace AndroidHost
 		{
 			if (DeviceHost.TopDialog is Dialog dialog && dialog.Input != null)
 				return Answer (dialog.Buttons.FirstOrDefault ());
-			switch (VisualElement.FocusedElement) {
+			switch (VisualElement.FocusedElement is VisualElement focused && Visible (focused) ? focused : null) {
 			case Entry entry:
 				entry.SendCompleted ();
 				return null;
@@ -244,12 +244,16 @@ namespace AndroidHost
 			return page;
 		}
 
+		// Shown on the top page: keys don't reach the entries of a page below it, nor of one still being built.
 		static bool Visible (VisualElement element)
 		{
+			var page = TopPage ();
 			for (Element e = element; e != null; e = e.Parent)
 				if (e is VisualElement visual && !visual.IsVisible)
 					return false;
-			return true;
+				else if (e == page)
+					return true;
+			return false;
 		}
 
 		// The visible elements below root, in order.

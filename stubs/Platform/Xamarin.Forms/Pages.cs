@@ -151,8 +151,11 @@ namespace Xamarin.Forms
 			if (shown)
 				page.SendAppearing ();
 			Pushed?.Invoke (this, new NavigationEventArgs (page));
-			return Task.CompletedTask;
+			// As on the device, the push ends when the page has slid in.
+			return Task.Delay (TransitionMilliseconds);
 		}
+
+		const int TransitionMilliseconds = 250;
 
 		public Task<Page> PopAsync ()
 		{
