@@ -186,8 +186,16 @@ namespace AndroidHost
 				DeviceHost.RunOnUiThread (() => toggle.IsToggled = !toggle.IsToggled);
 				return null;
 			}
-			// Buttons first, then any other view that takes a tap (a prompt's panel may carry the same text as a button).
-			foreach (var generic in new [] { false, true })
+			// Buttons first, then an entry by the label of its prompt (it takes the focus, as a touch on the box does),
+			// then any other view that takes a tap (a prompt's panel may carry the same text as a button).
+			foreach (var generic in new [] { false, true }) {
+			var entry = generic ? Walk (page).OfType<Entry> ().FirstOrDefault (e => e.Parent != null && Walk (e.Parent).OfType<Label> ().Any (l => Same (l.Text, text))) : null;
+			if (entry != null) {
+				if (!entry.IsEnabled)
+					return text + " is disabled";
+				DeviceHost.RunOnUiThread (() => entry.Focus ());
+				return null;
+			}
 			foreach (var element in Walk (page)) {
 				switch (element) {
 				case Button button when Same (button.Text, text) || Same (AutomationProperties.GetName (button), text):
@@ -220,13 +228,6 @@ namespace AndroidHost
 					return null;
 				}
 			}
-			// An entry is tapped by the label of its prompt: it takes the focus.
-			var entry = Walk (page).OfType<Entry> ().FirstOrDefault (e => e.Parent != null && Walk (e.Parent).OfType<Label> ().Any (l => Same (l.Text, text)));
-			if (entry != null) {
-				if (!entry.IsEnabled)
-					return text + " is disabled";
-				DeviceHost.RunOnUiThread (() => entry.Focus ());
-				return null;
 			}
 			return "nothing to tap called " + text;
 		}

@@ -50,13 +50,13 @@ namespace WmsServer
                 ["TransactionQuantity"] = l.TransactionCode == 31 ? PurchaseOrderApi.EnteredQty(state, l) : l.More.Dec("Qty"), ["TransactionUnitOfMeasure"] = l.More.Str("UOM"),
                 ["BinLocation"] = l.More.Str("BinLocation") ?? "", ["AlternateBinLocation"] = l.More.Str("AltBinLocation"), ["ToWarehouseCode"] = l.More.Str("ToWarehouseCode"), ["LotSerialNo"] = l.More.Str("Lotsn") ?? "", ["WarehouseCode"] = l.More.Str("WarehouseCode"),
                 ["PurchaseOrderNo"] = l.More.Str("OrderNo") ?? l.More.Str("PurchaseOrderNo"), ["SalesOrderNo"] = l.More.Str("OrderNo"), ["BatchNo"] = l.More.Str("BatchNo"),
-                ["PalletID"] = l.More.Str("PalletID") ?? "", ["LineCount"] = 1,
+                ["PalletID"] = l.More.Str("PalletID") ?? "", ["PackageNo"] = l.More.Str("PackageNo"), ["LineCount"] = 1,
             };
         }
 
         // POST of one collected line (the app's Populate*Item as JSON), kept as sent.
-        // check(body) answers why the line is refused, or null.
-        internal static void MapCollect(WebApplication app, WmsState state, string pattern, int tranCode, Func<Dictionary<string, JsonElement>, string> check = null) =>
+        // check(body) answers why the line is refused, or null; amount(line) is the DecimalValue answered once it is kept.
+        internal static void MapCollect(WebApplication app, WmsState state, string pattern, int tranCode, Func<Dictionary<string, JsonElement>, string> check = null, Func<CollectedLine, decimal> amount = null) =>
             app.MapPost(pattern, (HttpContext context, Dictionary<string, JsonElement> body) =>
             {
                 var line = new CollectedLine { TransactionCode = tranCode, More = body, LineId = ++state.LastLineId };
@@ -70,7 +70,7 @@ namespace WmsServer
                     if (refused != null) return new ResponseSet { ErrorDescription = refused };
                     state.Collected.Add(line);
                     Console.WriteLine($"collected for {line.UserId} tran {tranCode}: {string.Join(", ", body.Where(p => p.Value.ValueKind is JsonValueKind.String or JsonValueKind.Number && p.Value.ToString() != "" && p.Value.ToString() != "0").Select(p => $"{p.Key}={p.Value}"))}");
-                    return new ResponseSet { BooleanValue = true, DecimalValue = 0, Int32Value = state.Collected.Count(l => l.TransactionCode == tranCode && Same(l.UserId, line.UserId) && !l.Sent) };
+                    return new ResponseSet { BooleanValue = true, DecimalValue = amount?.Invoke(line) ?? 0, Int32Value = state.Collected.Count(l => l.TransactionCode == tranCode && Same(l.UserId, line.UserId) && !l.Sent) };
                 }
             });
 

@@ -14,7 +14,9 @@ namespace WmsServer
         public static void Map(WebApplication app, WmsState state)
         {
             // Body: the message, as a JSON string or as plain text.
-            app.MapPost("api/Utilities/PostDeviceLogMessage", async (HttpContext context) =>
+            // The device's log lines, and those of a sales order screen (salesOrder names the order).
+            foreach (var path in new[] { "api/Utilities/PostDeviceLogMessage", "api/Utilities/PostSOLogMessage" })
+            app.MapPost(path, async (HttpContext context) =>
             {
                 var message = await new StreamReader(context.Request.Body).ReadToEndAsync();
                 if (message.StartsWith("\""))
@@ -24,7 +26,7 @@ namespace WmsServer
                 var entry = new DeviceLogEntry
                 {
                     Time = DateTime.Now, DeviceId = WmsState.DeviceIdOf(context.Request),
-                    ModuleName = context.Request.Query["moduleName"].ToString(), Message = message,
+                    ModuleName = context.Request.Query["moduleName"].ToString() + (context.Request.Query.ContainsKey("salesOrder") ? " SO " + context.Request.Query["salesOrder"] : ""), Message = message,
                 };
                 Console.WriteLine($"device log {entry.DeviceId} [{entry.ModuleName}] {entry.Message}");
                 lock (state.Sync)

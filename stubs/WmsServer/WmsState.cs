@@ -70,6 +70,7 @@ namespace WmsServer
         public string CompanyCode { get; set; } public string SalesOrderNo { get; set; } public string WareHouseCode { get; set; } public string CustomerNo { get; set; }
         public string OrderStatus { get; set; } public List<SOLine> Items { get; set; } = new List<SOLine>();
     }
+    public class Shipper : Record { public string CompanyCode { get; set; } public string ShipperID { get; set; } public string ShipperName { get; set; } }
     // A collected line waiting for import into Sage (filled by the Populate calls); Rejected = failed the import.
     // TransactionCode = the app's tran code (31 PO, 11 transfers…); Sent = moved to the import queue by a Proceed call (before that: unposted).
     public class CollectedLine : Record { public int LineId { get; set; } public string CompanyCode { get; set; } public string UserId { get; set; } public string HeaderKey { get; set; } public bool Rejected { get; set; } public int TransactionCode { get; set; } public bool Sent { get; set; } }
@@ -132,6 +133,7 @@ namespace WmsServer
         public List<BatchNumber> Batches { get; set; } = new List<BatchNumber>();
         public List<PurchaseOrder> PurchaseOrders { get; set; } = new List<PurchaseOrder>();
         public List<SalesOrder> SalesOrders { get; set; } = new List<SalesOrder>();
+        public List<Shipper> Shippers { get; set; } = new List<Shipper>();
         public List<CollectedLine> Collected { get; set; } = new List<CollectedLine>();
         public int LastLineId { get; set; }
         public List<PrintConfig> PrintConfigs { get; set; } = new List<PrintConfig>();
@@ -164,6 +166,7 @@ namespace WmsServer
 
         public Bin FindBin(string co, string wh, string bin) => Bins.FirstOrDefault(b => Same(b.CompanyCode, co) && Same(b.WarehouseCode, wh) && Same(b.BinLocation, bin));
 
+        public SalesOrder FindSO(string co, string no) => SalesOrders.FirstOrDefault(o => Same(o.CompanyCode, co) && Same(o.SalesOrderNo, no));
         public Pallet FindPallet(string co, string id) => Pallets.FirstOrDefault(p => Same(p.CompanyCode, co) && Same(p.PalletID, id));
 
         // Adds units to the quantity row of the item in the warehouse, bin, lot/serial and pallet (a new row where there is none).

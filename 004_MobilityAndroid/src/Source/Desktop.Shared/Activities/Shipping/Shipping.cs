@@ -408,6 +408,7 @@ namespace Evtetro.WMS.Desktop {
 
                 }
 
+                bIsValidating = false;
                 SetInputAfterBin();
 
             } catch (Exception ex) {
