@@ -85,6 +85,17 @@ namespace WmsServer
                         .Select(o => new JsonObject { ["SalesOrderNo"] = o.SalesOrderNo, ["CustomerNo"] = o.CustomerNo, ["WarehouseCode"] = o.WareHouseCode,
                             ["TotalQtyOrd"] = o.Items.Sum(l => l.QuantityOrdered), ["TotalQtyShp"] = o.Items.Sum(l => l.QuantityShipped), ["LinesCount"] = o.Items.Count }).ToList());
                 });
+            // The order's lines left to ship (what is collected and not yet posted counts as shipped).
+            app.MapPost("api/Shipping/PostGetSOUnresolvedLines", (Dictionary<string, JsonElement> body) => { lock (state.Sync) return Unresolved(state, 22, body.Str("CompanyCode"), body.Str("OrderNo")); });
+            foreach (var path in new[] { "api/Shipping/GetUnresolvedLines", "api/Shipping/GetBinUnresolvedLines", "api/Invoicing/GetUnresolvedLines", "api/Invoicing/GetBinUnresolvedLines" })
+                InquiryApi.Get(app, state, path, q => Unresolved(state, path.Contains("Invoicing") ? 21 : 22, q("companyCode"), q("salesOrderNo")));
+            // The open orders of the warehouses named ('000','001'), by number or customer.
+            foreach (var path in new[] { "api/SalesOrderCommon/SalesOrderLookup", "api/SalesOrderCommon/SalesOrderLookupMulti" })
+                InquiryApi.Get(app, state, path, q => InquiryApi.Paged(state.SalesOrders.Where(o => Same(o.CompanyCode, q("companyCode")) && o.Items.Any(l => l.QuantityShipped < l.QuantityOrdered)
+                    && (q("warehouses") == "" || q("warehouses").Split(',').Any(w => Same(w.Trim('\'', ' '), o.WareHouseCode)))
+                    && (o.SalesOrderNo.Contains(q("filter")) || (o.CustomerNo ?? "").Contains(q("filter"), StringComparison.OrdinalIgnoreCase)))
+                    .Select(o => new JsonObject { ["SalesOrderNo"] = o.SalesOrderNo, ["Customer"] = o.CustomerNo, ["Details"] = o.More.Str("Comment"), ["WarehouseCode"] = o.WareHouseCode,
+                        ["Ship_Date"] = o.More.Str("OrderDate"), ["LinesCount"] = o.Items.Count }).ToList(), q));
             // The box after the highest one the user has packed for the order (0001 for none).
             InquiryApi.Get(app, state, "api/Shipping/GetNextBox", q => new ResponseSet
             {
@@ -115,6 +126,15 @@ namespace WmsServer
                 node["SalesUMConvFctr"] = PurchaseOrderApi.Factor(item, l.UnitOfMeasure);
                 return node;
             }).ToList());
+        }
+
+        internal static Lookup<JsonObject> Unresolved(WmsState state, int tranCode, string co, string orderNo)
+        {
+            var so = state.FindSO(co, orderNo);
+            if (so == null) return Lookup<JsonObject>.Error($"Sales Order {orderNo} not found.");
+            return Lookup<JsonObject>.Of(so.Items.Select(l => (Line: l, Shipped: l.QuantityShipped + Collected(state, tranCode, co, so.SalesOrderNo, l.LineKey))).Where(l => l.Shipped < l.Line.QuantityOrdered)
+                .Select(l => new JsonObject { ["LineKey"] = l.Line.LineKey, ["ItemCode"] = l.Line.ItemCode, ["ItemDescription"] = l.Line.More.Str("ItemCodeDesc"), ["Valuation"] = l.Line.More.Str("Valuation"),
+                    ["UnitOfMeasure"] = l.Line.UnitOfMeasure, ["QtyOrdered"] = l.Line.QuantityOrdered, ["QtyShipped"] = l.Shipped, ["QtyLeft2Ship"] = l.Line.QuantityOrdered - l.Shipped }).ToList());
         }
 
         // What is collected and not yet posted for a line, in the line's unit.

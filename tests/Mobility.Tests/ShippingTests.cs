@@ -1,4 +1,5 @@
 using System.Linq;
+using WmsServer;
 using Xunit;
 
 namespace Mobility.Tests
@@ -46,7 +47,7 @@ namespace Mobility.Tests
         }
 
         [Fact]
-        public void ALineDeletedInTheReviewIsNotShipped()
+        public void ALineMovedToAnotherBoxInTheReviewIsShippedAndADeletedOneIsNot()
         {
             using (var device = new DeviceSession(DeviceSession.NewDataFolder()))
             {
@@ -55,7 +56,11 @@ namespace Mobility.Tests
                 var screen = device.Run("tap More", "tap Review", "tap 2002-SCREWS", "tap More", "tap This");
                 Assert.Contains("Item 2002-SCREWS has been removed.", screen);
 
-                device.Run("answer OK", "back", "back", "tap Send", "answer Yes", "tap No");
+                screen = device.Run("answer OK", "tap 1001-HAMMER", "tap Box", "type 0002", "enter", "answer Yes");
+                Assert.Contains("The box was successfully changed to 0002", screen);
+                Assert.Equal("0002", server.State.Collected.Single(l => l.More.Str("ItemCode") == "1001-HAMMER").More.Str("PackageNo"));
+
+                device.Run("answer OK", "back", "tap Send", "answer Yes", "tap No");
                 Assert.Equal(2, Shipped("0000201", "000001"));
                 Assert.Equal(0, Shipped("0000201", "000002"));
             }

@@ -671,6 +671,7 @@ namespace Evtetro.WMS.Desktop
                                     DesktopClient.CurrentApplication.CurrentField = tmpfield;
                                     DesktopClient.CurrentApplication.AdjustVisibleFields(tmpfield.Name);
                                     DesktopClient.UpdateView(tmpfield.Name, true);
+                                    DesktopClient.activeTextBox = _text;
                                 }
                                 if (DesktopClient.CurrentApplication.CurrentField != null &&
                                     (DesktopClient.CurrentApplication.CurrentField.TextBox == null || DesktopClient.CurrentApplication.CurrentField.TextBox != _text))
