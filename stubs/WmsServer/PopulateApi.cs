@@ -19,7 +19,8 @@ namespace WmsServer
             // The review: the user's collected lines of a transaction code (and order), one row a line (DetailKey = the line's id).
             InquiryApi.Get(app, state, "api/Delete/{co}/DeleteItemLookupFull", q => Lookup<JsonObject>.Of(Pending(state, q("co"), q("userID"), int.Parse(q("tranCode")), q("orderNo"))
                 .Select(l => ReviewRow(state, l)).ToList()));
-            // The deletes of the review: by line (DetailKey), by lot/serial, by bin, or the item's lines.
+            // The deletes of the review: the order's lines, by line (DetailKey), by lot/serial, by bin, or the item's lines.
+            InquiryApi.Get(app, state, "api/Delete/DeleteOrder", q => Delete(state, Pending(state, q("companyCode"), q("userID"), int.Parse(q("tranCode")), q("orderNo"))));
             foreach (var action in new[] { "DeleteItemEach", "DeleteLotSerial", "DeleteItemInBin", "DeleteItem" })
                 InquiryApi.Get(app, state, "api/Delete/{co}/" + action, q => Delete(state, Pending(state, q("co"), q("userId"), int.Parse(q("tranCode")), q("orderNo")).Where(l =>
                     action == "DeleteItemEach" ? l.LineId.ToString() == q("detailKey")

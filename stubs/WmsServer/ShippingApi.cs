@@ -17,27 +17,29 @@ namespace WmsServer
         {
             InquiryApi.Get(app, state, "api/Shipping/ValidateShipper", q => new ResponseSet { BooleanValue = state.Shippers.Any(s => Same(s.CompanyCode, q("companyCode")) && Same(s.ShipperID, q("shipperID"))) });
             InquiryApi.Get(app, state, "api/Shipping/ShipperLookup", q => Lookup<Shipper>.Of(state.Shippers.Where(s => Same(s.CompanyCode, q("companyCode1"))).ToList()));
-            InquiryApi.Get(app, state, "api/Shipping/ValidateSalesOrder", q =>
+            foreach (var path in new[] { "api/Shipping/ValidateSalesOrder", "api/Invoicing/ValidateQuickPickSalesOrder", "api/Invoicing/ValidateSalesOrder" })
+            InquiryApi.Get(app, state, path, q =>
             {
                 var so = state.FindSO(q("companyCode"), q("salesOrderNo"));
                 if (so == null) return Lookup<JsonObject>.Error($"Sales Order {q("salesOrderNo")} not found.");
                 if (so.Items.All(l => l.QuantityShipped >= l.QuantityOrdered)) return Lookup<JsonObject>.Error($"Sales Order {so.SalesOrderNo} is fully shipped.");
-                var inUse = Open(state, so.CompanyCode, so.SalesOrderNo).FirstOrDefault()?.UserId ?? "";
+                var inUse = Open(state, path.Contains("Shipping") ? 22 : path.Contains("QuickPick") ? 25 : 21, so.CompanyCode, so.SalesOrderNo).FirstOrDefault()?.UserId ?? "";
                 return Lookup<JsonObject>.Of(new List<JsonObject> { new JsonObject
                 {
                     ["SalesOrder"] = JsonNode.Parse(System.Text.Json.JsonSerializer.Serialize(so, Json)), ["SOWarehouseCode"] = so.WareHouseCode, ["InUseUser"] = inUse,
-                    ["UsedByDiffUser"] = inUse != "" && !Same(inUse, q("masUserID")), ["ItemsWithAliases"] = new JsonArray(),
+                    ["UsedByDiffUser"] = inUse != "" && !Same(inUse, q("masUserID")), ["ItemsWithAliases"] = new JsonArray(), ["CustomerCreditHold"] = so.More.Str("CreditHold") ?? "N",
                 } });
             });
             app.MapPost("api/Shipping/PostGetLines4SOItem", (Dictionary<string, JsonElement> body) => { lock (state.Sync) return Lines4Item(state, 22, body.Str("CompanyCode"), body.Str("OrderNo"), body.Str("ItemCode"), body.Str("AliasItemCode")); });
             InquiryApi.Get(app, state, "api/Shipping/GetLines4SOItem", q => Lines4Item(state, 22, q("companyCode"), q("salesOrderNo"), q("itemCode"), q("aliasItemCode")));
             // SalesOrderCommon, shared by the sales order screens (tranCode 22 shipping, 21 invoicing, 25 picking): the bins and lots to take the item from.
-            InquiryApi.Get(app, state, "api/SalesOrderCommon/ValidateBin", q =>
-            {
-                string co = q("companyCode"), wh = q("warehouseCode"), bin = q("binCode");
-                if (state.FindBin(co, wh, bin) == null) return new ResponseSet { ErrorDescription = $"Bin {bin} is not valid in warehouse {wh}." };
-                return new ResponseSet { BooleanValue = q("itemCode") == "" || Free(state, TranCode(q), co, q("itemCode"), wh, bin, q("lotSerNo")) > 0 };
-            });
+            foreach (var path in new[] { "api/SalesOrderCommon/ValidateBin", "api/SalesOrderCommon/ValidateBinQuickPick" })
+                InquiryApi.Get(app, state, path, q =>
+                {
+                    string co = q("companyCode"), wh = q("warehouseCode"), bin = q("binCode");
+                    if (state.FindBin(co, wh, bin) == null) return new ResponseSet { ErrorDescription = $"Bin {bin} is not valid in warehouse {wh}." };
+                    return new ResponseSet { BooleanValue = q("itemCode") == "" || Free(state, path.EndsWith("QuickPick") ? 25 : TranCode(q), co, q("itemCode"), wh, bin, q("lotSerNo")) > 0 };
+                });
             InquiryApi.Get(app, state, "api/SalesOrderCommon/BinLookup", q => Lookup<JsonObject>.Of(state.Stock(q("companyCode"), q("itemCode"), q("warehouseCode"), lot: q("lotSerNo"))
                 .Where(s => s.QuantityOnHand > 0).GroupBy(s => s.BinLocation)
                 .Select(g => new JsonObject { ["BinID"] = g.Key, ["QtyOnHand"] = g.Sum(s => s.QuantityOnHand), ["QtyAllocated"] = g.Sum(s => s.QuantityAllocated),
@@ -81,7 +83,7 @@ namespace WmsServer
                     string co = q("companyCode2") + q("companyCode1");
                     var mine = PopulateApi.Pending(state, co, q("userID"), TranCode(q), null).ToList();
                     return Lookup<JsonObject>.Of(mine.Select(l => state.FindSO(co, l.More.Str("OrderNo"))).Where(o => o != null).Distinct()
-                        .Where(o => o.Items.Any(l => l.QuantityShipped + Collected(state, TranCode(q), co, o.SalesOrderNo, l.LineKey) < l.QuantityOrdered))
+                        .Where(o => o.Items.Any(l => l.Done(TranCode(q)) + Collected(state, TranCode(q), co, o.SalesOrderNo, l.LineKey) < l.QuantityOrdered))
                         .Select(o => new JsonObject { ["SalesOrderNo"] = o.SalesOrderNo, ["CustomerNo"] = o.CustomerNo, ["WarehouseCode"] = o.WareHouseCode,
                             ["TotalQtyOrd"] = o.Items.Sum(l => l.QuantityOrdered), ["TotalQtyShp"] = o.Items.Sum(l => l.QuantityShipped), ["LinesCount"] = o.Items.Count }).ToList());
                 });
@@ -105,8 +107,8 @@ namespace WmsServer
             });
         }
 
-        // The order's lines of the item (by code or alias), their shipped quantity counting what is collected and not yet posted.
-        internal static Lookup<JsonObject> Lines4Item(WmsState state, int tranCode, string co, string orderNo, string itemCode, string alias)
+        // The order's lines of the item (by code or alias; in the warehouse when one is named), their shipped quantity counting what is collected and not yet posted.
+        internal static Lookup<JsonObject> Lines4Item(WmsState state, int tranCode, string co, string orderNo, string itemCode, string alias, string wh = "")
         {
             var so = state.FindSO(co, orderNo);
             if (so == null) return Lookup<JsonObject>.Error($"Sales Order {orderNo} not found.");
@@ -114,13 +116,14 @@ namespace WmsServer
             if (item == null) return Lookup<JsonObject>.Error($"Item {itemCode} not found.");
             var lines = so.Items.Where(l => Same(l.ItemCode, item.ItemCode)).ToList();
             if (lines.Count == 0) return Lookup<JsonObject>.Error($"Item {item.ItemCode} is not on Sales Order {so.SalesOrderNo}.");
-            return Lookup<JsonObject>.Of(lines.Select(l =>
+            if (wh != "" && !lines.Any(l => Same(l.WarehouseCode, wh))) return Lookup<JsonObject>.Error($"Sales Order {so.SalesOrderNo} ships {item.ItemCode} from warehouse {lines[0].WarehouseCode}, not {wh}.");
+            return Lookup<JsonObject>.Of(lines.Where(l => wh == "" || Same(l.WarehouseCode, wh)).Select(l =>
             {
                 var node = InquiryApi.ItemInfo(state, item, l.WarehouseCode, state.Stock(co, item.ItemCode, l.WarehouseCode));
                 node["LineKey"] = l.LineKey;
                 node["WarehouseCode"] = l.WarehouseCode;
                 node["QuantityOrdered"] = l.QuantityOrdered;
-                node["QuantityShipped"] = l.QuantityShipped + Collected(state, tranCode, co, so.SalesOrderNo, l.LineKey);
+                node["QuantityShipped"] = l.Done(tranCode) + Collected(state, tranCode, co, so.SalesOrderNo, l.LineKey);
                 node["QuantityBackOrdered"] = l.More.Dec("QuantityBackOrdered");
                 node["SalesUnitOfMeasure"] = l.UnitOfMeasure;
                 node["SalesUMConvFctr"] = PurchaseOrderApi.Factor(item, l.UnitOfMeasure);
@@ -132,7 +135,7 @@ namespace WmsServer
         {
             var so = state.FindSO(co, orderNo);
             if (so == null) return Lookup<JsonObject>.Error($"Sales Order {orderNo} not found.");
-            return Lookup<JsonObject>.Of(so.Items.Select(l => (Line: l, Shipped: l.QuantityShipped + Collected(state, tranCode, co, so.SalesOrderNo, l.LineKey))).Where(l => l.Shipped < l.Line.QuantityOrdered)
+            return Lookup<JsonObject>.Of(so.Items.Select(l => (Line: l, Shipped: l.Done(tranCode) + Collected(state, tranCode, co, so.SalesOrderNo, l.LineKey))).Where(l => l.Shipped < l.Line.QuantityOrdered)
                 .Select(l => new JsonObject { ["LineKey"] = l.Line.LineKey, ["ItemCode"] = l.Line.ItemCode, ["ItemDescription"] = l.Line.More.Str("ItemCodeDesc"), ["Valuation"] = l.Line.More.Str("Valuation"),
                     ["UnitOfMeasure"] = l.Line.UnitOfMeasure, ["QtyOrdered"] = l.Line.QuantityOrdered, ["QtyShipped"] = l.Shipped, ["QtyLeft2Ship"] = l.Line.QuantityOrdered - l.Shipped }).ToList());
         }
@@ -151,16 +154,17 @@ namespace WmsServer
             var units = Math.Round(body.Dec("Qty") * PurchaseOrderApi.Factor(item, body.Str("UOM")), 4);
             var free = Free(state, tranCode, co, item.ItemCode, body.Str("WarehouseCode") ?? line.WarehouseCode, body.Str("BinLocation"), lot);
             if (units > free) return $"Quantity {units} of {item.ItemCode} is more than the {free} available{(string.IsNullOrEmpty(body.Str("BinLocation")) ? "" : " in bin " + body.Str("BinLocation"))}.";
-            var total = line.QuantityShipped + Collected(state, tranCode, co, so.SalesOrderNo, line.LineKey) + body.Dec("Qty");
+            var total = line.Done(tranCode) + Collected(state, tranCode, co, so.SalesOrderNo, line.LineKey) + body.Dec("Qty");
             if (total > line.QuantityOrdered && body.Str("AllowOverShip") != "true") return $"Quantity {total} of {item.ItemCode} is more than the {line.QuantityOrdered} ordered on Sales Order {so.SalesOrderNo}.";
             return null;
         }
 
         internal static decimal Shipped(WmsState state, int tranCode, CollectedLine collected) =>
-            (state.FindSO(collected.CompanyCode, collected.More.Str("OrderNo"))?.Items.FirstOrDefault(l => Same(l.LineKey, collected.More.Str("LineKey")))?.QuantityShipped ?? 0)
+            (state.FindSO(collected.CompanyCode, collected.More.Str("OrderNo"))?.Items.FirstOrDefault(l => Same(l.LineKey, collected.More.Str("LineKey")))?.Done(tranCode) ?? 0)
             + Collected(state, tranCode, collected.CompanyCode, collected.More.Str("OrderNo"), collected.More.Str("LineKey"));
 
-        // Posts a collected line: the order line's shipped quantity rises, on-hand falls where it was taken from.
+        // Posts a collected line: the order line's shipped quantity rises, on-hand falls where it was taken from;
+        // a pick (25, quick picking) moves the quantity to its staging location and counts as picked instead.
         internal static string Ship(WmsState state, CollectedLine collected, string co)
         {
             var so = state.FindSO(co, collected.More.Str("OrderNo"));
@@ -172,6 +176,13 @@ namespace WmsServer
             var row = state.Stock(co, item.ItemCode, wh, bin, lot).FirstOrDefault(s => s.QuantityOnHand >= units && (lot == "" || Same(s.LotSerialNo, lot)));
             if (row == null) return $"Quantity {units} of {item.ItemCode} {lot} is no longer on hand{(bin == "" ? "" : " in bin " + bin)}.";
             row.QuantityOnHand -= units;
+            if (collected.TransactionCode == 25)
+            {
+                state.Receive(co, item.ItemCode, wh, collected.More.Str("StageLocation"), lot, "", units, row.More.Str("ExpirationDate"));
+                line.QuantityPicked += collected.More.Dec("Qty");
+                Console.WriteLine($"picked {units} {item.StandardUnitOfMeasure} of {item.ItemCode} {lot} from {wh} {row.BinLocation} to {collected.More.Str("StageLocation")} on SO {so.SalesOrderNo} line {line.LineKey}");
+                return null;
+            }
             line.QuantityShipped += collected.More.Dec("Qty");
             Console.WriteLine($"shipped {units} {item.StandardUnitOfMeasure} of {item.ItemCode} {lot} from {wh} {row.BinLocation} on SO {so.SalesOrderNo} line {line.LineKey} (box {collected.More.Str("PackageNo")})");
             return null;
@@ -193,8 +204,8 @@ namespace WmsServer
         static IEnumerable<CollectedLine> Mine(WmsState state, Func<string, string> q) =>
             PopulateApi.Pending(state, q("companyCode"), q("userID"), 22, q("orderNo")).Where(l => Same(l.More.Str("ItemCode"), q("itemCode")));
 
-        // The lines collected for the order and not yet posted, by any user.
-        internal static IEnumerable<CollectedLine> Open(WmsState state, string co, string salesOrderNo) =>
-            state.Collected.Where(l => l.TransactionCode == 22 && !l.Sent && Same(l.CompanyCode, co) && Same(l.More.Str("OrderNo"), salesOrderNo));
+        // The lines collected for the order with the transaction code and not yet posted, by any user.
+        internal static IEnumerable<CollectedLine> Open(WmsState state, int tranCode, string co, string salesOrderNo) =>
+            state.Collected.Where(l => l.TransactionCode == tranCode && !l.Sent && Same(l.CompanyCode, co) && Same(l.More.Str("OrderNo"), salesOrderNo));
     }
 }

@@ -64,7 +64,9 @@ namespace WmsServer
         public string CompanyCode { get; set; } public string PurchaseOrderNo { get; set; } public string WareHouseCode { get; set; } public string VendorNo { get; set; }
         public string PurchaseName { get; set; } public string OrderStatus { get; set; } public List<POLine> Items { get; set; } = new List<POLine>();
     }
-    public class SOLine : Record { public string LineKey { get; set; } public string ItemCode { get; set; } public string WarehouseCode { get; set; } public string UnitOfMeasure { get; set; } public decimal QuantityOrdered { get; set; } public decimal QuantityShipped { get; set; } }
+    public class SOLine : Record { public string LineKey { get; set; } public string ItemCode { get; set; } public string WarehouseCode { get; set; } public string UnitOfMeasure { get; set; } public decimal QuantityOrdered { get; set; } public decimal QuantityShipped { get; set; } public decimal QuantityPicked { get; set; }
+        // What picking (25, quick picking) has picked of the line, or what the other screens have shipped.
+        public decimal Done(int tranCode) => tranCode == 25 ? QuantityPicked : QuantityShipped; }
     public class SalesOrder : Record
     {
         public string CompanyCode { get; set; } public string SalesOrderNo { get; set; } public string WareHouseCode { get; set; } public string CustomerNo { get; set; }
