@@ -57,6 +57,7 @@ namespace WmsServer
             ReceiptApi.Map(app, state);
             ShippingApi.Map(app, state);
             QuickPickingApi.Map(app, state);
+            InvoicingApi.Map(app, state);
             TransfersApi.Map(app, state);
             PhysicalCountApi.Map(app, state);
             // What the app asks for that this server does not serve: a 404, named in the log.

@@ -62,12 +62,15 @@ namespace WmsServer
             // DecimalValue = the line's quantity shipped, with what is collected.
             PopulateApi.MapCollect(app, state, "api/Populate/PostPopulateShippingTransaction", 22, body => Refused(state, 22, body), line => Shipped(state, 22, line));
             PopulateApi.MapProceed(app, state, "api/Shipping/ProceedShippingTran", 22, (line, co) => Ship(state, line, co));
-            // The review: the bins and lots of the user's collected lines of the item, deleting the order's lines, moving lines to another box.
-            InquiryApi.Get(app, state, "api/Shipping/DeleteBinLookup", q => Lookup<JsonObject>.Of(Mine(state, q).GroupBy(l => l.More.Str("BinLocation") ?? "")
-                .Select(g => new JsonObject { ["BinID"] = g.Key, ["QtyOnHand"] = g.Sum(l => l.More.Dec("Qty")) }).ToList()));
-            InquiryApi.Get(app, state, "api/Shipping/DeleteLotSnLookup", q => Lookup<JsonObject>.Of(Mine(state, q).Where(l => Same(l.More.Str("BinLocation") ?? "", q("binLocation")))
-                .GroupBy(l => l.More.Str("Lotsn") ?? "").Select(g => new JsonObject { ["LotSerialNo"] = g.Key, ["QtyOnHand"] = g.Sum(l => l.More.Dec("Qty")) }).ToList()));
-            InquiryApi.Get(app, state, "api/Shipping/DeleteOrder", q => PopulateApi.Delete(state, PopulateApi.Pending(state, q("companyCode"), q("userID"), 22, q("orderNo"))));
+            // The reviews (shipping, invoicing): the bins and lots of the user's collected lines of the item, deleting the order's lines, moving lines to another box.
+            foreach (var (screen, tranCode) in new[] { ("Shipping", 22), ("Invoicing", 21) })
+            {
+                InquiryApi.Get(app, state, $"api/{screen}/DeleteBinLookup", q => Lookup<JsonObject>.Of(Mine(state, tranCode, q).GroupBy(l => l.More.Str("BinLocation") ?? "")
+                    .Select(g => new JsonObject { ["BinID"] = g.Key, ["QtyOnHand"] = g.Sum(l => l.More.Dec("Qty")) }).ToList()));
+                InquiryApi.Get(app, state, $"api/{screen}/DeleteLotSnLookup", q => Lookup<JsonObject>.Of(Mine(state, tranCode, q).Where(l => Same(l.More.Str("BinLocation") ?? "", q("binLocation")))
+                    .GroupBy(l => l.More.Str("Lotsn") ?? "").Select(g => new JsonObject { ["LotSerialNo"] = g.Key, ["QtyOnHand"] = g.Sum(l => l.More.Dec("Qty")) }).ToList()));
+                InquiryApi.Get(app, state, $"api/{screen}/DeleteOrder", q => PopulateApi.Delete(state, PopulateApi.Pending(state, q("companyCode"), q("userID"), tranCode, q("orderNo"))));
+            }
             InquiryApi.Get(app, state, "api/Delete/UpdateBoxInReview", q =>
             {
                 var lines = state.Collected.Where(l => !l.Sent && Same(l.UserId, q("userID")) && Same(l.CompanyCode, q("companyCode")) && Same(l.HeaderKey, q("headerKey"))
@@ -201,8 +204,8 @@ namespace WmsServer
                 - collected.Sum(l => l.More.Dec("Qty") * PurchaseOrderApi.Factor(item, l.More.Str("UOM")));
         }
 
-        static IEnumerable<CollectedLine> Mine(WmsState state, Func<string, string> q) =>
-            PopulateApi.Pending(state, q("companyCode"), q("userID"), 22, q("orderNo")).Where(l => Same(l.More.Str("ItemCode"), q("itemCode")));
+        static IEnumerable<CollectedLine> Mine(WmsState state, int tranCode, Func<string, string> q) =>
+            PopulateApi.Pending(state, q("companyCode"), q("userID"), tranCode, q("orderNo")).Where(l => Same(l.More.Str("ItemCode"), q("itemCode")));
 
         // The lines collected for the order with the transaction code and not yet posted, by any user.
         internal static IEnumerable<CollectedLine> Open(WmsState state, int tranCode, string co, string salesOrderNo) =>

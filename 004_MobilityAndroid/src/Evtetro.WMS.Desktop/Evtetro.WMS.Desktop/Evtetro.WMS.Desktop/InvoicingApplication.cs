@@ -1819,7 +1819,7 @@ namespace Evtetro.WMS.Desktop
 
         public void Post()
         {
-           PostAsync();
+           PostAsync(false);
         }
 
         public override async Task PostAsync(bool postOnly = false)
