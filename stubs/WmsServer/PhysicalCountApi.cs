@@ -42,25 +42,27 @@ namespace WmsServer
                 ? new ResponseSet { ErrorDescription = $"Serial number {q("serialNo")} has been counted already." } : new ResponseSet { BooleanValue = true });
             PopulateApi.MapCollect(app, state, "api/Populate/PostPopulatePhysCountTransaction", 15);
             // The counts of one bin and lot add up; their sum becomes the quantity there.
-            InquiryApi.Get(app, state, "api/PCbyItem/ProceedPCByItemTran", q =>
+            InquiryApi.Get(app, state, "api/PCbyItem/ProceedPCByItemTran", q => new ResponseSet { BooleanValue = true, Int32Value = Post(state, q("userID"), q("companyCode")).Posted });
+            state.Proceeders[15] = (userId, co) => Post(state, userId, co);
+        }
+
+        static (int Posted, List<string> Errors) Post(WmsState state, string userId, string co)
+        {
+            var lines = PopulateApi.Pending(state, co, userId, 15, "").ToList();
+            foreach (var count in lines.GroupBy(l => (Item: l.More.Str("ItemCode"), Wh: l.More.Str("WarehouseCode"), Bin: l.More.Str("BinLocation") ?? "", Lot: l.More.Str("Lotsn") ?? "")))
             {
-                string co = q("companyCode"), userId = q("userID");
-                var lines = PopulateApi.Pending(state, co, userId, 15, "").ToList();
-                foreach (var count in lines.GroupBy(l => (Item: l.More.Str("ItemCode"), Wh: l.More.Str("WarehouseCode"), Bin: l.More.Str("BinLocation") ?? "", Lot: l.More.Str("Lotsn") ?? "")))
-                {
-                    var item = state.FindItem(co, count.Key.Item);
-                    if (item == null) { foreach (var l in count) l.Rejected = true; continue; }
-                    var units = count.Sum(l => Math.Round(l.More.Dec("Qty") * PurchaseOrderApi.Factor(item, l.More.Str("UOM")), 4));
-                    var now = state.Stock(co, item.ItemCode, count.Key.Wh, count.Key.Bin, count.Key.Lot).Where(s => Same(s.BinLocation, count.Key.Bin) && Same(s.LotSerialNo, count.Key.Lot) && s.PalletID == "").Sum(s => s.QuantityOnHand);
-                    state.Receive(co, item.ItemCode, count.Key.Wh, count.Key.Bin, count.Key.Lot, "", units - now);
-                    var iw = state.ItemWarehouses.FirstOrDefault(w => Same(w.CompanyCode, co) && Same(w.ItemCode, item.ItemCode) && Same(w.WarehouseCode, count.Key.Wh));
-                    if (iw != null) iw.More["LastPhysicalCountDate"] = JsonSerializer.SerializeToElement(DateTime.Today.ToString("yyyy-MM-dd"));
-                    foreach (var l in count) l.Sent = true;
-                    Console.WriteLine($"counted {units} {item.StandardUnitOfMeasure} of {item.ItemCode} in {count.Key.Wh} {count.Key.Bin} {count.Key.Lot} (was {now})");
-                }
-                state.Collected.RemoveAll(l => l.Sent);
-                return new ResponseSet { BooleanValue = true, Int32Value = lines.Count(l => !l.Rejected) };
-            });
+                var item = state.FindItem(co, count.Key.Item);
+                if (item == null) { foreach (var l in count) l.Rejected = true; continue; }
+                var units = count.Sum(l => Math.Round(l.More.Dec("Qty") * PurchaseOrderApi.Factor(item, l.More.Str("UOM")), 4));
+                var now = state.Stock(co, item.ItemCode, count.Key.Wh, count.Key.Bin, count.Key.Lot).Where(s => Same(s.BinLocation, count.Key.Bin) && Same(s.LotSerialNo, count.Key.Lot) && s.PalletID == "").Sum(s => s.QuantityOnHand);
+                state.Receive(co, item.ItemCode, count.Key.Wh, count.Key.Bin, count.Key.Lot, "", units - now);
+                var iw = state.ItemWarehouses.FirstOrDefault(w => Same(w.CompanyCode, co) && Same(w.ItemCode, item.ItemCode) && Same(w.WarehouseCode, count.Key.Wh));
+                if (iw != null) iw.More["LastPhysicalCountDate"] = JsonSerializer.SerializeToElement(DateTime.Today.ToString("yyyy-MM-dd"));
+                foreach (var l in count) l.Sent = true;
+                Console.WriteLine($"counted {units} {item.StandardUnitOfMeasure} of {item.ItemCode} in {count.Key.Wh} {count.Key.Bin} {count.Key.Lot} (was {now})");
+            }
+            state.Collected.RemoveAll(l => l.Sent);
+            return (lines.Count(l => !l.Rejected), lines.Where(l => l.Rejected).Select(l => $"Item {l.More.Str("ItemCode")} is not valid.").ToList());
         }
 
         static bool Frozen(WmsState state, string co, string wh, string item) =>

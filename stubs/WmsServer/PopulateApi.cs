@@ -16,6 +16,23 @@ namespace WmsServer
         public static void Map(WebApplication app, WmsState state)
         {
             MapCollect(app, state, "api/Populate/PostPopulateUtilTransaction", 16);
+            // The launcher's Send: posts everything the user has collected in the company, each line as its screen's Proceed does.
+            // StringValue = the report (lines posted per transaction code), ErrorDescription = the lines rejected.
+            InquiryApi.Get(app, state, "api/Populate/CommonProceed", q =>
+            {
+                string userId = q("userID"), co = q("companyCode");
+                if (state.FindUser(userId) == null) return new ResponseSet { ErrorDescription = $"User {userId} is not set up." };
+                var report = new List<string>();
+                var errors = new List<string>();
+                foreach (var tranCode in state.Collected.Where(l => !l.Sent && !l.Rejected && Same(l.UserId, userId) && Same(l.CompanyCode, co) && state.Proceeders.ContainsKey(l.TransactionCode)).Select(l => l.TransactionCode).Distinct().ToList())
+                {
+                    var result = state.Proceeders[tranCode](userId, co);
+                    report.Add($"Transaction {tranCode}: {result.Posted} line(s) sent.");
+                    errors.AddRange(result.Errors);
+                }
+                return new ResponseSet { BooleanValue = errors.Count == 0, Int32Value = report.Count, StringValue = report.Count == 0 ? "There was no data to send." : string.Join("\n", report),
+                    ErrorDescription = errors.Count == 0 ? "" : "\nRejected:\n" + string.Join("\n", errors) };
+            });
             // The review: the user's collected lines of a transaction code (and order), one row a line (DetailKey = the line's id).
             InquiryApi.Get(app, state, "api/Delete/{co}/DeleteItemLookupFull", q => Lookup<JsonObject>.Of(Pending(state, q("co"), q("userID"), int.Parse(q("tranCode")), q("orderNo"))
                 .Select(l => ReviewRow(state, l)).ToList()));
@@ -77,22 +94,31 @@ namespace WmsServer
 
         // GET …?userID&companyCode: posts the user's collected lines of the transaction code; post(line, company) answers null or why it failed.
         // Int32Value = lines posted; ErrorDescription names the rejected ones.
-        internal static void MapProceed(WebApplication app, WmsState state, string pattern, int tranCode, Func<CollectedLine, string, string> post) =>
+        internal static void MapProceed(WebApplication app, WmsState state, string pattern, int tranCode, Func<CollectedLine, string, string> post)
+        {
+            state.Proceeders[tranCode] = (userId, co) => Proceed(state, tranCode, userId, co, post);
             InquiryApi.Get(app, state, pattern, q =>
             {
                 string userId = q("userID"), co = q("companyCode");
                 if (state.FindUser(userId) == null) return new ResponseSet { ErrorDescription = $"User {userId} is not set up." };
-                int posted = 0;
-                var errors = new List<string>();
-                foreach (var line in state.Collected.Where(l => l.TransactionCode == tranCode && !l.Sent && !l.Rejected && Same(l.UserId, userId) && Same(l.CompanyCode, co)).ToList())
-                {
-                    var error = post(line, co);
-                    if (error == null) { line.Sent = true; posted++; }
-                    else { line.Rejected = true; errors.Add(error); }
-                }
-                state.Collected.RemoveAll(l => l.Sent);
-                Console.WriteLine($"proceed tran {tranCode} for {userId}: {posted} posted, {errors.Count} rejected");
+                var (posted, errors) = Proceed(state, tranCode, userId, co, post);
                 return new ResponseSet { BooleanValue = errors.Count == 0, Int32Value = posted, ErrorDescription = errors.Count == 0 ? "" : "\n" + string.Join("\n", errors) };
             });
+        }
+
+        static (int Posted, List<string> Errors) Proceed(WmsState state, int tranCode, string userId, string co, Func<CollectedLine, string, string> post)
+        {
+            int posted = 0;
+            var errors = new List<string>();
+            foreach (var line in state.Collected.Where(l => l.TransactionCode == tranCode && !l.Sent && !l.Rejected && Same(l.UserId, userId) && Same(l.CompanyCode, co)).ToList())
+            {
+                var error = post(line, co);
+                if (error == null) { line.Sent = true; posted++; }
+                else { line.Rejected = true; errors.Add(error); }
+            }
+            state.Collected.RemoveAll(l => l.Sent);
+            Console.WriteLine($"proceed tran {tranCode} for {userId}: {posted} posted, {errors.Count} rejected");
+            return (posted, errors);
+        }
     }
 }

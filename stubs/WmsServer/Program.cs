@@ -24,6 +24,7 @@ namespace WmsServer
             }
             var dataFile = Path.Combine(builder.Environment.ContentRootPath, builder.Configuration["DataFile"] ?? "data.json");
             var state = WmsState.Load(dataFile);
+            state.LogFolder = Path.Combine(Path.GetDirectoryName(dataFile), "device-logs");
             builder.Services.AddSingleton(state);
             builder.Services.ConfigureHttpJsonOptions(o => o.SerializerOptions.PropertyNamingPolicy = null);
 

@@ -35,7 +35,19 @@ namespace WmsServer
                     return new ResponseSet { BooleanValue = true, Int32Value = state.DeviceLog.Count(e => e.DeviceId == entry.DeviceId) };
                 }
             });
-            // A new alias is refused when it is on file already (StringValue says for which item).
+            // A log file the device uploads (the body is the file): kept in the log folder, under the device's id.
+            app.MapPost("api/Utilities/PostDeviceLogFile", async (HttpContext context) =>
+            {
+                var fileName = Path.GetFileName(context.Request.Query["fileName"].ToString());
+                if (fileName == "") return new ResponseSet { ErrorDescription = "No file name." };
+                var folder = Path.Combine(state.LogFolder, WmsState.DeviceIdOf(context.Request));
+                Directory.CreateDirectory(folder);
+                using (var file = File.Create(Path.Combine(folder, fileName)))
+                    await context.Request.Body.CopyToAsync(file);
+                Console.WriteLine($"device log file {Path.Combine(folder, fileName)}");
+                return new ResponseSet { BooleanValue = true };
+            });
+                        // A new alias is refused when it is on file already (StringValue says for which item).
             InquiryApi.Get(app, state, "api/Utilities/ValidateAlias", q =>
             {
                 var alias = state.ItemAliases.FirstOrDefault(a => WmsState.Same(a.CompanyCode, q("companyCode")) && WmsState.Same(a.AliasItemNo, q("itemAlias")));

@@ -144,6 +144,10 @@ namespace WmsServer
         public Dictionary<string, DevicePortalInfo> DeviceInfos { get; set; } = new Dictionary<string, DevicePortalInfo>(StringComparer.OrdinalIgnoreCase);
         public List<DeviceLogEntry> DeviceLog { get; set; } = new List<DeviceLogEntry>();
         public List<PrintJob> PrintLog { get; set; } = new List<PrintJob>();
+        // How each transaction code posts the user's lines (userId, company → lines posted, why the others failed), for the call that posts them all.
+        // Where the log files devices upload are kept (beside the data file).
+        [JsonIgnore] public string LogFolder { get; set; }
+        [JsonIgnore] public Dictionary<int, Func<string, string, (int Posted, List<string> Errors)>> Proceeders { get; } = new Dictionary<int, Func<string, string, (int Posted, List<string> Errors)>>();
 
         public static WmsState Load(string path) => JsonSerializer.Deserialize<WmsState>(File.ReadAllText(path), Json);
 
