@@ -84,6 +84,12 @@ namespace WmsServer
                 var lines = state.Collected.Where(l => l.TransactionCode.ToString() == q("tranCode") && WmsState.Same(l.CompanyCode, q("companyCode")) && WmsState.Same(l.UserId, q("userId"))).ToList();
                 return new ResponseSet { BooleanValue = true, Int32Value = lines.Count(l => !l.Rejected), Int64Value = lines.Count(l => l.Rejected) };
             });
+            // The user's lines not sent of one transaction code (0: all): Int32Value = waiting, Int64Value = rejected (asked when a screen closes).
+            InquiryApi.Get(app, state, "api/Populate/GetUnPostedTranCount", q =>
+            {
+                var lines = state.Collected.Where(l => (q("tranCode") == "0" || l.TransactionCode.ToString() == q("tranCode")) && !l.Sent && WmsState.Same(l.CompanyCode, q("companyCode")) && WmsState.Same(l.UserId, q("masUserID"))).ToList();
+                return new ResponseSet { BooleanValue = true, Int32Value = lines.Count(l => !l.Rejected), Int64Value = lines.Count(l => l.Rejected) };
+            });
             // Int32Value = headers waiting for import, Int64Value = records that failed the import.
             app.MapGet("api/Utilities/GetUserImportStatus", (HttpContext context) =>
             {
