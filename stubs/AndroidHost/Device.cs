@@ -34,15 +34,61 @@ namespace AndroidHost
 			foreach (var setting in settings ?? new Dictionary<string, string> ()) {
 				if (setting.Key == "mac")
 					DeviceHost.Settings ["WifiMacAddress"] = setting.Value;
-				else if (setting.Key == "model")
+				else if (setting.Key == "model") {
 					DeviceHost.Settings ["Model"] = setting.Value;
+					if (setting.Value.ToUpperInvariant ().Contains ("D75E") || setting.Value.ToUpperInvariant ().StartsWith ("CT"))
+						Honeywell = new HoneywellScanner ();
+				}
 				else if (setting.Key == "search-address")
 					Evtetro.WMS.Desktop.DesktopClient.ServerSearchAddress = System.Net.IPAddress.Parse (setting.Value);
 				else if (setting.Key == "idle")
 					idleMilliseconds = int.Parse (setting.Value);
+				else if (setting.Key == "cognex")
+					Cognex = new CognexReader ();
 				else
 					DeviceHost.Settings [setting.Key] = setting.Value;
 			}
+		}
+
+		// A Honeywell model (--model D75E, CT60…) reads through its AIDC reader, a device with --cognex through its MX reader.
+		public HoneywellScanner Honeywell { get; private set; }
+		public CognexReader Cognex { get; private set; }
+
+		// The broadcast intents a scanner can send, with the extra that carries the data.
+		static readonly Dictionary<string, string> scanExtras = new Dictionary<string, string> {
+			["com.evtetro.SCAN"] = "com.motorolasolutions.emdk.datawedge.data_string",
+			["com.barcode.sendBroadcast"] = "BARCODE",
+			["com.honeywell.scantointent.intent.action.SCAN_ACTION"] = "com.honeywell.scantointent.intent.extra.DATA",
+			["com.cipherlab.barcodebaseapi.SOFTTRIGGER_DATA"] = "Decoder_Data",
+			["com.cipherlab.barcodebaseapi.PASS_DATA_2_APP"] = "Decoder_Data",
+			["com.evtetro.receiver.DECODE_HOME"] = "com.evtetro.receiver.EXTRA_PARAMETER",
+		};
+
+		// scan [ACTION] DATA: without an action, the device's scanner reads DATA (a Honeywell model's AIDC reader once
+		// the app claimed it, the MX reader once connected, else DataWedge's com.evtetro.SCAN broadcast); with one,
+		// that intent carries it.
+		// <GS> in DATA is the GS1 group separator (0x1D).
+		void Scan (string argument)
+		{
+			var words = argument.Split (new [] { ' ' }, 2);
+			var action = words.Length == 2 && scanExtras.ContainsKey (words [0]) ? words [0] : null;
+			var data = (action == null ? argument : words [1]).Replace ("<GS>", "\u001D");
+			if (action == null && Honeywell != null) {
+				Honeywell.Scan (data);
+				return;
+			}
+			if (action == null && Cognex != null) {
+				Cognex.Scan (data);
+				return;
+			}
+			var intent = new Intent (action ?? "com.evtetro.SCAN");
+			if (intent.Action == "com.evtetro.SCAN")
+				intent.PutExtra ("com.motorolasolutions.emdk.datawedge.source", "scanner");
+			intent.PutExtra (scanExtras [intent.Action], data);
+			if (intent.Action == "com.evtetro.receiver.DECODE_HOME")
+				activity.PerformNewIntent (intent);
+			else
+				activity.SendBroadcast (intent);
 		}
 
 		// Starts the app as Android does, on this thread as the UI thread, and returns the first screen.
@@ -91,10 +137,7 @@ namespace AndroidHost
 				error = Answer (argument.Trim ());
 				break;
 			case "scan":
-				var intent = new Intent ("com.evtetro.SCAN");
-				intent.PutExtra ("com.motorolasolutions.emdk.datawedge.source", "scanner");
-				intent.PutExtra ("com.motorolasolutions.emdk.datawedge.data_string", argument);
-				activity.SendBroadcast (intent);
+				Scan (argument);
 				break;
 			case "back":
 				activity.OnBackPressed ();

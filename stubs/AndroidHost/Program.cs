@@ -11,12 +11,14 @@ namespace AndroidHost
 		{
 			var settings = new Dictionary<string, string> ();
 			string data = ".device";
-			for (int i = 0; i + 1 < args.Length; i += 2) {
+			for (int i = 0; i < args.Length; i++) {
 				var name = args [i].TrimStart ('-');
+				// a setting without a value (--cognex) is a switch
+				var value = i + 1 < args.Length && !args [i + 1].StartsWith ("--") ? args [++i] : "true";
 				if (name == "data")
-					data = args [i + 1];
+					data = value;
 				else
-					settings [name] = args [i + 1];
+					settings [name] = value;
 			}
 
 			var device = new Device (data, settings);

@@ -1,6 +1,7 @@
 // Stand-in for Mono.Android's JNI runtime (Android.Runtime.JNIEnv). No Java VM runs here:
-// handles and ids are counters, strings and arrays passed in are kept under their handle,
-// and calls into Java return default values.
+// handles are counters; Java strings, arrays and managed peers are kept under their handle, method
+// ids under the method's class, name and signature. Calls into Java reach the device's own objects
+// that the host plays (DeviceObject); every other call returns a default value.
 using System;
 using System.Collections.Concurrent;
 using System.Reflection;
@@ -39,6 +40,64 @@ namespace Android.Runtime
 
 		internal static void Forget (IntPtr handle) => values.TryRemove (handle, out _);
 
+		// A Java method or field as Get*ID found it.
+		sealed class JavaMember
+		{
+			public string Class, Name, Signature;
+
+			public int ParameterCount {
+				get {
+					int count = 0;
+					for (int i = 1; i < Signature.Length && Signature [i] != ')'; i++, count++) {
+						while (Signature [i] == '[')
+							i++;
+						if (Signature [i] == 'L')
+							i = Signature.IndexOf (';', i);
+					}
+					return count;
+				}
+			}
+		}
+
+		static IntPtr Member (IntPtr kls, string name, string signature) =>
+			Keep (new JavaMember { Class = Lookup (kls) as string, Name = name, Signature = signature ?? "()V" });
+
+		// Each static object field (an enum constant) is one Java object: the same handle every time.
+		static readonly ConcurrentDictionary<string, IntPtr> staticObjects = new ConcurrentDictionary<string, IntPtr> ();
+		internal static IntPtr StaticObject (string javaClass, string field) => staticObjects.GetOrAdd (javaClass + "." + field, _ => NewHandle ());
+
+		// The device's own Java objects by handle (a handle can also have a managed peer, kept in values).
+		internal static readonly ConcurrentDictionary<IntPtr, DeviceObject> Devices = new ConcurrentDictionary<IntPtr, DeviceObject> ();
+		internal static readonly ConcurrentDictionary<string, Func<JValue [], object>> StaticMethods = new ConcurrentDictionary<string, Func<JValue [], object>> ();
+
+		static object Invoke (IntPtr jobject, IntPtr jmethod, JValue [] parms) =>
+			Devices.TryGetValue (jobject, out var target) && Lookup (jmethod) is JavaMember method ? target.Call (method.Name, parms ?? new JValue [0]) : null;
+
+		static object InvokeStatic (IntPtr jmethod, JValue [] parms) =>
+			Lookup (jmethod) is JavaMember method && StaticMethods.TryGetValue (method.Class + "." + method.Name, out var call) ? call (parms ?? new JValue [0]) : null;
+
+		static unsafe JValue [] Arguments (IntPtr jmethod, JValue* parms)
+		{
+			var count = parms == null ? 0 : (Lookup (jmethod) as JavaMember)?.ParameterCount ?? 0;
+			var result = new JValue [count];
+			for (int i = 0; i < count; i++)
+				result [i] = parms [i];
+			return result;
+		}
+
+		// A value handed to Java: objects go by their handle, strings and arrays are kept under a new one.
+		internal static IntPtr ToJava (object value)
+		{
+			switch (value) {
+			case null: return IntPtr.Zero;
+			case IntPtr handle: return handle;
+			case string text: return NewString (text);
+			case DeviceObject device: return device.Handle;
+			case IJavaObject peer: return peer.Handle;
+			default: return Keep (value);
+			}
+		}
+
 		public static IntPtr FindClass (string classname) => Keep (classname);
 
 		public static IntPtr FindClass (string classname, ref IntPtr cachedJniClassHandle)
@@ -48,10 +107,10 @@ namespace Android.Runtime
 			return cachedJniClassHandle;
 		}
 
-		public static IntPtr GetMethodID (IntPtr kls, string name, string signature) => NewHandle ();
-		public static IntPtr GetStaticMethodID (IntPtr kls, string name, string signature) => NewHandle ();
-		public static IntPtr GetFieldID (IntPtr kls, string name, string signature) => NewHandle ();
-		public static IntPtr GetStaticFieldID (IntPtr kls, string name, string signature) => NewHandle ();
+		public static IntPtr GetMethodID (IntPtr kls, string name, string signature) => Member (kls, name, signature);
+		public static IntPtr GetStaticMethodID (IntPtr kls, string name, string signature) => Member (kls, name, signature);
+		public static IntPtr GetFieldID (IntPtr kls, string name, string signature) => Member (kls, name, signature);
+		public static IntPtr GetStaticFieldID (IntPtr kls, string name, string signature) => Member (kls, name, signature);
 
 		public static IntPtr GetObjectClass (IntPtr jobject) => NewHandle ();
 		public static bool IsInstanceOf (IntPtr obj, IntPtr clazz) => obj != IntPtr.Zero;
@@ -97,23 +156,23 @@ namespace Android.Runtime
 		public static void FinishCreateInstance (IntPtr instance, IntPtr jclass, IntPtr constructorId, params JValue [] constructorParameters) { }
 		public static unsafe void FinishCreateInstance (IntPtr instance, IntPtr jclass, IntPtr constructorId, JValue* constructorParameters) { }
 
-		public static IntPtr CallObjectMethod (IntPtr jobject, IntPtr jmethod, params JValue [] parms) => IntPtr.Zero;
-		public static unsafe IntPtr CallObjectMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) => IntPtr.Zero;
-		public static void CallVoidMethod (IntPtr jobject, IntPtr jmethod, params JValue [] parms) { }
-		public static unsafe void CallVoidMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) { }
-		public static bool CallBooleanMethod (IntPtr jobject, IntPtr jmethod, params JValue [] parms) => false;
-		public static unsafe bool CallBooleanMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) => false;
-		public static int CallIntMethod (IntPtr jobject, IntPtr jmethod, params JValue [] parms) => 0;
-		public static unsafe int CallIntMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) => 0;
+		public static IntPtr CallObjectMethod (IntPtr jobject, IntPtr jmethod, params JValue [] parms) => ToJava (Invoke (jobject, jmethod, parms));
+		public static unsafe IntPtr CallObjectMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) => CallObjectMethod (jobject, jmethod, Arguments (jmethod, parms));
+		public static void CallVoidMethod (IntPtr jobject, IntPtr jmethod, params JValue [] parms) => Invoke (jobject, jmethod, parms);
+		public static unsafe void CallVoidMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) => Invoke (jobject, jmethod, Arguments (jmethod, parms));
+		public static bool CallBooleanMethod (IntPtr jobject, IntPtr jmethod, params JValue [] parms) => Invoke (jobject, jmethod, parms) is true;
+		public static unsafe bool CallBooleanMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) => Invoke (jobject, jmethod, Arguments (jmethod, parms)) is true;
+		public static int CallIntMethod (IntPtr jobject, IntPtr jmethod, params JValue [] parms) => Invoke (jobject, jmethod, parms) is int value ? value : 0;
+		public static unsafe int CallIntMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) => CallIntMethod (jobject, jmethod, Arguments (jmethod, parms));
 		public static long CallLongMethod (IntPtr jobject, IntPtr jmethod, params JValue [] parms) => 0;
 		public static unsafe long CallLongMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) => 0;
 		public static float CallFloatMethod (IntPtr jobject, IntPtr jmethod, params JValue [] parms) => 0;
 		public static unsafe float CallFloatMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) => 0;
 
-		public static IntPtr CallNonvirtualObjectMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, params JValue [] parms) => IntPtr.Zero;
-		public static unsafe IntPtr CallNonvirtualObjectMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, JValue* parms) => IntPtr.Zero;
-		public static void CallNonvirtualVoidMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, params JValue [] parms) { }
-		public static unsafe void CallNonvirtualVoidMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, JValue* parms) { }
+		public static IntPtr CallNonvirtualObjectMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, params JValue [] parms) => CallObjectMethod (jobject, jmethod, parms);
+		public static unsafe IntPtr CallNonvirtualObjectMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, JValue* parms) => CallObjectMethod (jobject, jmethod, parms);
+		public static void CallNonvirtualVoidMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, params JValue [] parms) => CallVoidMethod (jobject, jmethod, parms);
+		public static unsafe void CallNonvirtualVoidMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, JValue* parms) => CallVoidMethod (jobject, jmethod, parms);
 		public static bool CallNonvirtualBooleanMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, params JValue [] parms) => false;
 		public static unsafe bool CallNonvirtualBooleanMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, JValue* parms) => false;
 		public static int CallNonvirtualIntMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, params JValue [] parms) => 0;
@@ -124,10 +183,10 @@ namespace Android.Runtime
 		public static unsafe float CallNonvirtualFloatMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, JValue* parms) => 0;
 
 		// Static methods returning objects are mostly factories: they hand out a new object (GetObject makes its peer).
-		public static IntPtr CallStaticObjectMethod (IntPtr jclass, IntPtr jmethod, params JValue [] parms) => NewHandle ();
-		public static unsafe IntPtr CallStaticObjectMethod (IntPtr jclass, IntPtr jmethod, JValue* parms) => NewHandle ();
-		public static void CallStaticVoidMethod (IntPtr jclass, IntPtr jmethod, params JValue [] parms) { }
-		public static unsafe void CallStaticVoidMethod (IntPtr jclass, IntPtr jmethod, JValue* parms) { }
+		public static IntPtr CallStaticObjectMethod (IntPtr jclass, IntPtr jmethod, params JValue [] parms) => InvokeStatic (jmethod, parms) is object result ? ToJava (result) : NewHandle ();
+		public static unsafe IntPtr CallStaticObjectMethod (IntPtr jclass, IntPtr jmethod, JValue* parms) => CallStaticObjectMethod (jclass, jmethod, Arguments (jmethod, parms));
+		public static void CallStaticVoidMethod (IntPtr jclass, IntPtr jmethod, params JValue [] parms) => InvokeStatic (jmethod, parms);
+		public static unsafe void CallStaticVoidMethod (IntPtr jclass, IntPtr jmethod, JValue* parms) => InvokeStatic (jmethod, Arguments (jmethod, parms));
 		public static int CallStaticIntMethod (IntPtr jclass, IntPtr jmethod, params JValue [] parms) => 0;
 		public static unsafe int CallStaticIntMethod (IntPtr jclass, IntPtr jmethod, JValue* parms) => 0;
 		public static bool CallStaticBooleanMethod (IntPtr jclass, IntPtr jmethod, params JValue [] parms) => false;
@@ -139,7 +198,8 @@ namespace Android.Runtime
 		public static long GetLongField (IntPtr jobject, IntPtr jfieldID) => 0;
 		public static float GetFloatField (IntPtr jobject, IntPtr jfieldID) => 0;
 		public static double GetDoubleField (IntPtr jobject, IntPtr jfieldID) => 0;
-		public static IntPtr GetStaticObjectField (IntPtr jclass, IntPtr jfieldID) => IntPtr.Zero;
+		public static IntPtr GetStaticObjectField (IntPtr jclass, IntPtr jfieldID) =>
+			Lookup (jfieldID) is JavaMember field ? StaticObject (field.Class, field.Name) : IntPtr.Zero;
 		public static bool GetStaticBooleanField (IntPtr jclass, IntPtr jfieldID) => false;
 		public static int GetStaticIntField (IntPtr jclass, IntPtr jfieldID) => 0;
 		public static long GetStaticLongField (IntPtr jclass, IntPtr jfieldID) => 0;

@@ -12,14 +12,24 @@ namespace Java.Lang
 
 		public Object (IntPtr handle, JniHandleOwnership transfer) { SetHandle (handle, transfer); }
 
-		public IntPtr Handle { get; private set; }
+		IntPtr handle;
+		bool disposed;
+
+		// An object made here gets its Java peer (a handle, under which it is found again) when it is first handed to Java.
+		public IntPtr Handle {
+			get {
+				if (handle == IntPtr.Zero && !disposed)
+					SetHandle (JNIEnv.NewHandle (), JniHandleOwnership.DoNotTransfer);
+				return handle;
+			}
+		}
 
 		protected virtual IntPtr ThresholdClass => IntPtr.Zero;
 		protected virtual Type ThresholdType => GetType ();
 
 		protected void SetHandle (IntPtr value, JniHandleOwnership transfer)
 		{
-			Handle = value;
+			handle = value;
 			if (value != IntPtr.Zero)
 				JNIEnv.Register (value, this);
 		}
@@ -43,9 +53,10 @@ namespace Java.Lang
 
 		protected virtual void Dispose (bool disposing)
 		{
-			if (Handle != IntPtr.Zero)
-				JNIEnv.Forget (Handle);
-			Handle = IntPtr.Zero;
+			if (handle != IntPtr.Zero)
+				JNIEnv.Forget (handle);
+			handle = IntPtr.Zero;
+			disposed = true;
 		}
 	}
 

@@ -51,6 +51,8 @@ namespace Android.Runtime
 		public JValue (IntPtr value) { this.value = (long) value; }
 		public JValue (IJavaObject value) { this.value = (long) (value?.Handle ?? IntPtr.Zero); }
 
+		internal long Raw => value;
+
 		public override string ToString () => value.ToString ();
 	}
 

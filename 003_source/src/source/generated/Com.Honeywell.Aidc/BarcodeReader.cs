@@ -110,14 +110,49 @@ namespace Com.Honeywell.Aidc {
 		}
 
 		// Metadata.xml XPath interface reference: path="/api/package[@name='com.honeywell.aidc']/interface[@name='BarcodeReader.BarcodeListener']"
-		[Register ("com/honeywell/aidc/BarcodeReader$BarcodeListener", "", "")]
+		[Register ("com/honeywell/aidc/BarcodeReader$BarcodeListener", "", "Com.Honeywell.Aidc.BarcodeReader/IBarcodeListenerInvoker")]
 		public interface IBarcodeListener : global::Java.Util.IEventListener {
 
-			[Register ("onBarcodeEvent", "(Lcom/honeywell/aidc/BarcodeReadEvent;)V", "")]
+			[Register ("onBarcodeEvent", "(Lcom/honeywell/aidc/BarcodeReadEvent;)V", "GetOnBarcodeEvent_Lcom_honeywell_aidc_BarcodeReadEvent_Handler:Com.Honeywell.Aidc.BarcodeReader/IBarcodeListenerInvoker, HoneywellSDK")]
 			void OnBarcodeEvent (global::Com.Honeywell.Aidc.BarcodeReadEvent p0);
 
-			[Register ("onFailureEvent", "(Lcom/honeywell/aidc/BarcodeFailureEvent;)V", "")]
+			[Register ("onFailureEvent", "(Lcom/honeywell/aidc/BarcodeFailureEvent;)V", "GetOnFailureEvent_Lcom_honeywell_aidc_BarcodeFailureEvent_Handler:Com.Honeywell.Aidc.BarcodeReader/IBarcodeListenerInvoker, HoneywellSDK")]
 			void OnFailureEvent (global::Com.Honeywell.Aidc.BarcodeFailureEvent p0);
+		}
+
+		// The connectors through which the reader's Java side calls an app's barcode listener.
+		[global::Android.Runtime.Register ("com/honeywell/aidc/BarcodeReader$BarcodeListener", DoNotGenerateAcw=true)]
+		internal static class IBarcodeListenerInvoker {
+
+			static Delegate cb_onBarcodeEvent_Lcom_honeywell_aidc_BarcodeReadEvent_;
+			static Delegate GetOnBarcodeEvent_Lcom_honeywell_aidc_BarcodeReadEvent_Handler ()
+			{
+				if (cb_onBarcodeEvent_Lcom_honeywell_aidc_BarcodeReadEvent_ == null)
+					cb_onBarcodeEvent_Lcom_honeywell_aidc_BarcodeReadEvent_ = JNINativeWrapper.CreateDelegate ((Action<IntPtr, IntPtr, IntPtr>) n_OnBarcodeEvent_Lcom_honeywell_aidc_BarcodeReadEvent_);
+				return cb_onBarcodeEvent_Lcom_honeywell_aidc_BarcodeReadEvent_;
+			}
+
+			static void n_OnBarcodeEvent_Lcom_honeywell_aidc_BarcodeReadEvent_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0)
+			{
+				IBarcodeListener __this = global::Java.Lang.Object.GetObject<IBarcodeListener> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+				global::Com.Honeywell.Aidc.BarcodeReadEvent p0 = global::Java.Lang.Object.GetObject<global::Com.Honeywell.Aidc.BarcodeReadEvent> (native_p0, JniHandleOwnership.DoNotTransfer);
+				__this.OnBarcodeEvent (p0);
+			}
+
+			static Delegate cb_onFailureEvent_Lcom_honeywell_aidc_BarcodeFailureEvent_;
+			static Delegate GetOnFailureEvent_Lcom_honeywell_aidc_BarcodeFailureEvent_Handler ()
+			{
+				if (cb_onFailureEvent_Lcom_honeywell_aidc_BarcodeFailureEvent_ == null)
+					cb_onFailureEvent_Lcom_honeywell_aidc_BarcodeFailureEvent_ = JNINativeWrapper.CreateDelegate ((Action<IntPtr, IntPtr, IntPtr>) n_OnFailureEvent_Lcom_honeywell_aidc_BarcodeFailureEvent_);
+				return cb_onFailureEvent_Lcom_honeywell_aidc_BarcodeFailureEvent_;
+			}
+
+			static void n_OnFailureEvent_Lcom_honeywell_aidc_BarcodeFailureEvent_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0)
+			{
+				IBarcodeListener __this = global::Java.Lang.Object.GetObject<IBarcodeListener> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+				global::Com.Honeywell.Aidc.BarcodeFailureEvent p0 = global::Java.Lang.Object.GetObject<global::Com.Honeywell.Aidc.BarcodeFailureEvent> (native_p0, JniHandleOwnership.DoNotTransfer);
+				__this.OnFailureEvent (p0);
+			}
 		}
 	}
 
