@@ -134,7 +134,7 @@ namespace Evtetro.WMS.Desktop
 
             public Task<IRestResponse> SendAsync(Uri uri, CompressionRequestMode compression)
             {
-                return GetResponseAsync(uri, compression);
+                return AppHeaderModel.IsLiveMode ? GetResponseAsync(uri, compression) : MapOfflineAsync(uri, _body);
             }
 
             protected override void TryInitRestClient()

@@ -208,8 +208,15 @@ namespace Evtetro.WMS.Desktop
                         _toolbar.Children.RemoveAt(0);
                     }
                 }
-                // add them back.
-                foreach (FieldAction action in DesktopClient.CurrentApplication.Actions.FastReverse())
+                // add them back, and on the launcher the batch mode switch when the setup allows offline mode.
+                var actions = DesktopClient.CurrentApplication.Actions.FastReverse().ToList();
+                if (DesktopClient.CurrentApplication.Key == "Launcher" &&
+                    (GlobalProgramSettings.Settings.Default.UseOfflineMode || GlobalProgramSettings.Settings.Default.EnableSync100))
+                {
+                    _batch.Background = DesktopClient.AppHeaderModel.IsLiveMode ? Properties.Resources.Batchmode_Off : Properties.Resources.Batchmode_On;
+                    actions.Add(_batch);
+                }
+                foreach (FieldAction action in actions)
                 {
                     Image button = new Image {Source = action.Background.Source, Aspect = Aspect.AspectFit};
                     button.HorizontalOptions = LayoutOptions.FillAndExpand;

@@ -16,8 +16,6 @@ namespace Evtetro.WMS.Sync.Services
 {
     public partial class Offline100Mapper : IOffline100Mapper
     {
-        private IDataAsyncService _dataService;
-        private IDeviceService _deviceService;
 
         public async Task<Lookup<SOLookup>> ShortSOLookup(NameValueCollection param)
         {

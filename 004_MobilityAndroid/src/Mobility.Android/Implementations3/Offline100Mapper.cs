@@ -4,12 +4,9 @@ using System.Diagnostics;
 using System.Linq;
 using System.Threading.Tasks;
 
-using Evtetro.WMS.Desktop.Constants;
 using Evtetro.WMS.Desktop.DataAccess;
-using Evtetro.WMS.Mapping;
 using Evtetro.WMS.Sync.Helpers;
 using Evtetro.WMS.Sync.Services;
-using Evtetro.WMS.Sync.Models;
 
 namespace Evtetro.WMS.Sync.Services
 {
@@ -17,7 +14,6 @@ namespace Evtetro.WMS.Sync.Services
     {
         #region Private Fields
 
-        private IDataAsyncService _dataService;
         #endregion
 
         #region Sales List and Detail

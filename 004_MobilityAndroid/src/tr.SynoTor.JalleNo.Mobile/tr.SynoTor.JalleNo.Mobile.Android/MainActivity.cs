@@ -748,7 +748,9 @@ namespace Evtetro.WMS.Desktop
             resolverContainer.RegisterSingle<IDeviceService, DeviceService>();
             resolverContainer.RegisterSingle<ISQLite, Evtetro.WMS.Data.Droid.SQLite_Droid>();
             resolverContainer.RegisterSingle<ISQLiteAsync, Evtetro.WMS.Data.Droid.SQLiteAsync_Droid>();
-            // resolverContainer.RegisterSingle<IOffline100Mapper, Offline100Mapper>(); // waits for the offline-mode issue: Offline100Mapper is not in the build yet
+            resolverContainer.RegisterSingle<IDataAsyncService, DataAsyncService>();
+            XLabs.Ioc.Resolver.Resolve<IDataAsyncService>(); // the device's local tables (batch mode) are created as the data service starts
+            resolverContainer.RegisterSingle<IOffline100Mapper, Offline100Mapper>();
             resolverContainer.Register<ISoundService, XLabs.Platform.Services.Media.SoundService>();
             resolverContainer.Register<IMediaPicker, MediaPicker>();
             resolverContainer.Register<IPhotoResizer, PhotoResizer>();

@@ -120,6 +120,10 @@ namespace Evtetro.WMS.Desktop.Services
             try
             {
                 Uri url = builder.GetUri();
+                if (!DesktopClient.AppHeaderModel.IsLiveMode)
+                {
+                    return await MapOfflineAsync(url, null);
+                }
                 var request = CreateGetRequestFor(url);
 
                 TryInitRestClient();
@@ -147,6 +151,13 @@ namespace Evtetro.WMS.Desktop.Services
             }
             return response;
         }
+        // In batch mode the device's local tables answer (IOffline100Mapper) as the server would, with a JSON body (body: what a POST sends).
+        protected static async Task<IRestResponse> MapOfflineAsync(Uri uri, object body)
+        {
+            var answer = await XLabs.Ioc.Resolver.Resolve<Evtetro.WMS.Sync.Services.IOffline100Mapper>().MapRequestAsync<object>(uri, body);
+            return new RestResponse { ResponseStatus = ResponseStatus.Completed, StatusCode = HttpStatusCode.OK, Content = Newtonsoft.Json.JsonConvert.SerializeObject(answer) };
+        }
+
         protected async Task<IRestResponse> GetResponseAsync(Uri uri, CompressionRequestMode compress = CompressionRequestMode.IncommingPackages)
         {
             var request = CreateGetRequestFor(uri);

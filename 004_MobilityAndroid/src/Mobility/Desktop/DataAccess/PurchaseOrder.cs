@@ -9,6 +9,7 @@ namespace Evtetro.WMS.Desktop.DataAccess
         {
             Items = new List<PurchaseOrderItem>();
         }
+        [global::SQLite.Ignore]
         public List<PurchaseOrderItem> Items { get; set; }
         public string CompanyCode { get; set; }
         public string ID { get; set; }
@@ -68,6 +69,7 @@ namespace Evtetro.WMS.Desktop.DataAccess
         public string ServerReason { get; set; }
 
         private List<PurchaseOrderItem> p_PurchaseOrderItems = null;
+        [global::SQLite.Ignore]
         public List<PurchaseOrderItem> PurchaseOrderItems
         {
             get { return p_PurchaseOrderItems; }

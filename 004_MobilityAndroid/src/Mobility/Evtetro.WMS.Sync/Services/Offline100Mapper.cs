@@ -8,13 +8,12 @@ using Evtetro.WMS.Desktop.DataAccess;
 using Evtetro.WMS.Native;
 using Evtetro.WMS.Sync.Helpers;
 using Evtetro.WMS.Sync.Model;
+using PurchaseOrderItem = Evtetro.WMS.Desktop.DataAccess.PurchaseOrderItem;
 
 namespace Evtetro.WMS.Sync.Services
 {
     public partial class Offline100Mapper : IOffline100Mapper
     {
-        private IDataAsyncService _dataService;
-        private IDeviceService _deviceService;
 
         public async Task<ResponseSet> AutoBinMoveAllocations(NameValueCollection param, object content)
         {

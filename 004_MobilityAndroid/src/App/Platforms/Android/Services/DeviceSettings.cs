@@ -406,7 +406,13 @@ namespace Evtetro.WMS.Desktop.Services
             var sw = Stopwatch.StartNew();
             var wmsSetupService = new WMSSetupService();
 
-            var DTOSetup = await wmsSetupService.GetWMSSetupAsync(timeout, forceReload);
+            // The setup is kept on the device: batch mode starts from it without the server.
+            var currentService = XLabs.Ioc.Resolver.Resolve<Evtetro.WMS.Native.ICurrentService>();
+            var DTOSetup = (DesktopClient.AppHeaderModel.IsLiveMode ? null : currentService.LoadWmsSetup()) ?? await wmsSetupService.GetWMSSetupAsync(timeout, forceReload);
+            if (DesktopClient.AppHeaderModel.IsLiveMode && DTOSetup != null && DTOSetup.CustomerId > 0)
+            {
+                currentService.SaveWmsSetup(DTOSetup);
+            }
 
             sw.Stop();
             LogWriterClass.WriteLog(nameof(GetWMSSetup), $"Time to get WMSSetup: {sw.ElapsedMilliseconds}ms");

@@ -5,9 +5,7 @@ using System.Linq;
 using System.Collections.Specialized;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
-using Evtetro.WMS.Desktop.BusinessRule.Configuration;
 using Evtetro.WMS.Desktop.DataAccess;
-using Evtetro.WMS.Mobility.Helpers;
 using Evtetro.WMS.Native;
 using Evtetro.WMS.Sync.Helpers;
 using XLabs.Ioc;
@@ -17,9 +15,7 @@ namespace Evtetro.WMS.Sync.Services
     public partial class Offline100Mapper : IOffline100Mapper
     {
         #region private variables
-        private IDataAsyncService _dataService;
 
-        private IDeviceService _deviceService;
         #endregion
 
         #region PO Receiving

@@ -2,11 +2,8 @@ using System;
 using System.Collections.Specialized;
 using System.Threading.Tasks;
 using Evtetro.WMS.Desktop.DataAccess;
-using Evtetro.WMS.Sync.Interface;
 using System.Web;
 using Evtetro.WMS.Sync.Helpers;
-using Evtetro.WMS.Sync.Exceptions;
-using Evtetro.WMS.Sync.Exceptions.Offline100;
 using Evtetro.WMS.Sync.Constants;
 using Newtonsoft.Json;
 
@@ -64,6 +61,12 @@ namespace Evtetro.WMS.Sync.Services
 
                             case "deletepolookup":
                                 return (T)(object)await DeletePOLookup(webparams).ConfigureAwait(false);
+
+                            case "deleteiteminbin":
+                                return (T)(object)await DeleteItemInBinRecord(webparams).ConfigureAwait(false);
+
+                            case "deleteorder":
+                                return (T)(object)await DeleteOrderRecord(webparams).ConfigureAwait(false);
                         }
                         break;
 
@@ -281,7 +284,16 @@ namespace Evtetro.WMS.Sync.Services
                                 return (T)(object)await ValidateSalesOrder(webparams);
 
                             case "validatequickpicksalesorder":
+                                webparams.Add("tranCode", ((int)ExtensionMethods.TransactionCode.Picking).ToString());
                                 return (T)(object)await ValidateSalesOrder(webparams);
+
+                            case "postgetlines4soitem":
+                                webparams.Add("tranCode", ((int)SydDocCategory.ARInvSOE).ToString());
+                                return (T)(object)await PostGetLines4SOItem(webparams, body);
+
+                            case "getbinunresolvedlines":
+                                webparams.Add("tranCode", ((int)SydDocCategory.ARInvSOE).ToString());
+                                return (T)(object)await GetUnresolvedLines(webparams);
                                 
                             case "getlines4soitem":
                                 webparams.Add("tranCode", ((int)SydDocCategory.ARInvSOE).ToString());
@@ -485,6 +497,18 @@ namespace Evtetro.WMS.Sync.Services
                         {
                             case "postpopulatephyscounttransaction":
                                 return (T)(object)await PostPopulatePhysCountTransaction(webparams, body).ConfigureAwait(false);
+
+                            case "postpopulatewavepicktransaction":
+                                return (T)(object)await PostPopulateWavePickTransaction(webparams, body).ConfigureAwait(false);
+
+                            case "commonproceed":
+                                return (T)(object)await CommonProceed(webparams).ConfigureAwait(false);
+
+                            case "getunpostedtransaction":
+                                return (T)(object)await GetUnPostedTransaction(webparams).ConfigureAwait(false);
+
+                            case "getunpostedtrancount":
+                                return (T)(object)await GetUnPostedTranCount(webparams).ConfigureAwait(false);
 
                             case "postpopulatepalletcounttransaction":
                                 return (T)(object)await PostPopulatePalletCountTransaction(webparams, body).ConfigureAwait(false);
@@ -735,6 +759,9 @@ namespace Evtetro.WMS.Sync.Services
 
                             case "getallitemswithaliaszip":
                                 return (T)(object)await GetAllItemsWithAlias(webparams).ConfigureAwait(false);
+
+                            case "proceedutilitiestran":
+                                return (T)(object)await ProceedTransaction(webparams, "PostPopulateUtilTransaction").ConfigureAwait(false);
                         }
                         break;
 
@@ -754,6 +781,27 @@ namespace Evtetro.WMS.Sync.Services
                         {
                             case "getitembydeviceid":
                                 return (T)(object)await GetItemByDeviceID(webparams).ConfigureAwait(false);
+
+                            case "salesorderlookup":
+                                return (T)(object)await SalesOrderLookup(webparams).ConfigureAwait(false);
+
+                            case "staginglocationlookup":
+                                return (T)(object)await StagingLocationLookup(webparams).ConfigureAwait(false);
+
+                            case "getlines4soitem":
+                                webparams.Add("tranCode", ((int)ExtensionMethods.TransactionCode.Picking).ToString());
+                                return (T)(object)await GetLines4SOItem(webparams).ConfigureAwait(false);
+
+                            case "getquickpickunresolvedlines":
+                                webparams.Add("tranCode", ((int)ExtensionMethods.TransactionCode.Picking).ToString());
+                                return (T)(object)await GetUnresolvedLines(webparams).ConfigureAwait(false);
+
+                            case "validatelotserial":
+                                webparams.Add("tranCode", ((int)ExtensionMethods.TransactionCode.Picking).ToString());
+                                return (T)(object)await SOValidateLotSerial(webparams).ConfigureAwait(false);
+
+                            case "proceedquickpickingtransaction":
+                                return (T)(object)await ProceedTransaction(webparams, "PostPopulateWavePickTransaction").ConfigureAwait(false);
 
                             default:
                                 break;
