@@ -96,6 +96,117 @@ namespace Evtetro.WMS.Sync.Services
         }
         #endregion
 
+        #region Next numbers
+        // New lot, serial and pallet numbers: one above the highest number of that prefix the device holds or has collected.
+
+        private async Task<string> NextNumber(string prefix, int length, string sql, params object[] args)
+        {
+            long next = (await _dataService.QueryString<GenericID>(sql, args).ConfigureAwait(false))
+                .Select(r => long.TryParse(r.ID.NullToEmptyString().Substring(Math.Min(prefix.Length, r.ID.NullToEmptyString().Length)), out var n) ? n : 0)
+                .DefaultIfEmpty(0).Max() + 1;
+            return prefix + next.ToString().PadLeft(Math.Max(1, length - prefix.Length), '0');
+        }
+
+        /// <summary>
+        /// IMRcptItem/GetNextLotSerialNo, POOrder/GetNextMBLotNo and POOrder/GetNextSerial: StringValue = the next lot or serial
+        /// number of the item (of any item when none is named), after those on hand and those collected.
+        /// </summary>
+        public async Task<ResponseSet> GetNextLotSerialNo(NameValueCollection param)
+        {
+            var response = new ResponseSet();
+            try
+            {
+                string itemCode = param["itemCode"].NullToEmptyString();
+                response.StringValue = await NextNumber(string.Empty, 10, @"select LotSerialNo as ID from ItemLotSerial where CompanyCode = ? and (? = '' or ItemCode = ?)
+                    union select Lotsn from PopulateMaster where CompanyCode = ? and (? = '' or ItemCode = ?) and Processing > 0",
+                    param["companyCode"], itemCode, itemCode, param["companyCode"], itemCode, itemCode).ConfigureAwait(false);
+                response.BooleanValue = true;
+            }
+            catch (Exception ex)
+            {
+                response.ErrorDescription = ex.Message;
+            }
+            return response;
+        }
+
+        /// <summary>
+        /// Pallet/GetNextPalletByType: StringValue = the type followed by the next number of that type, as long as the company's pallet numbers.
+        /// </summary>
+        public async Task<ResponseSet> GetNextPalletByType(NameValueCollection param)
+        {
+            var response = new ResponseSet();
+            try
+            {
+                string type = param["palletType"].NullToEmptyString().ToUpper();
+                int length = CompanySetup(param["companyCode"])?.PalletSetup?.PalletLength ?? 10;
+                response.StringValue = await NextNumber(type, length, "select PalletID as ID from Pallet where CompanyCode = ? and PalletID like ? || '%'",
+                    param["companyCode"], type).ConfigureAwait(false);
+                response.BooleanValue = true;
+            }
+            catch (Exception ex)
+            {
+                response.ErrorDescription = ex.Message;
+            }
+            return response;
+        }
+
+        /// <summary>
+        /// Pallet/CreateNewPallet: the pallet is kept (or moved) in the warehouse and bin; StringValue = its number.
+        /// </summary>
+        public async Task<ResponseSet> CreateNewPallet(NameValueCollection param)
+        {
+            string companyCode = param["companyCode"], warehouseCode = param["warehouseCode"], binCode = param["binID"].NullToEmptyString().ToUpper();
+            string palletID = param["palletId"].NullToEmptyString().ToUpper();
+            var response = new ResponseSet();
+            try
+            {
+                if (await _dataService.IsMultiBinEnabled4Whse(companyCode, warehouseCode).ConfigureAwait(false) &&
+                    await _dataService.ExecuteIntAsync("select count(*) from MultiBin where CompanyCode = ? and WarehouseCode = ? and BinLocation = ?", companyCode, warehouseCode, binCode).ConfigureAwait(false) == 0)
+                {
+                    response.ErrorDescription = $"Bin {binCode} is not valid in warehouse {warehouseCode}.";
+                    return response;
+                }
+                var pallet = (await _dataService.QueryString<Pallet>("select * from Pallet where CompanyCode = ? and PalletID = ?", companyCode, palletID).ConfigureAwait(false)).FirstOrDefault()
+                    ?? new Pallet { ID = $"{palletID}||{companyCode}", CompanyCode = companyCode, PalletID = palletID, PalletType = param["palletType"].NullToEmptyString().ToUpper() };
+                pallet.WarehouseCode = warehouseCode;
+                pallet.BinLocation = binCode;
+                pallet.PalletDesc = param["palletDesc"].IsNullOrEmpty() ? pallet.PalletDesc : param["palletDesc"];
+                await _dataService.ExecuteQuery("delete from Pallet where ID = ?", pallet.ID).ConfigureAwait(false);
+                await _dataService.ExecuteQuery("insert into Pallet (ID, PalletID, PalletType, PalletDesc, WarehouseCode, CompanyCode, BinLocation) values (?, ?, ?, ?, ?, ?, ?)",
+                    pallet.ID, pallet.PalletID, pallet.PalletType, pallet.PalletDesc, pallet.WarehouseCode, pallet.CompanyCode, pallet.BinLocation).ConfigureAwait(false);
+                response.BooleanValue = true;
+                response.StringValue = palletID;
+            }
+            catch (Exception ex)
+            {
+                response.ErrorDescription = ex.Message;
+            }
+            return response;
+        }
+
+        /// <summary>
+        /// Delete/UpdateBoxInReview: moves the user's collected line (detailKey), or the lines of a box (frompackageNo), to toPackageNo.
+        /// </summary>
+        public async Task<ResponseSet> UpdateBoxInReview(NameValueCollection param)
+        {
+            var response = new ResponseSet();
+            try
+            {
+                string detailKey = param["detailKey"].NullToEmptyString();
+                response.Int32Value = await _dataService.ExecuteQuery(@"update PopulateMaster set PackageNo = ? where CompanyCode = ? and MasUserID = ? and Processing = 1
+                    and (? <> '' and cast(ID as text) = ? or ? = '' and ifnull(PackageNo, '') = ?)",
+                    param["toPackageNo"], param["companyCode"], param["userID"], detailKey, detailKey, detailKey, param["frompackageNo"].NullToEmptyString()).ConfigureAwait(false);
+                response.BooleanValue = response.Int32Value > 0;
+                response.ErrorDescription = response.BooleanValue ? null : "No collected line matches.";
+            }
+            catch (Exception ex)
+            {
+                response.ErrorDescription = ex.Message;
+            }
+            return response;
+        }
+        #endregion
+
         #region Receipts
         // Batch mode's answers for receiving (inventory receipts and PO receipts), the item and bin validations and look-ups of the I/M screens and the inquiry, and the collected lines' quantities, proceed and import status.
         // A PO line's received quantity: Sage's, plus what is collected on the device for the line and not synced yet.

@@ -67,6 +67,9 @@ namespace Evtetro.WMS.Sync.Services
 
                             case "deleteorder":
                                 return (T)(object)await DeleteOrderRecord(webparams).ConfigureAwait(false);
+
+                            case "updateboxinreview":
+                                return (T)(object)await UpdateBoxInReview(webparams).ConfigureAwait(false);
                         }
                         break;
 
@@ -137,6 +140,9 @@ namespace Evtetro.WMS.Sync.Services
                             case "validateitem":
                                 webparams.Add("tranCode", ((int)SydDocCategory.IMRcpt).ToString());
                                 return (T)(object)await ValidateItem(webparams).ConfigureAwait(false);
+
+                            case "getnextlotserialno":
+                                return (T)(object)await GetNextLotSerialNo(webparams).ConfigureAwait(false);
 
                             case "proceedimrcpttran":
                                 return (T)(object)await ProceedTransaction(webparams, "PostPopulateRcptTransaction").ConfigureAwait(false);
@@ -364,6 +370,12 @@ namespace Evtetro.WMS.Sync.Services
                             case "pallettypelookup":
                                 return (T)(object)await PalletTypeLookup(webparams).ConfigureAwait(false);
 
+                            case "getnextpalletbytype":
+                                return (T)(object)await GetNextPalletByType(webparams).ConfigureAwait(false);
+
+                            case "createnewpallet":
+                                return (T)(object)await CreateNewPallet(webparams).ConfigureAwait(false);
+
                             case "postfreezepallet":
                                 return (T)(object)await PostFreezePallet(webparams, body).ConfigureAwait(false);
 
@@ -486,6 +498,10 @@ namespace Evtetro.WMS.Sync.Services
 
                             case "itempolookup":
                                 return (T)(object)await ItemPOLookup(webparams).ConfigureAwait(false);
+
+                            case "getnextmblotno":
+                            case "getnextserial":
+                                return (T)(object)await GetNextLotSerialNo(webparams).ConfigureAwait(false);
 
                             case "postlines4poitem":
                                 return (T)(object)await PostLines4POItem(webparams, body).ConfigureAwait(false);
