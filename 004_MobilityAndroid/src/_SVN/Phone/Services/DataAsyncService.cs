@@ -20,7 +20,7 @@ namespace Evtetro.WMS.Sync.Services
 			typeof(PopulateMaster), typeof(Item), typeof(ItemLotSerial), typeof(ItemWarehouse), typeof(MultiBin), typeof(OrderTierDist),
 			typeof(PurchaseOrderItem), typeof(Evtetro.WMS.Desktop.DataAccess.PurchaseOrder), typeof(SalesOrder), typeof(SalesOrderItem),
 			typeof(Warehouse), typeof(ProductLine), typeof(Pallet), typeof(AliasItem), typeof(UnitsOfMeasure), typeof(FreezeItem),
-			typeof(TableSyncDateStamp), typeof(SyncHistory),
+			typeof(InvoiceItem), typeof(TableSyncDateStamp), typeof(SyncHistory),
 		};
 
 		private readonly ISQLiteAsync _sqlite;
