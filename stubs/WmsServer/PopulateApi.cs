@@ -72,25 +72,31 @@ namespace WmsServer
             };
         }
 
-        // POST of one collected line (the app's Populate*Item as JSON), kept as sent.
+        // POST of one collected line (the app's Populate*Item as JSON), kept as sent; the hub's upload of the lines collected in
+        // batch mode keeps each the same way, by the Populate action it was collected for (state.Collectors).
         // check(body) answers why the line is refused, or null; amount(line) is the DecimalValue answered once it is kept.
-        internal static void MapCollect(WebApplication app, WmsState state, string pattern, int tranCode, Func<Dictionary<string, JsonElement>, string> check = null, Func<CollectedLine, decimal> amount = null) =>
-            app.MapPost(pattern, (HttpContext context, Dictionary<string, JsonElement> body) =>
+        internal static void MapCollect(WebApplication app, WmsState state, string pattern, int tranCode, Func<Dictionary<string, JsonElement>, string> check = null, Func<CollectedLine, decimal> amount = null)
+        {
+            state.Collectors[pattern.Substring(pattern.LastIndexOf('/') + 1)] = (body, co) => Collect(state, tranCode, body, co, check, amount);
+            app.MapPost(pattern, (HttpContext context, Dictionary<string, JsonElement> body) => Collect(state, tranCode, body, context.Request.Query["companyCode"].ToString(), check, amount));
+        }
+
+        static ResponseSet Collect(WmsState state, int tranCode, Dictionary<string, JsonElement> body, string co, Func<Dictionary<string, JsonElement>, string> check, Func<CollectedLine, decimal> amount)
+        {
+            var line = new CollectedLine { TransactionCode = tranCode, More = body, LineId = ++state.LastLineId };
+            line.CompanyCode = (line.More.Str("CompanyCode") ?? co).ToUpper();
+            line.UserId = (line.More.Str("MasUserID") ?? "").ToUpper();
+            line.HeaderKey = $"{tranCode}|{line.More.Str("OrderNo") ?? line.More.Str("BatchNo") ?? ""}";
+            lock (state.Sync)
             {
-                var line = new CollectedLine { TransactionCode = tranCode, More = body, LineId = ++state.LastLineId };
-                line.CompanyCode = (line.More.Str("CompanyCode") ?? context.Request.Query["companyCode"].ToString()).ToUpper();
-                line.UserId = (line.More.Str("MasUserID") ?? "").ToUpper();
-                line.HeaderKey = $"{tranCode}|{line.More.Str("OrderNo") ?? line.More.Str("BatchNo") ?? ""}";
-                lock (state.Sync)
-                {
-                    if (state.FindUser(line.UserId) == null) return new ResponseSet { ErrorDescription = $"User {line.UserId} is not set up." };
-                    var refused = check?.Invoke(body);
-                    if (refused != null) return new ResponseSet { ErrorDescription = refused };
-                    state.Collected.Add(line);
-                    Console.WriteLine($"collected for {line.UserId} tran {tranCode}: {string.Join(", ", body.Where(p => p.Value.ValueKind is JsonValueKind.String or JsonValueKind.Number && p.Value.ToString() != "" && p.Value.ToString() != "0").Select(p => $"{p.Key}={p.Value}"))}");
-                    return new ResponseSet { BooleanValue = true, DecimalValue = amount?.Invoke(line) ?? 0, Int32Value = state.Collected.Count(l => l.TransactionCode == tranCode && Same(l.UserId, line.UserId) && !l.Sent) };
-                }
-            });
+                if (state.FindUser(line.UserId) == null) return new ResponseSet { ErrorDescription = $"User {line.UserId} is not set up." };
+                var refused = check?.Invoke(body);
+                if (refused != null) return new ResponseSet { ErrorDescription = refused };
+                state.Collected.Add(line);
+                Console.WriteLine($"collected for {line.UserId} tran {tranCode}: {string.Join(", ", body.Where(p => p.Value.ValueKind is JsonValueKind.String or JsonValueKind.Number && p.Value.ToString() != "" && p.Value.ToString() != "0").Select(p => $"{p.Key}={p.Value}"))}");
+                return new ResponseSet { BooleanValue = true, DecimalValue = amount?.Invoke(line) ?? 0, Int32Value = state.Collected.Count(l => l.TransactionCode == tranCode && Same(l.UserId, line.UserId) && !l.Sent) };
+            }
+        }
 
         // GET …?userID&companyCode: posts the user's collected lines of the transaction code; post(line, company) answers null or why it failed.
         // Int32Value = lines posted; ErrorDescription names the rejected ones.

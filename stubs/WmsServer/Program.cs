@@ -27,6 +27,7 @@ namespace WmsServer
             state.LogFolder = Path.Combine(Path.GetDirectoryName(dataFile), "device-logs");
             builder.Services.AddSingleton(state);
             builder.Services.ConfigureHttpJsonOptions(o => o.SerializerOptions.PropertyNamingPolicy = null);
+            builder.Services.AddSignalR().AddJsonProtocol(o => o.PayloadSerializerOptions.PropertyNamingPolicy = null);
 
             var app = builder.Build();
             app.Use(async (context, next) =>
@@ -61,6 +62,7 @@ namespace WmsServer
             InvoicingApi.Map(app, state);
             TransfersApi.Map(app, state);
             PhysicalCountApi.Map(app, state);
+            SyncApi.Map(app, state);
             // What the app asks for that this server does not serve: a 404, named in the log.
             app.MapFallback(context =>
             {

@@ -148,6 +148,12 @@ namespace WmsServer
         // Where the log files devices upload are kept (beside the data file).
         [JsonIgnore] public string LogFolder { get; set; }
         [JsonIgnore] public Dictionary<int, Func<string, string, (int Posted, List<string> Errors)>> Proceeders { get; } = new Dictionary<int, Func<string, string, (int Posted, List<string> Errors)>>();
+        // How each Populate action keeps a collected line (body, company → the answer), for the hub's upload of batch mode's lines.
+        [JsonIgnore] public Dictionary<string, Func<Dictionary<string, JsonElement>, string, ResponseSet>> Collectors { get; } = new Dictionary<string, Func<Dictionary<string, JsonElement>, string, ResponseSet>>(StringComparer.OrdinalIgnoreCase);
+        // The offline sync: the sync files waiting for download, and per table and company each row's JSON as last synced with its RowID (JSON null: deleted).
+        [JsonIgnore] public Dictionary<string, byte[]> SyncFiles { get; } = new Dictionary<string, byte[]>();
+        [JsonIgnore] public Dictionary<string, Dictionary<string, (string Json, long RowID)>> SyncRows { get; } = new Dictionary<string, Dictionary<string, (string Json, long RowID)>>();
+        [JsonIgnore] public long LastSyncRowId { get; set; }
 
         public static WmsState Load(string path) => JsonSerializer.Deserialize<WmsState>(File.ReadAllText(path), Json);
 

@@ -14,6 +14,8 @@ using Evtetro.WMS.Desktop.Annotations;
 using Evtetro.WMS.Desktop.Controls;
 using Evtetro.WMS.Desktop.Models;
 using Evtetro.WMS.Desktop.Services;
+using Evtetro.WMS.Sync.Background;
+using Evtetro.WMS.Sync.Messages;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -331,7 +333,13 @@ namespace Evtetro.WMS.Desktop
         }
         private async Task ApplicationModeChangedAsync(object sender, ApplicationModeEventArgs e)
         {
-
+            // Batch mode: the device's tables are brought up to date; live again: what was collected meanwhile goes to the server.
+            if (!e.IsLiveMode)
+            {
+                MessagingCenter.Send(new StartForgroundSyncMessage(), "StartForgroundSyncMessage");
+                return;
+            }
+            await DroidSyncTaskService.UploadCollectedDataAsync(false);
         }
         #endregion
 

@@ -1,5 +1,5 @@
 // Stand-in for Mono.Android's Android.App: the Activity with its lifecycle (run by the host), the
-// process-wide Application context, the [Activity] attribute, services (none run) and the notifications the app posts.
+// process-wide Application context, the [Activity] attribute, services and the notifications the app posts.
 using System;
 using System.Linq;
 using Android.Content;
@@ -67,10 +67,51 @@ namespace Android.App
 		public void Show () { }
 	}
 
-	// A background service; the host starts none (Context.StopService has nothing to stop).
+	// A background service, started and stopped through Context.StartService/StopService.
 	public abstract class Service : Android.Content.Context
 	{
+		static readonly System.Collections.Generic.Dictionary<Type, Service> running = new System.Collections.Generic.Dictionary<Type, Service> ();
+		int lastStartId;
+
 		public abstract IBinder OnBind (Intent intent);
+		public virtual void OnCreate () { }
+		public virtual StartCommandResult OnStartCommand (Intent intent, StartCommandFlags flags, int startId) => StartCommandResult.Sticky;
+		public virtual void OnDestroy () { }
+		public void StopSelf () => Stop (GetType ());
+
+		internal static void Start (Intent intent)
+		{
+			Service service;
+			lock (running)
+				if (!running.TryGetValue (intent.Component, out service))
+					running [intent.Component] = service = (Service)Activator.CreateInstance (intent.Component);
+			if (service.lastStartId == 0)
+				service.OnCreate ();
+			service.OnStartCommand (intent, 0, ++service.lastStartId);
+		}
+
+		internal static bool Stop (Type type)
+		{
+			Service service;
+			lock (running)
+				if (type == null || !running.Remove (type, out service))
+					return false;
+			global::Platform.DeviceHost.Post (service.OnDestroy);
+			return true;
+		}
+	}
+
+	public enum StartCommandResult
+	{
+		NotSticky = 2,
+		Sticky = 1,
+	}
+
+	[Flags]
+	public enum StartCommandFlags
+	{
+		Redelivery = 1,
+		Retry = 2,
 	}
 
 	[AttributeUsage (AttributeTargets.Class)]

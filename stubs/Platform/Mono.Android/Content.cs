@@ -67,8 +67,11 @@ namespace Android.Content
 				});
 		}
 
-		// No services run here.
-		public bool StopService (Intent service) => false;
+		// Services run as Android's do: one instance a class, created on the first start (OnCreate) and given each
+		// start (OnStartCommand) on the UI thread; StopService or the service's StopSelf destroys it (OnDestroy).
+		public void StartService (Intent service) => global::Platform.DeviceHost.Post (() => Android.App.Service.Start (service));
+
+		public bool StopService (Intent service) => Android.App.Service.Stop (service.Component);
 
 		public AssetManager Assets { get; } = new AssetManager ();
 
@@ -144,6 +147,7 @@ namespace Android.Content
 
 		public Intent PutExtra (string name, string value) => Put (name, value);
 		public Intent PutExtra (string name, int value) => Put (name, value);
+		public Intent PutExtra (string name, bool value) => Put (name, value);
 
 		Intent Put (string name, object value)
 		{
@@ -153,6 +157,7 @@ namespace Android.Content
 		}
 
 		public string GetStringExtra (string name) => extras?.GetString (name);
+		public bool GetBooleanExtra (string name, bool defaultValue) => extras?.Values.TryGetValue (name, out var value) == true && value is bool b ? b : defaultValue;
 		public int GetIntExtra (string name, int defaultValue) => extras?.Values.TryGetValue (name, out var value) == true && value is int i ? i : defaultValue;
 		public void RemoveExtra (string name) => extras?.Values.Remove (name);
 	}

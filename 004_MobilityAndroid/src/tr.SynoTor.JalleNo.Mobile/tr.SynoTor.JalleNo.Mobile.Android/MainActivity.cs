@@ -765,6 +765,12 @@ namespace Evtetro.WMS.Desktop
 
         private void WireUpSyncTasks()
         {
+            DesktopClient.Hub = DesktopClient.Hub ?? new SignalRService();
+            MessagingCenter.Subscribe<StartForgroundSyncMessage>(this, "StartForgroundSyncMessage", message => StartService(new Intent(this, typeof(DroidSyncTaskService))));
+            MessagingCenter.Subscribe<StopForgroundSyncMessage>(this, "StopForgroundSyncMessage", message => StopService(new Intent(this, typeof(DroidSyncTaskService))));
+            MessagingCenter.Subscribe<StartForgroundReloadMessage>(this, "StartForgroundReloadMessage", message => StartService(new Intent(this, typeof(DroidReloadTaskService))));
+            MessagingCenter.Subscribe<DownloadMessage>(this, "DownloadMessage", message => StartService(new Intent(this, typeof(DroidDownloadTaskService)).PutExtra("Url", message.Url)));
+            MessagingCenter.Subscribe<LoadDataRecordMessage>(this, "LoadDataRecordMessage", message => AddLog(message.Message));
         }
         #endregion
 

@@ -575,6 +575,12 @@ namespace Evtetro.WMS.Desktop
                 var companyDetails = DeviceSettings.Setup.ToString();
                 await DesktopClient.SendDeviceLogToServer("Login", $"Logged in as {DeviceSettings.CurrentUser}\n{companyDetails}");
             });
+            Task.Run(async () =>
+            {
+                // The server's hub; where the setup syncs the device, its tables are brought up to date at each login.
+                if (await DesktopClient.Hub.Connect() && GlobalProgramSettings.Settings.Default.EnableSync100)
+                    MessagingCenter.Send(new Evtetro.WMS.Sync.Messages.StartForgroundSyncMessage(), "StartForgroundSyncMessage");
+            });
 
             var launcher = DesktopClient.Applications["Launcher"];
 

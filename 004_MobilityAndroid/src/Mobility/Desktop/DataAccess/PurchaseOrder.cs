@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace Evtetro.WMS.Desktop.DataAccess
 {
-    public class PurchaseOrder : IBusinessStringEntity
+    public class PurchaseOrder : IBusinessStringEntity, Evtetro.WMS.Sync.Model.IBusinessStringEntity // a table of the device (batch mode) as well
     {
         public PurchaseOrder()
         {

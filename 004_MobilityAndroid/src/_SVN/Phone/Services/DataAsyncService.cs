@@ -15,7 +15,7 @@ namespace Evtetro.WMS.Sync.Services
 	public class DataAsyncService : IDataAsyncService
 	{
 		// The tables batch mode reads and writes, created when the service starts.
-		static readonly Type[] Tables =
+		internal static readonly Type[] Tables =
 		{
 			typeof(PopulateMaster), typeof(Item), typeof(ItemLotSerial), typeof(ItemWarehouse), typeof(MultiBin), typeof(OrderTierDist),
 			typeof(PurchaseOrderItem), typeof(Evtetro.WMS.Desktop.DataAccess.PurchaseOrder), typeof(SalesOrder), typeof(SalesOrderItem),

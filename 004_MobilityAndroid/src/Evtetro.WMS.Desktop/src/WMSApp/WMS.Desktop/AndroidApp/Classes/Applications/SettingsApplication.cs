@@ -98,7 +98,8 @@ namespace Evtetro.WMS.Desktop
                     },
                     ContextActions = new List<FieldAction>()
                     {
-                        new FieldAction("Speed Test", Evtetro.WMS.Desktop.Properties.Resources.Tool_Gauge, SpeedTest, "")
+                        new FieldAction("Speed Test", Evtetro.WMS.Desktop.Properties.Resources.Tool_Gauge, SpeedTest, ""),
+                        new FieldAction("Sync", Evtetro.WMS.Desktop.Properties.Resources.Tool_Server, ShowSyncLog, "")
                     }
                 });
                 this.Fields.Add(new Field()
@@ -1110,6 +1111,7 @@ namespace Evtetro.WMS.Desktop
 
         public void ShowSyncLog()
         {
+            this.Navigation.PushAsync(new Sync100Settings());
         }
 
         public void ShowSpeechSettings()
