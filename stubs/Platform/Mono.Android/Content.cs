@@ -147,7 +147,6 @@ namespace Android.Content
 
 		public Intent PutExtra (string name, string value) => Put (name, value);
 		public Intent PutExtra (string name, int value) => Put (name, value);
-		public Intent PutExtra (string name, bool value) => Put (name, value);
 
 		Intent Put (string name, object value)
 		{
@@ -157,7 +156,6 @@ namespace Android.Content
 		}
 
 		public string GetStringExtra (string name) => extras?.GetString (name);
-		public bool GetBooleanExtra (string name, bool defaultValue) => extras?.Values.TryGetValue (name, out var value) == true && value is bool b ? b : defaultValue;
 		public int GetIntExtra (string name, int defaultValue) => extras?.Values.TryGetValue (name, out var value) == true && value is int i ? i : defaultValue;
 		public void RemoveExtra (string name) => extras?.Values.Remove (name);
 	}

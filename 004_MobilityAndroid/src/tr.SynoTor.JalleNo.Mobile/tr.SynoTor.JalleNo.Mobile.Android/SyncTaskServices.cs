@@ -11,7 +11,6 @@ using Android.Content;
 using Android.OS;
 using Evtetro.Common;
 using Evtetro.WMS.Desktop;
-using Evtetro.WMS.Desktop.DataAccess;
 using Evtetro.WMS.Desktop.Services;
 using Evtetro.WMS.Desktop.Utilities;
 using Evtetro.WMS.Sync.Messages;
