@@ -121,7 +121,6 @@ namespace WmsServer
             var node = JsonSerializer.SerializeToNode(item, Json).AsObject();
             var iw = state.ItemWarehouses.FirstOrDefault(w => Same(w.CompanyCode, item.CompanyCode) && Same(w.ItemCode, item.ItemCode) && Same(w.WarehouseCode, wh));
             var whse = state.FindWarehouse(item.CompanyCode, wh);
-            decimal open(IEnumerable<(string Wh, string Item, decimal Open)> lines) => lines.Where(l => Same(l.Wh, wh) && Same(l.Item, item.ItemCode)).Sum(l => l.Open);
             node["QuantityOnHand"] = rows.Sum(s => s.QuantityOnHand);
             node["WhseBinLocation"] = iw?.More.Str("BinLocation") ?? "";
             node["PrimaryBin"] = iw?.More.Str("BinLocation") ?? "";
@@ -129,14 +128,24 @@ namespace WmsServer
             node["ReorderPointQty"] = iw?.More.Dec("ReorderPointQty") ?? 0;
             node["AverageUnitCost"] = iw?.More.Dec("AverageCost") ?? 0;
             node["LastPhysCountDate"] = iw?.More.Str("LastPhysicalCountDate") ?? "";
-            node["QuantityOnPO"] = open(state.PurchaseOrders.Where(p => Same(p.CompanyCode, item.CompanyCode)).SelectMany(p => p.Items).Select(l => (l.WarehouseCode, l.ItemCode, Math.Max(0, l.QuantityOrdered - l.QuantityReceived))));
-            node["QuantityOnSO"] = open(state.SalesOrders.Where(s => Same(s.CompanyCode, item.CompanyCode)).SelectMany(s => s.Items).Select(l => (l.WarehouseCode, l.ItemCode, Math.Max(0, l.QuantityOrdered - l.QuantityShipped))));
-            var shipping = whse?.More.Str("SOBinLocation");
-            node["QuantityInShipping"] = string.IsNullOrEmpty(shipping) ? 0 : state.Stock(item.CompanyCode, item.ItemCode, wh, shipping).Sum(s => s.QuantityOnHand);
+            var (onPO, onSO, inShipping) = OpenQuantities(state, item.CompanyCode, item.ItemCode, wh);
+            node["QuantityOnPO"] = onPO;
+            node["QuantityOnSO"] = onSO;
+            node["QuantityInShipping"] = inShipping;
             node["QuantityAllocated"] = rows.Sum(s => s.QuantityAllocated);
             if (palletId != "")
                 node["Pallet"] = PalletInfo(state, state.FindPallet(item.CompanyCode, palletId));
             return node;
+        }
+
+        // The item's open purchase and sales order quantities in the warehouse, and its stock in the warehouse's shipping bin.
+        internal static (decimal OnPO, decimal OnSO, decimal InShipping) OpenQuantities(WmsState state, string co, string itemCode, string wh)
+        {
+            decimal open(IEnumerable<(string Wh, string Item, decimal Open)> lines) => lines.Where(l => Same(l.Wh, wh) && Same(l.Item, itemCode)).Sum(l => l.Open);
+            var shipping = state.FindWarehouse(co, wh)?.More.Str("SOBinLocation");
+            return (open(state.PurchaseOrders.Where(p => Same(p.CompanyCode, co)).SelectMany(p => p.Items).Select(l => (l.WarehouseCode, l.ItemCode, Math.Max(0, l.QuantityOrdered - l.QuantityReceived)))),
+                open(state.SalesOrders.Where(s => Same(s.CompanyCode, co)).SelectMany(s => s.Items).Select(l => (l.WarehouseCode, l.ItemCode, Math.Max(0, l.QuantityOrdered - l.QuantityShipped)))),
+                string.IsNullOrEmpty(shipping) ? 0 : state.Stock(co, itemCode, wh, shipping).Sum(s => s.QuantityOnHand));
         }
 
         static JsonObject BinQty(WmsState state, string bin, string palletId, IEnumerable<ItemLotSerial> rows) => new JsonObject

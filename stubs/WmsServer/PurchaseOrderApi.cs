@@ -66,7 +66,9 @@ namespace WmsServer
             });
             InquiryApi.Get(app, state, "api/IMRcptBin/ValidateBin", q => new ResponseSet { BooleanValue = state.FindBin(q("companyCode"), q("warehouseCode"), q("binID")) != null });
             InquiryApi.Get(app, state, "api/POOrder/ValidateSN4Duplicates", q => ValidateNewSerial(state, q("companyCode"), q("itemCode"), q("serialNo")));
-            PopulateApi.MapCollect(app, state, "api/Populate/PostPopulatePOTransaction", 31);
+            // DecimalValue = the line's quantity received so far, this line included (as the app's offline mapper answers).
+            PopulateApi.MapCollect(app, state, "api/Populate/PostPopulatePOTransaction", 31, amount: line => (FindPO(state, line.CompanyCode, OrderNo(line))?.Items.FirstOrDefault(l => Same(l.LineKey, line.More.Str("LineKey")))?.QuantityReceived ?? 0)
+                + PopulateApi.Pending(state, line.CompanyCode, line.UserId, 31, OrderNo(line)).Where(l => Same(l.More.Str("LineKey"), line.More.Str("LineKey"))).Sum(l => l.More.Dec("Qty")));
             // The review's look-ups of the collected bins and lots of an item, and the delete of the user's lines of an order.
             InquiryApi.Get(app, state, "api/POOrder/DeleteBinLookup", q => Lookup<JsonObject>.Of(PopulateApi.Pending(state, q("companyCode"), q("userID"), 31, q("orderNo"))
                 .Where(l => Same(l.More.Str("ItemCode"), q("itemCode"))).GroupBy(l => l.More.Str("BinLocation") ?? "")

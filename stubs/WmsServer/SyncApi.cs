@@ -85,8 +85,13 @@ namespace WmsServer
             ("Warehouse", "LastWarehouseRowId", (state, co) => state.Warehouses.Where(w => Same(w.CompanyERPCode, co)).Select(w => With(Row(w, $"{w.ERPCode}||{co}"), ("CompanyCode", co)))),
             ("Item", "LastItemRowId", (state, co) => Of(state.Items, co).Select(i => With(Row(i, $"{i.ItemCode}||{co}"), ("QuantityOnHand", state.Stock(co, i.ItemCode, null).Sum(s => s.QuantityOnHand))))),
             ("AliasItem", "LastAliasItemRowId", (state, co) => Of(state.ItemAliases, co).Select(a => With(Row(a, $"{a.ItemCode}||{a.AliasItemNo}||{co}"), ("UDF_Alias_Qty", a.More.Dec("AliasQty"))))),
-            ("ItemWarehouse", "LastItemWarehouseRowId", (state, co) => Of(state.ItemWarehouses, co).Select(w => With(Row(w, $"{w.ItemCode}||{w.WarehouseCode}||{co}"),
-                ("QuantityOnHand", state.Stock(co, w.ItemCode, w.WarehouseCode).Sum(s => s.QuantityOnHand))))),
+            // With the open order and shipping quantities of the live inquiry.
+            ("ItemWarehouse", "LastItemWarehouseRowId", (state, co) => Of(state.ItemWarehouses, co).Select(w =>
+            {
+                var (onPO, onSO, inShipping) = InquiryApi.OpenQuantities(state, co, w.ItemCode, w.WarehouseCode);
+                return With(Row(w, $"{w.ItemCode}||{w.WarehouseCode}||{co}"), ("QuantityOnHand", state.Stock(co, w.ItemCode, w.WarehouseCode).Sum(s => s.QuantityOnHand)),
+                    ("QuantityOnPurchaseOrder", onPO), ("QuantityOnSalesOrder", onSO), ("QuantityInShipping", inShipping));
+            })),
             ("MultiBin", "LastBinLocationRowId", (state, co) => Of(state.Bins, co).Select(b => With(Row(b, $"{b.BinLocation}||{b.WarehouseCode}||{co}"), ("LocationType", b.More.Str("LocationType") ?? "")))),
             ("ItemLotSerial", "LastItemLotSerialRowId", (state, co) => Of(state.ItemLotSerials, co).Select(s => Row(s, $"{s.ItemCode}||{s.WarehouseCode}||{s.BinLocation}||{s.LotSerialNo}||{s.PalletID}||{co}"))),
             ("Pallet", "LastPalletRowId", (state, co) => Of(state.Pallets, co).Select(p => Row(p, $"{p.PalletID}||{co}"))),

@@ -72,7 +72,16 @@ namespace WmsServer
                 var units = Math.Round(line.More.Dec("Qty") * PurchaseOrderApi.Factor(item, line.More.Str("UOM")), 4);
                 string from = line.More.Str("WarehouseCode"), to = line.More.Str("ToWarehouseCode") ?? from, lot = line.More.Str("Lotsn") ?? "";
                 var expiration = line.More.Str("ExpirationDate") ?? state.Stock(co, item.ItemCode, from, line.More.Str("BinLocation"), lot).FirstOrDefault(s => Same(s.LotSerialNo, lot))?.More.Str("ExpirationDate");
-                state.Receive(co, item.ItemCode, from, line.More.Str("BinLocation"), lot, line.More.Str("PalletID"), -units);
+                // Taken from the rows of the bin (lot) that Available counts, loose or on pallets, the line's pallet first.
+                var rows = state.Stock(co, item.ItemCode, from, line.More.Str("BinLocation"), lot).Where(s => Same(s.LotSerialNo, lot)).OrderBy(s => !Same(s.PalletID, line.More.Str("PalletID") ?? "")).ToList();
+                if (rows.Sum(s => s.QuantityOnHand - s.QuantityAllocated) < units) return $"Quantity {units} of {item.ItemCode} {lot} is no longer on hand in bin {line.More.Str("BinLocation")}.";
+                var left = units;
+                foreach (var row in rows)
+                {
+                    var taken = Math.Min(left, Math.Max(0, row.QuantityOnHand - row.QuantityAllocated));
+                    row.QuantityOnHand -= taken;
+                    left -= taken;
+                }
                 state.Receive(co, item.ItemCode, to, line.More.Str("AltBinLocation"), lot, "", units, expiration);
                 Console.WriteLine($"moved {units} {item.StandardUnitOfMeasure} of {item.ItemCode} {lot} from {from} {line.More.Str("BinLocation")} to {to} {line.More.Str("AltBinLocation")}");
                 return null;

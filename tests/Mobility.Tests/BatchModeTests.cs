@@ -44,8 +44,12 @@ namespace Mobility.Tests
                 while (!stopping.IsCompleted)
                     device.Run("wait 200");
 
-                device.Run("tap Receipts", "type 00001", "enter", "answer Yes", "enter");
-                var screen = device.Run("type NO-SUCH-ITEM", "enter");
+                // The local tables hold the live inquiry's order quantities.
+                var screen = device.Run("tap Inquiry", "enter", "type 2002-SCREWS", "enter");
+                Assert.Contains("Qty On SO\n [] 10\n", screen);
+
+                device.Run("back", "tap Receipts", "type 00001", "enter", "answer Yes", "enter");
+                screen = device.Run("type NO-SUCH-ITEM", "enter");
                 Assert.Contains("The data entered is not an Item or Alias item in your database.", screen);
 
                 screen = device.Run("answer No", "tap Item", "type 1001-HAMMER", "enter");

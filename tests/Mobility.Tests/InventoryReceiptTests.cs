@@ -23,12 +23,15 @@ namespace Mobility.Tests
             server.State.Stock("ABC", item, "000", bin).Where(s => s.LotSerialNo == lot).Sum(s => s.QuantityOnHand);
 
         [Fact]
-        public void LotReceiptIsSentAndASerialDeletedInTheReviewIsNot()
+        public void LotAndOtherUnitReceiptsAreSentAndASerialDeletedInTheReviewIsNot()
         {
             using (var device = new DeviceSession(DeviceSession.NewDataFolder()))
             {
+                var screws = OnHand("2002-SCREWS", "A-01-01", "");
                 OpenReceipt(device);
                 device.Run("type 3003-PAINT", "enter", "enter", "type B-02-01", "enter", "type L2404", "enter", "type 06/30/2028", "enter", "type 2", "enter");
+                // The standard unit BOX, not the purchase unit CASE of 24.
+                device.Run("type 2002-SCREWS", "enter", "type BOX", "enter", "type A-01-01", "enter", "type 15", "enter");
                 var screen = device.Run("type 4004-DRILL", "enter", "type B-02-02", "enter", "type SN2002", "enter");
                 Assert.Contains("Qty Scanned\n [] 1\n", screen);
                 screen = device.Run("type SN1002", "enter");
@@ -40,6 +43,7 @@ namespace Mobility.Tests
                 screen = device.Run("answer OK", "back", "back", "tap Send", "answer Yes");
                 Assert.Contains("Collected data was sent to be imported.", screen);
                 Assert.Equal(8, OnHand("3003-PAINT", "B-02-01", "L2404"));
+                Assert.Equal(screws + 15, OnHand("2002-SCREWS", "A-01-01", ""));
                 Assert.Equal(0, OnHand("4004-DRILL", "B-02-02", "SN2002"));
             }
         }

@@ -58,13 +58,21 @@ namespace Mobility.Tests
         }
 
         [Fact]
-        public void SerialOnHandIsRefused()
+        public void SerialOnHandIsRefusedAndTheOrderedSerialsBringTheItemPromptBack()
         {
             using (var device = new DeviceSession(DeviceSession.NewDataFolder()))
             {
                 OpenOrder(device, "0000101");
                 var screen = device.Run("type 4004-DRILL", "enter", "type SN1001", "enter");
                 Assert.Contains("-- alert: Error --\nSerial already exists!", screen);
+
+                // Three ordered: the third serial returns to the Item prompt.
+                screen = device.Run("answer OK", "tap Serial", "type SN3001", "enter", "type SN3002", "enter");
+                Assert.Contains("Qty Scanned\n [] 2", screen);
+                screen = device.Run("type SN3003", "enter");
+                Assert.Contains("Item\n*[]", screen);
+                device.Run("tap More", "tap Send", "answer Yes", "back");
+                Assert.Equal(1, OnHand("4004-DRILL", "B-02-02", "SN3003"));
             }
         }
     }

@@ -545,7 +545,7 @@ namespace Evtetro.WMS.Desktop
                 WarehouseCode = DeviceSettings.CurrentWarehouseCode,
                 ItemCode = CurrentItem.ItemCode,
                 ItemCodeDesc = CurrentItem.ItemCodeDesc,
-                UOM = CurrentUOM,
+                UOM = _CurrentUOM.UOM,
                 Qty = GetPopulateQty(qty),
                 BinLocation = CurrentBinCode.NullToEmptyString(),
                 Lotsn = CurrentLotCode.NullToEmptyString() + CurrentSerial.NullToEmptyString(),

@@ -869,11 +869,13 @@ namespace Evtetro.WMS.Desktop
 					if (oResult.ErrorDescription.Contains("Freeze") && !DesktopClient.GetBoolSetting("AllowPhysicalCountAddLotToFreeze", false))
 					{
 						await DesktopClient.ShowMessageBoxAsync("Error", "Lot not found in Freeze and User does not have permissions to add.");
+						bIsValidating = false;
 						return;
 					}
 				}
 			}
 
+			bIsValidating = false;
 			QtyScanned = 0;
 			QtyScannedEach = 0;
 			GetField("QtyScanned").Visible = ScanEach;
