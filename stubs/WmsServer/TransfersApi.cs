@@ -71,12 +71,12 @@ namespace WmsServer
                 if (item == null) return $"Item {line.More.Str("ItemCode")} is not valid.";
                 var units = Math.Round(line.More.Dec("Qty") * PurchaseOrderApi.Factor(item, line.More.Str("UOM")), 4);
                 string from = line.More.Str("WarehouseCode"), to = line.More.Str("ToWarehouseCode") ?? from, lot = line.More.Str("Lotsn") ?? "";
-                var expiration = line.More.Str("ExpirationDate") ?? state.Stock(co, item.ItemCode, from, line.More.Str("BinLocation"), lot).FirstOrDefault(s => Same(s.LotSerialNo, lot))?.More.Str("ExpirationDate");
+                var rows = state.Stock(co, item.ItemCode, from, line.More.Str("BinLocation"), lot).Where(s => Same(s.LotSerialNo, lot)).ToList();
+                var expiration = line.More.Str("ExpirationDate") ?? rows.FirstOrDefault()?.More.Str("ExpirationDate");
                 // Taken from the rows of the bin (lot) that Available counts, loose or on pallets, the line's pallet first.
-                var rows = state.Stock(co, item.ItemCode, from, line.More.Str("BinLocation"), lot).Where(s => Same(s.LotSerialNo, lot)).OrderBy(s => !Same(s.PalletID, line.More.Str("PalletID") ?? "")).ToList();
                 if (rows.Sum(s => s.QuantityOnHand - s.QuantityAllocated) < units) return $"Quantity {units} of {item.ItemCode} {lot} is no longer on hand in bin {line.More.Str("BinLocation")}.";
                 var left = units;
-                foreach (var row in rows)
+                foreach (var row in rows.OrderBy(s => !Same(s.PalletID, line.More.Str("PalletID") ?? "")))
                 {
                     var taken = Math.Min(left, Math.Max(0, row.QuantityOnHand - row.QuantityAllocated));
                     row.QuantityOnHand -= taken;
