@@ -28,10 +28,13 @@ namespace Mobility.Tests
             using (var device = new DeviceSession(DeviceSession.NewDataFolder()))
             {
                 var screws = OnHand("2002-SCREWS", "A-01-01", "");
+                var gloves = OnHand("5005-GLOVES", "A-01-01", "");
                 OpenReceipt(device);
                 device.Run("type 3003-PAINT", "enter", "enter", "type B-02-01", "enter", "type L2404", "enter", "type 06/30/2028", "enter", "type 2", "enter");
                 // The standard unit BOX, not the purchase unit CASE of 24.
                 device.Run("type 2002-SCREWS", "enter", "type BOX", "enter", "type A-01-01", "enter", "type 15", "enter");
+                // Its default unit DOZ of 12 is both the sales and the purchase unit.
+                device.Run("type 5005-GLOVES", "enter", "enter", "type A-01-01", "enter", "type 3", "enter");
                 var screen = device.Run("type 4004-DRILL", "enter", "type B-02-02", "enter", "type SN2002", "enter");
                 Assert.Contains("Qty Scanned\n [] 1\n", screen);
                 screen = device.Run("type SN1002", "enter");
@@ -44,6 +47,7 @@ namespace Mobility.Tests
                 Assert.Contains("Collected data was sent to be imported.", screen);
                 Assert.Equal(8, OnHand("3003-PAINT", "B-02-01", "L2404"));
                 Assert.Equal(screws + 15, OnHand("2002-SCREWS", "A-01-01", ""));
+                Assert.Equal(gloves + 36, OnHand("5005-GLOVES", "A-01-01", ""));
                 Assert.Equal(0, OnHand("4004-DRILL", "B-02-02", "SN2002"));
             }
         }

@@ -1056,7 +1056,7 @@ namespace Evtetro.WMS.Desktop
             DesktopClient.PlaySuccess();
             if (item.UOMType != UnitOfMeasure.Type.Purchase)
             {
-                _CurrentUOM.PopulateConversion = _CurrentUOM.ConversionFactor;
+                _CurrentUOM.PopulateConversion = _CurrentUOM.ConversionFactor / item.ConversionFactor;
             }
             else
             {
