@@ -43,6 +43,10 @@ namespace Evtetro.WMS.Desktop.Services
                     set.ErrorDescription = response.ErrorMessage;
                 }
             }
+            else
+            {
+                set.ErrorDescription = response.ErrorMessage ?? response.ResponseStatus.ToString();
+            }
             return set;
         }
         protected override void ProcItems(IEnumerable<CountCardLookup> items)
