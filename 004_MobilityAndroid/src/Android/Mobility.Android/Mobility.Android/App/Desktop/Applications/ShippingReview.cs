@@ -75,7 +75,7 @@ namespace Evtetro.WMS.Desktop
                     return;
                 }
 
-                if (CurrentDeleteItem == null)
+                if (CurrentDeleteItem == null || CurrentDeleteItem.ItemCode != reviewItems[0].ItemCode)
                 {
                     CurrentDeleteItem = reviewItems[0];
                 }
@@ -601,6 +601,7 @@ namespace Evtetro.WMS.Desktop
             catch (Exception ex)
             {
                 Console.WriteLine(string.Format("Error has occured in BoxProceed. {0}", ex));
+                await DesktopClient.ShowMessageBoxAsync("Error", ex.Message);
             }
 
         }
