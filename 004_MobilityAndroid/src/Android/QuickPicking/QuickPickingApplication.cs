@@ -462,11 +462,24 @@ namespace Evtetro.WMS.Desktop.Activities
             SendSOLogToServer("QuickPicking.SOProceedAsync", SONumber, "Validating sales order"); SendDeviceLogToServer(DesktopClient.LogLevel.Verbose, "QuickPicking.SOProceedAsync", "Validating sales order");
 
 
-            var result = await _service.ValidateSalesOrder(SONumber, 25, false);
+            Lookup<SOInfoSet> result;
+            try
+            {
+                result = await _service.ValidateSalesOrder(SONumber, 25, false);
+            }
+            catch (Exception ex)
+            {
+                LogWriterClass.WriteErrorLog("QuickPicking.SOProceedAsync", ex, "None");
+                bIsValidating = false;
+                await DesktopClient.ShowMessageBoxAsync("Server Error", "The server was not able to validate this sales order number.", false, false, false);
+                CurrentField.Value = string.Empty;
+                DesktopClient.ActivateInputFor("SONumber", "");
+                return;
+            }
 
             if (result.RecordList == null || result.RecordList.Count == 0)
             {
-                if (!result.ErrorDescription.Equals(string.Empty))
+                if (!string.IsNullOrEmpty(result.ErrorDescription))
                 {
                     SendDeviceLogToServer(DesktopClient.LogLevel.Verbose, "QuickPicking.SOProceedAsync", result.ErrorDescription);
                     await DesktopClient.ShowMessageBoxAsync("Error", result.ErrorDescription, false, false, false);
