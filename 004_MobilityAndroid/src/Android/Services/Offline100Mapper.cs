@@ -107,8 +107,8 @@ namespace Evtetro.WMS.Sync.Services
                         response.BooleanValue = (retVal > 0);
 
                         decimal orgQty = await _dataService.ExecuteDecimalAsync(
-                            "select QuantityShipped from SalesOrderItem where CompanyCode = ? and SalesOrderNo = ?",
-                            companyCode, $"{populateLine.OrderNo}||{companyCode}")
+                            "select sum(QuantityShipped) from SalesOrderItem where CompanyCode = ? and SalesOrderNo = ? and ItemCode = ?",
+                            companyCode, $"{populateLine.OrderNo}||{companyCode}", populateLine.ItemCode)
                                         .ConfigureAwait(false);
                         response.DecimalValue = orgQty + await GetQtyCollected4Item(populateLine.OrderNo, populateLine.ItemCode, populateLine.CompanyCode, populateLine.MethodName, tranCode)
                                                              .ConfigureAwait(false);
