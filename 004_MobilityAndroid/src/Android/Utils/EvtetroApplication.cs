@@ -131,9 +131,9 @@ namespace Evtetro.WMS.Desktop
 					await DesktopClient
 						.GetJsonAsync<Lookup<ShipperLookup>>(
 							$"Shipping/ShipperLookup?companyCode1={DeviceSettings.CurrentCompany.ERPCode.NullToEmptyString()}");
-				if (!string.IsNullOrEmpty(rs.ErrorDescription))
+				if (rs == null || !string.IsNullOrEmpty(rs.ErrorDescription))
 				{
-					await DesktopClient.ShowMessageBoxAsync("Error", rs.ErrorDescription);
+					await DesktopClient.ShowMessageBoxAsync("Error", rs?.ErrorDescription ?? "There was a communication error to the server.  Please try again.");
 					return;
 				}
 				IEnumerable<ShipperLookup> importedshippers = rs.RecordList.Select(s => new ShipperLookup()
