@@ -230,8 +230,11 @@ namespace Evtetro.WMS.Desktop.Controls
             get { return _imageView; }
             set
             {
+                if (value == null && _imageView != null)
+                    _imageView.IsVisible = false;
                 _imageView = value;
-                _imageView.IsVisible = value != null;
+                if (_imageView != null)
+                    _imageView.IsVisible = value != null;
             }
         }
 
