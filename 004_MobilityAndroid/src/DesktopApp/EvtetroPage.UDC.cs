@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
 using Acr.UserDialogs;
@@ -117,7 +118,7 @@ namespace Evtetro.WMS.Desktop.DataAccess.UDC
         public async Task<DateTime?> ExpirationDateEntryAsync()
         {
             var answer = await UserDialogs.Instance.PromptAsync(new PromptConfig { Title = "Expiration Date", Message = "Enter the expiration date (MM/DD/YYYY)." });
-            return answer.Ok && DateTime.TryParse(answer.Text, out DateTime date) ? date : (DateTime?)null;
+            return answer.Ok && DateTime.TryParse(answer.Text, CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime date) ? date : (DateTime?)null;
         }
     }
 }
