@@ -232,7 +232,7 @@ namespace Evtetro.WMS.Desktop
             //--requery
             CurrentItem = await Task.Run(() => QueryProc.ItemLookup(CurrentField.Value));
             //-- make sure we can name it currentbatch but we get the batchcomment from item
-            CurrentBatchComment = CurrentItem.BatchComment;
+            CurrentBatchComment = CurrentItem?.BatchComment;
             if (result == null)
             {
                 CurrentField.PreviousValue = CurrentField.Value;
@@ -557,7 +557,7 @@ namespace Evtetro.WMS.Desktop
             if (CheckMfrDate() == FieldAction.SHOW)
             {
                 var date = Task.Run(() => DialogService.Instance().ExpirationDateEntryAsync());
-                CurrentItem.LastExpirationDate = date.Result;
+                CurrentItem.LastExpirationDate = await date;
             }
 
             //Make the value available globally
@@ -636,7 +636,7 @@ namespace Evtetro.WMS.Desktop
             if (CheckMfrDate() == FieldAction.SHOW)
             {
                 var date = Task.Run(() => DialogService.Instance().ExpirationDateEntryAsync());
-                CurrentItem.LastExpirationDate = date.Result;
+                CurrentItem.LastExpirationDate = await date;
             }
 
             //Make the value available globally
