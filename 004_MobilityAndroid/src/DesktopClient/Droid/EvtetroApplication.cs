@@ -209,7 +209,7 @@ namespace Evtetro.WMS.Desktop {
         }
 
         public bool HidesCancelButton {
-            get { return NavigationPage.GetHasBackButton(this); }
+            get { return !NavigationPage.GetHasBackButton(this); }
             set {
                 NavigationPage.SetHasBackButton(this, !value);
             }
@@ -289,9 +289,10 @@ namespace Evtetro.WMS.Desktop {
                 //switch lot
                 CurrentLotCode = string.Empty;
                 CurrentSerial = string.Empty;
+                bool itemChanged = CurrentItem != null && !NullToEmptyString(_previousItemCode).Equals(NullToEmptyString(CurrentItem.ItemCode), StringComparison.OrdinalIgnoreCase) && ScanEachItem;
                 Field qtyScanned = GetField("QtyScanned");
                 if (qtyScanned != null) {
-                    if (CurrentItem != null && !NullToEmptyString(_previousItemCode).Equals(NullToEmptyString(CurrentItem.ItemCode), StringComparison.OrdinalIgnoreCase) && ScanEachItem) {
+                    if (itemChanged) {
                         QtyScanned = 0;
                         qtyScanned.ValueAsInt = QtyScanned;
                         _previousItemCode = NullToEmptyString(CurrentItem.ItemCode);
@@ -301,7 +302,7 @@ namespace Evtetro.WMS.Desktop {
 
                 Field weightScanned = GetField("WeightScanned");
                 if (weightScanned != null) {
-                    if (CurrentItem != null && !NullToEmptyString(_previousItemCode).Equals(NullToEmptyString(CurrentItem.ItemCode), StringComparison.OrdinalIgnoreCase) && ScanEachItem) {
+                    if (itemChanged) {
                         WeightScanned = 0M;
                         weightScanned.ValueAsDecimal = WeightScanned;
                         _previousItemCode = NullToEmptyString(CurrentItem.ItemCode);
