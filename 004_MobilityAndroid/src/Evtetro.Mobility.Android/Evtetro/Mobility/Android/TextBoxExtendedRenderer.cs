@@ -117,7 +117,7 @@ namespace Evtetro.WMS.Desktop
                         nativeTextBox.SetHorizontallyScrolling(false);
 
                         var intervaal = (int)Android.OS.Build.VERSION.SdkInt;
-                        if (intervaal >= 21 && DesktopClient.IsScannerAttached && DesktopClient.AlwaysShowKeyboardMode == false)
+                        if (intervaal >= 21 && DesktopClient.IsScannerAttached && DesktopClient.AlwaysShowKeyboardMode == false && DesktopClient.CurrentApplication?.CurrentField != null)
                         {
                             nativeTextBox.ShowSoftInputOnFocus = KeyboardChoices.Choices.IsShown(DesktopClient.CurrentApplication.Key, DesktopClient.CurrentApplication.CurrentField.Name);
                         }
@@ -251,7 +251,7 @@ namespace Evtetro.WMS.Desktop
 
         private void _text_LostFocus(object sender, EventArgs e)
         {
-            Console.WriteLine(parent.Label + " focused: false");
+            Console.WriteLine(parent?.Label + " focused: false");
             if ((DesktopClient.CurrentApplication != null) && (DesktopClient.CurrentApplication.CurrentField != null) && DesktopClient.CurrentApplication.OverflowIsVisible)
             {
                 DesktopClient.CurrentApplication.OverflowIsVisible = false;
@@ -261,7 +261,7 @@ namespace Evtetro.WMS.Desktop
 
         private async void _text_Focused(object sender, Xamarin.Forms.FocusEventArgs e)
         {
-            Console.WriteLine(string.Format("{0} focused: {1}", parent.Label, e.IsFocused));
+            Console.WriteLine(string.Format("{0} focused: {1}", parent?.Label, e.IsFocused));
             showKeyboardDelayed = true;
 
             try
@@ -302,7 +302,7 @@ namespace Evtetro.WMS.Desktop
                     {
                         Control.ClearFocus();
                         Control.RequestFocus();
-                        MayBeShowKeyboard();
+                        new Android.OS.Handler().Post(() => MayBeShowKeyboard());
                     }
                     else
                     {
@@ -329,8 +329,8 @@ namespace Evtetro.WMS.Desktop
             var parent = _text.Parent as InputPanel;
 
             //hotfix Label and Image
-            if (parent.Label.IsNullOrEmpty()) parent.RemoveLabelStck();
-            if (parent.Image.Source == null) parent.Children.Remove(parent.Image);
+            if (parent != null && parent.Label.IsNullOrEmpty()) parent.RemoveLabelStck();
+            if (parent != null && parent.Image.Source == null) parent.Children.Remove(parent.Image);
 
             RefitText(_text.Text, nativeTextBox.Width);
 
