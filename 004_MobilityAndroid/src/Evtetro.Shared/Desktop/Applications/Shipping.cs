@@ -186,7 +186,7 @@ namespace Evtetro.WMS.Desktop
 
                                     if (linesOnPallet > 0)
                                     {
-                                        if (linesOnPallet <= so.QtyOrdered - so.QtyShipped)
+                                        if (this.CurrentPallet.PalletItems.Where(p => p.ItemCode == so.ItemCode && p.QuantityOnHand > 0).Sum(l => l.QuantityOnHand) <= so.QtyOrdered - so.QtyShipped)
                                         {
                                             // Ship item from pallet
                                             List<PalletItemLookup> lines = this.CurrentPallet.PalletItems.Where(p => p.ItemCode == so.ItemCode && p.QuantityOnHand > 0).ToList();
