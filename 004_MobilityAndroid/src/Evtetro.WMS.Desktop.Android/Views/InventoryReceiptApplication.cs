@@ -1438,6 +1438,13 @@ namespace Evtetro.WMS.Desktop
             CurrentSerial.ToUrlFriendly(),
             DeviceSettings.CurrentCompany.ERPCode.NullToEmptyString().ToUrlFriendly()));
 
+            if (oDupResponse == null)
+            {
+                await DesktopClient.ShowMessageBoxAsync("Error", "There was a communication error to the server.  Please try again.", false);
+                DesktopClient.ActivateInputFor(CurrentField.Name, string.Empty);
+                return;
+            }
+
             if (oDupResponse.BooleanValue)
             {
                 //PT: 217630 - New Inventory Receipt populate - only needed if they are on an older version
@@ -1463,6 +1470,18 @@ namespace Evtetro.WMS.Desktop
                             BatchNo.ToUrlFriendly(),
                             (CurrentPallet == null) ? string.Empty : CurrentPallet.PalletID.ToUrlFriendly(),
                             (CurrentPallet == null) ? string.Empty : CurrentPallet.PalletType.ToUrlFriendly()));
+                }
+                if (oResponse == null)
+                {
+                    await DesktopClient.ShowMessageBoxAsync("Error", "There was a communication error to the server.  Please try again.", false);
+                    DesktopClient.ActivateInputFor(CurrentField.Name, string.Empty);
+                    return;
+                }
+                if (!oResponse.BooleanValue && !string.IsNullOrEmpty(oResponse.ErrorDescription))
+                {
+                    await DesktopClient.ShowMessageBoxAsync("Error", oResponse.ErrorDescription, false);
+                    DesktopClient.ActivateInputFor(CurrentField.Name, string.Empty);
+                    return;
                 }
                 DesktopClient.PlaySuccess();
                 await QuantitySerialProceedAsync(CurrentItem);
@@ -1497,6 +1516,13 @@ namespace Evtetro.WMS.Desktop
             CurrentItem.ItemCode.ToUrlFriendly(),
             CurrentSerial.ToUrlFriendly(),
             DeviceSettings.CurrentCompany.ERPCode.NullToEmptyString().ToUrlFriendly()));
+
+            if (oDupResponse == null)
+            {
+                await DesktopClient.ShowMessageBoxAsync("Error", "There was a communication error to the server.  Please try again.", false);
+                DesktopClient.ActivateInputFor(CurrentField);
+                return;
+            }
 
             if (oDupResponse.BooleanValue)
             {
