@@ -381,6 +381,7 @@ namespace Evtetro.WMS.Desktop
                     await DesktopClient.ShowMessageBoxAsync("Server Error", "The server was not able to validate this sales order number.", false, false, false);
                 }
 
+                DesktopClient.ActivateInputFor(CurrentField.Name, "");
                 return;
             }
 
@@ -389,6 +390,7 @@ namespace Evtetro.WMS.Desktop
                 await DesktopClient.ShowMessageBoxAsync("Order In Use",
                     string.Format("This Sales Order is in use by {0}.  You will not be able to work on it until the other user gets out.", result.RecordList[0].InUseUser.NullToEmptyString()), false, false, false);
 
+                DesktopClient.ActivateInputFor(CurrentField.Name, "");
                 return;
             }
 
@@ -1759,6 +1761,8 @@ namespace Evtetro.WMS.Desktop
                 catch (Exception ex)
                 {
                     Console.WriteLine("Error:{0}",ex.Message);
+                    popShippingResp = null;
+                    break;
                 }
                     
 
