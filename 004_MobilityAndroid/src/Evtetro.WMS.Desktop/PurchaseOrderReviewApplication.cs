@@ -100,10 +100,7 @@ namespace Evtetro.WMS.Desktop
 					await DesktopClient.ShowMessageBoxAsync("Error", "Item not found.", false);
 					return;
 				}
-				if(CurrentDeleteItem == null)
-				{
-					CurrentDeleteItem = items[0];
-				}
+				CurrentDeleteItem = items[0];
                 ListCount = items.Count;
 			}
 
