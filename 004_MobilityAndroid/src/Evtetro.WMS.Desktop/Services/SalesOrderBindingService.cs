@@ -66,7 +66,7 @@ namespace Evtetro.WMS.Desktop.Services
                             if (DeviceSettings.CurrentProfile.HasOptionKey("PCK_SHOW_ONLY_ASSIGNED"))
                             {
                                 result.RecordList.RemoveAll(o => !o.IsAssignedToUser);
-                                if (result.RecordList.Count < 50)
+                                if (result.RecordList.Count < 50 && (_currentPage + 1) * 50 >= result.TotalCount)
                                 {
                                     if ((_currentPage == 0 &&  Items.Count + result.RecordList.Count < result.TotalCount) || _currentPage > 0)
                                         _totalCount = result.TotalCount = Items.Count + result.RecordList.Count;      
@@ -83,7 +83,7 @@ namespace Evtetro.WMS.Desktop.Services
                             if (DeviceSettings.CurrentProfile.HasOptionKey("SHP_SHOW_ONLY_ASSIGNED"))
                             {
                                 result.RecordList.RemoveAll(o => !o.IsAssignedToUser);
-                                if (result.RecordList.Count < 50)
+                                if (result.RecordList.Count < 50 && (_currentPage + 1) * 50 >= result.TotalCount)
                                 {
                                     if ( (_currentPage == 0 && Items.Count + result.RecordList.Count < result.TotalCount) || _currentPage > 0)
                                         _totalCount = result.TotalCount = Items.Count + result.RecordList.Count;
@@ -140,8 +140,11 @@ namespace Evtetro.WMS.Desktop.Services
                             case BindingServiceScopeEnum.Optional2: 
                                 addit = item.ShipExpireDate.ToString().ContainsOrStartsWith(_searchText);
                                 break;
+                            case BindingServiceScopeEnum.Optional3:
+                                addit = item.WarehouseCode.NullToEmptyString().ToUpper().ContainsOrStartsWith(_searchText.ToUpper());
+                                break;
                             default:
-                                addit = item.SalesOrderNo.ContainsOrStartsWith(_searchText);
+                                addit = item.SalesOrderNo.ToUpper().ContainsOrStartsWith(_searchText.ToUpper());
                                 break;
 
                         }
