@@ -114,7 +114,7 @@ namespace Evtetro.WMS.Sync.Services
             {
                 //Collecting all the bins and their current allocations
                 sqlQuery = $@"select ItemLotSerial.BinLocation as BinID, SUM(ItemLotSerial.QuantityOnHand - ItemLotSerial.QuantityAllocated) AS QtyOnHand, SUM(ItemLotSerial.QuantityAllocated) AS QtyAllocated
-                                                FROM ItemLotSerial INNER JOIN MultiBin ON ItemLotSerial.BinLocation = MultiBin.BinLocation AND ItemLotSerial.WarehouseCode = MultiBin.WarehouseCode
+                                                FROM ItemLotSerial INNER JOIN MultiBin ON ItemLotSerial.CompanyCode = MultiBin.CompanyCode AND ItemLotSerial.BinLocation = MultiBin.BinLocation AND ItemLotSerial.WarehouseCode = MultiBin.WarehouseCode
                                                 WHERE ItemLotSerial.CompanyCode =? and MultiBin.LocationType <> 'W' AND ItemLotSerial.WarehouseCode = ? AND ItemLotSerial.ItemCode = ? GROUP BY ItemLotSerial.BinLocation 
                                                 ORDER BY ItemLotSerial.BinLocation ASC";
 
@@ -516,7 +516,7 @@ namespace Evtetro.WMS.Sync.Services
                                     where ItemLotSerial.CompanyCode = ? and MultiBin.LocationType <> 'W' and ItemLotSerial.WarehouseCode = ? 
                                     and ItemLotSerial.ItemCode = ? and ItemLotSerial.BinLocation = ?
                                     and (ItemLotSerial.QuantityOnHand - ItemLotSerial.QuantityAllocated > 0)
-                                    and (ItemLotSerial.PalletID IS NOT NULL OR ItemLotSerial.PalletID <> '')",
+                                    and (ItemLotSerial.PalletID IS NOT NULL AND ItemLotSerial.PalletID <> '')",
                                     new object[] { companyCode, warehouseFrom, itemCode, binFrom }).ConfigureAwait(false);
 
 
