@@ -488,6 +488,7 @@ namespace Evtetro.WMS.Desktop
                 }
                 else if (DesktopClient.CurrentApplication.Actions.Count > 0)
                 {
+                    DesktopClient.CurrentApplication.ToolBar.Children.Clear();
                     foreach (FieldAction action in DesktopClient.CurrentApplication.Actions.FastReverse())
                     {
                         if (!action.Name.ToLower().StartsWith("key"))
