@@ -68,6 +68,14 @@ namespace Xamarin.Forms
 			});
 			return done.Task;
 		}
+
+		// Runs the async function on the UI thread; the task ends when the function's task has.
+		public static async Task InvokeOnMainThreadAsync (Func<Task> funcTask)
+		{
+			Task task = null;
+			await InvokeOnMainThreadAsync (() => { task = funcTask (); });
+			await task;
+		}
 	}
 
 	public sealed class UriImageSource : ImageSource

@@ -34,6 +34,8 @@ namespace Evtetro.WMS.Desktop
         {
             if (DesktopClient.LoginPerformed)
             {
+                try
+                {
                 if (DeviceSettings.CurrentProfile != null)
                 {
                     if (DeviceSettings.CurrentProfile.AllowPromptToSendDataOnAppClose)
@@ -52,6 +54,12 @@ namespace Evtetro.WMS.Desktop
                             }
                         }
                     }
+                }
+                }
+                catch (System.Exception ex)
+                {
+                    DesktopClient.UnlockLauncherScreen();
+                    await DesktopClient.ShowMessageBoxAsync("Error", ex.Message);
                 }
                 DesktopClient.UpdateView("");
             }
@@ -90,7 +98,7 @@ namespace Evtetro.WMS.Desktop
                   string ErrorMessage = string.Empty;
                   try
                   {
-                      Device.BeginInvokeOnMainThread(async () =>
+                      await Device.InvokeOnMainThreadAsync(async () =>
                       {
                           var rs = await DesktopClient.ShowMessageBoxAsync("Confirmation", "You are about to apply the data collected to your server.  Is it OK to proceed?", true, false, false);
                           if (rs == DialogResult.Yes)
