@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 
 namespace Evtetro.WMS.Desktop.Services
@@ -46,6 +47,8 @@ namespace Evtetro.WMS.Desktop.Services
         readonly ItemInquiryService _service = new ItemInquiryService();
 
         readonly object Locker = new object();
+
+        readonly SemaphoreSlim _loadGate = new SemaphoreSlim(1, 1);
 
         public ItemBindingService(string filter, string warehouse)
         {
@@ -160,13 +163,21 @@ namespace Evtetro.WMS.Desktop.Services
                     }
                     else
                     {
-                        _filter = value;
-                        _currentPage = 0;
                         Task.Run(async () =>
                         {
                             try
                             {
-                                _items.Clear();
+                                await _loadGate.WaitAsync();
+                                try
+                                {
+                                    _filter = _searchText;
+                                    _currentPage = 0;
+                                    _items.Clear();
+                                }
+                                finally
+                                {
+                                    _loadGate.Release();
+                                }
                                 await LoadQueuedPages();
                             }
                             catch (Exception)
@@ -221,6 +232,7 @@ namespace Evtetro.WMS.Desktop.Services
 
         public async Task LoadQueuedPages()
         {
+            await _loadGate.WaitAsync();
             try
             {
                 if (_totalCount < 0 || _currentPage < _totalPages)
@@ -276,7 +288,10 @@ namespace Evtetro.WMS.Desktop.Services
                             _totalPages = (_totalCount + _pageSize - 1) / _pageSize;
                         }
                         _currentPage++;
-                        _queuedPages--;
+                        lock (Locker)
+                        {
+                            _queuedPages--;
+                        }
 
                         if (result.RecordList.Count > 0)
                         {
@@ -312,6 +327,10 @@ namespace Evtetro.WMS.Desktop.Services
             catch (Exception)
             {
                 _isLoading = false;
+            }
+            finally
+            {
+                _loadGate.Release();
             }
             if (_items.Count == 0 && _currentPage < _totalPages)
             {
