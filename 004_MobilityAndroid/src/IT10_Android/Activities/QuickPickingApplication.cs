@@ -310,6 +310,8 @@ namespace Evtetro.WMS.Desktop.Activities
             for (int i = 0; i < iNumOfCalls; i++)
             {
                 resPostRes = await DesktopClient.PostJsonResponseSetAsync(callPostUrl,populateLine, "writing collected data...");
+                if (resPostRes == null || resPostRes.BooleanValue == false)
+                    break;
             }
 
             if (resPostRes == null)
@@ -416,6 +418,12 @@ namespace Evtetro.WMS.Desktop.Activities
     
         var username = DesktopClient.GetStringSetting(Constants.SettingName.UserId);
         var postResult = await DesktopClient.GetJsonAsync<ResponseSet>($"WavePick/ProceedQuickPickingTransaction?userID={username.ToUrlFriendly()}&deviceID={DeviceSettings.DeviceId.ToUrlFriendly()}&companyCode={DeviceSettings.CurrentCompany.ERPCode.ToUrlFriendly()}");
+        if (postResult == null)
+        {
+            SendDeviceLogToServer(DesktopClient.LogLevel.Verbose, "QuickPicking.PostAsync", "Error has occured while submitting collected data.");
+            await DesktopClient.ShowMessageBoxAsync("Error", "Error has occured while submitting collected data.");
+            return;
+        }
         if (postResult != null)
         {
             if (!postResult.BooleanValue)
