@@ -219,13 +219,13 @@ namespace Evtetro.WMS.Desktop.Services
             Lookup<BinLookup> response = new Lookup<BinLookup>();
             ServicePointManager.ServerCertificateValidationCallback -= new RemoteCertificateValidationCallback(ValidateRemoteCertificate);
             ServicePointManager.ServerCertificateValidationCallback += new RemoteCertificateValidationCallback(ValidateRemoteCertificate);
-            string url = string.Format("https://{0}:{1}", GlobalProgramSettings.Settings.Default.Server, GlobalProgramSettings.Settings.Default.Port);
+            string url = string.Format("https://{0}:{1}/api/{2}", GlobalProgramSettings.Settings.Default.Server, GlobalProgramSettings.Settings.Default.Port, Extension.ReplacePoundsForUrl(callUrl));
             if (DesktopClient.IsRelayed)
                 url = url.Replace("/api/", "/api/Relay?path=");
 
             var client = new RestClient(url);
 
-            var restRequest = new RestRequest($"api/{Extension.ReplacePoundsForUrl(callUrl)}");
+            var restRequest = new RestRequest();
             TokenGenerator gen = new TokenGenerator();
             string token_ = gen.GetToken();
             string strToken = $"Basic {token_.ToString()}";
