@@ -1206,7 +1206,7 @@ namespace Evtetro.WMS.Desktop
 			catch (Exception ex)
 			{
 				LogWriterClass.WriteErrorLog("Transfers.BinToProceedAsync", ex, "ValidatingVinToAsync call to server");
-				await DesktopClient.SendDeviceLogToServer("Transfers.BinToProceedAsync", ex.InnerException.ToString());
+				await DesktopClient.SendDeviceLogToServer("Transfers.BinToProceedAsync", (ex.InnerException ?? ex).ToString());
 				await DesktopClient.ShowMessageBoxAsync("Error", "Failed to validate the BinTo at the server", false, false, false);
 				DesktopClient.ActivateInputFor(CurrentField.Name);
 				return;
@@ -1773,7 +1773,7 @@ namespace Evtetro.WMS.Desktop
 				}
 				if (CurrentPallet != null)
 				{
-					if (await DesktopClient.ShowMessageBoxAsync(this.Title, "This item will be removed from the pallet as soon as you press Yes. Press No to cancel the transfer.", true) != DialogResult.Yes)
+					if (i == 0 && await DesktopClient.ShowMessageBoxAsync(this.Title, "This item will be removed from the pallet as soon as you press Yes. Press No to cancel the transfer.", true) != DialogResult.Yes)
 					{
 						DesktopClient.ActivateInputFor(CurrentField);
 						DesktopClient.PlayError();
@@ -3424,6 +3424,7 @@ namespace Evtetro.WMS.Desktop
 			catch (Exception ex)
 			{
 				LogWriterClass.WriteLog("TransfersApplication.TransferAllocatedPalletsAsync", string.Format("Error raised: {0}", ex.Message));
+				oResponse = null;
 			}
 
 			return oResponse;
