@@ -152,11 +152,11 @@ namespace Evtetro.WMS.Desktop
                 decimal returnValue = new decimal();
                 if (weightLB > 0)
                 {
-                    returnValue = weightLB;
+                    returnValue = weightLB / CONVERSION_FACTOR;
                 }
                 else if (weightKG > 0)
                 {
-                    returnValue = weightKG * CONVERSION_FACTOR;
+                    returnValue = weightKG;
                 }
                 return returnValue;
             }
