@@ -285,10 +285,13 @@ namespace Evtetro.WMS.Desktop
                 // call the transaction service to move the temporary transaction to the real tables
                 response = await DesktopClient.GetJsonAsync<ResponseSet>($"Utilities/ProceedUtilitiesTran?userID={DeviceSettings.CurrentUser.ERPCode.ToUrlFriendly()}&companyCode={DeviceSettings.CurrentCompany.ERPCode.ToUrlFriendly()}", "", true, 60, CompressionRequestMode.GZIP);
 
-                if (response != null)
+                if (response == null)
                 {
-                    await DesktopClient.ShowMessageBoxAsync("Success", $"Collected data was successfully submitted for {response.Int32Value} record(s).{response.ErrorDescription}");
+                    await DesktopClient.ShowMessageBoxAsync("Error", "There was a communication error to the server.  Please try again.");
+                    return;
                 }
+
+                await DesktopClient.ShowMessageBoxAsync("Success", $"Collected data was successfully submitted for {response.Int32Value} record(s).{response.ErrorDescription}");
 
                 AdjustVisibleFields("Alias");
 
