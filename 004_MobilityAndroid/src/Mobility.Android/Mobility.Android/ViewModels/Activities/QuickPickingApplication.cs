@@ -224,7 +224,7 @@ namespace Evtetro.WMS.Desktop.Activities
                     DeviceSettings.CurrentWarehouseCode = CurrentSalesOrder.WareHouseCode;
 
                 var currentwarehouse = DeviceSettings.UserWarehouses.FirstOrDefault(w => w.ERPCode == DeviceSettings.CurrentWarehouseCode);
-                UseMultiBin = currentwarehouse.IsMultiBin && !CurrentItem.MultiBinDisabled;
+                UseMultiBin = currentwarehouse != null && currentwarehouse.IsMultiBin && !CurrentItem.MultiBinDisabled;
 
                 if (!await IsWarehouseAllowedForProfileAsync(CurrentItem.WarehouseCode.NullToEmptyString(), ExtensionMethod.TransactionCode.Invoicing, false))
                 {
@@ -296,6 +296,13 @@ namespace Evtetro.WMS.Desktop.Activities
 			Lookup<ItemLookup> items = await DesktopClient.GetJsonAsync<Lookup<ItemLookup>>(string.Format("SalesOrderCommon/SOItemLookup?salesOrderNo={0}&companyCode={1}",
 			SONumber.ToUrlFriendly(), (DeviceSettings.CurrentCompany.ERPCode.NullToEmptyString()).ToUrlFriendly()), "",
 			useGZip: true, secs2wait: 60);
+
+			if (items == null)
+			{
+				SendDeviceLogToServer(DesktopClient.LogLevel.Minimum, "QuickPicking.ItemLookupAsync", "There was a communication error to the server.");
+				await DesktopClient.ShowMessageBoxAsync("Error", "There was a communication error to the server.  Please try again.");
+				return;
+			}
 
 			if (!String.IsNullOrEmpty(items.ErrorDescription))
 			{
