@@ -473,7 +473,7 @@ namespace Evtetro.WMS.Desktop
 					bIsError = true;
 					oValidationResult = new Lookup<ItemInfoSet>
 					{
-						RecordList = oServiceResult.RecordList,
+						RecordList = oServiceResult.RecordList ?? new List<ItemInfoSet>(),
 						ErrorDescription = oServiceResult.ErrorDescription
 					};
 				}
@@ -853,6 +853,7 @@ namespace Evtetro.WMS.Desktop
 				{
 					await DesktopClient.ShowMessageBoxAsync("Error",
 						"There was a communication error to the server.  Please try again.");
+					bIsValidating = false;
 					return;
 				}
 
@@ -866,7 +867,7 @@ namespace Evtetro.WMS.Desktop
 						return;
 					}
 
-					if (oResult.ErrorDescription.Contains("Freeze") && !DesktopClient.GetBoolSetting("AllowPhysicalCountAddLotToFreeze", false))
+					if (oResult.ErrorDescription.NullToEmptyString().Contains("Freeze") && !DesktopClient.GetBoolSetting("AllowPhysicalCountAddLotToFreeze", false))
 					{
 						await DesktopClient.ShowMessageBoxAsync("Error", "Lot not found in Freeze and User does not have permissions to add.");
 						bIsValidating = false;
@@ -1025,6 +1026,13 @@ namespace Evtetro.WMS.Desktop
 			{
 				isBeginningSerialExist = await DesktopClient.GetJsonAsync<ResponseSet>(
 					$"PCbyItem/ValidateSN4Duplicates?itemCode={CurrentItem.ItemCode.ToUrlFriendly()}&serialNo={CurrentSerial.ToUrlFriendly()}&companyCode={DeviceSettings.CurrentCompany.ERPCode.NullToEmptyString().ToUrlFriendly()}");
+			}
+
+			if (isBeginningSerialExist == null)
+			{
+				await DesktopClient.ShowMessageBoxAsync("Error", "There was a communication error to the server.  Please try again.");
+				bIsValidating = false;
+				return;
 			}
 
 			if (isBeginningSerialExist.BooleanValue)
@@ -1393,12 +1401,14 @@ namespace Evtetro.WMS.Desktop
 					item.MD_Dist_S3 = GS1Barcode.ProdDate;
 				}
 
-				oResult = await DesktopClient.PostJsonAsync<ResponseRecordList<ItemInfoSet>>($"PCbyItem/PostPhysCountScanEachItem?companyCode={DeviceSettings.CurrentCompany.ERPCode.NullToEmptyString()}", item);
+				oResult = await DesktopClient.PostJsonAsync<ResponseRecordList<ItemInfoSet>>($"PCbyItem/PostPhysCountScanEachItem?companyCode={DeviceSettings.CurrentCompany.ERPCode.NullToEmptyString()}", item)
+					?? new ResponseRecordList<ItemInfoSet> { ErrorDescription = "There was a communication error to the server.  Please try again." };
 					
 			}
 			catch(Exception oEx)
 			{
 				LogWriterClass.WriteLog($"PhysicalCountApplication.PostPhysCountScanEachItem", $"Error raised: {oEx.Message}", "");
+				oResult.ErrorDescription = oEx.Message;
 			}
 			return oResult;
 		}
@@ -1449,7 +1459,7 @@ namespace Evtetro.WMS.Desktop
 				}
 
 				oServiceResult = await DesktopClient.PostJsonResponseSetAsync($"Populate/PostPopulatePhysCountTransaction?companyCode={DeviceSettings.CurrentCompanyCode}", item);
-				if (oServiceResult.BooleanValue)
+				if (oServiceResult != null && oServiceResult.BooleanValue)
 				{
 					GetField("QtyScanned").ValueAsDecimal = oServiceResult.DecimalValue;
 				}
@@ -1458,7 +1468,7 @@ namespace Evtetro.WMS.Desktop
 			{
 				oServiceResult = await DesktopClient.GetJsonAsync<ResponseSet>(
 				$"Populate/PopulatePhysCountTransaction?masUserID={DeviceSettings.CurrentUser.ERPCode.ToUrlFriendly()}&deviceID={DeviceSettings.DeviceId.ToUrlFriendly()}&warehouseCode={DeviceSettings.CurrentWarehouseCode.ToUrlFriendly()}&itemCode={CurrentItem.ItemCode.ToUrlFriendly()}&uom={CurrentItem.StandardUnitOfMeasure.ToUrlFriendly()}&qty={1}&binLocation={CurrentBinCode.NullToEmptyString()}&lotsn={CurrentSerial.NullToEmptyString()}&companyCode={DeviceSettings.CurrentCompany.ERPCode.NullToEmptyString().ToUrlFriendly()}&accumulateQty={SerialRange.Quantity}");
-				if (oServiceResult.BooleanValue)
+				if (oServiceResult != null && oServiceResult.BooleanValue)
 				{
 					GetField("QtyScanned").ValueAsDecimal = oServiceResult.DecimalValue;
 				}
