@@ -220,7 +220,11 @@ namespace Evtetro.WMS.Desktop.Repositories
                         Equals(i.UDF_N5, item.UDF_N5) &&
                         Equals(i.MD_Line_S2, item.MD_Line_S2) &&
                         Equals(i.ContainerID, item.ContainerID) &&
-                        Equals(i.IsCatchWeightItem, item.IsCatchWeightItem)
+                        Equals(i.IsCatchWeightItem, item.IsCatchWeightItem) &&
+                        Equals(i.HeaderKey, item.HeaderKey) &&
+                        Equals(i.PutAwayListNo, item.PutAwayListNo) &&
+                        Equals(i.PalletType, item.PalletType) &&
+                        Equals(i.MultiBinDisabled, item.MultiBinDisabled)
                 ));
 
                     if (lastitem != null)
@@ -511,7 +515,8 @@ namespace Evtetro.WMS.Desktop.Repositories
                     UDF_N3 = g.Key.UDF_N3,
                     UDF_N4 = g.Key.UDF_N4,
                     UDF_N5 = g.Key.UDF_N5,
-                    MD_Line_S2 = g.Key.MD_Line_S2
+                    MD_Line_S2 = g.Key.MD_Line_S2,
+                    LotSerialNo = g.Count() == 1 ? g.First().LotSerialNo : null
 
                     #endregion
 
