@@ -34,7 +34,8 @@ namespace Evtetro.WMS.Desktop.Services {
 
       
 
-      if (response.ResponseStatus == ResponseStatus.Completed && response.Content != null)
+      if (response.ResponseStatus == ResponseStatus.Completed && response.Content != null &&
+          response.StatusCode == global::System.Net.HttpStatusCode.OK)
       {
         // just using built-in class
         var datares = new JsonDeserializer();
@@ -58,7 +59,7 @@ namespace Evtetro.WMS.Desktop.Services {
       var uriBuilder = new UriBuilder(BaseAddress)
       {
         Path = $"api/{uriQuery.Split(new[] { '?' }, 2)[0]}",
-        Query = uriQuery.Split(new[] { '?' }, 2)[1]
+        Query = uriQuery.Contains("?") ? uriQuery.Split(new[] { '?' }, 2)[1] : string.Empty
       };
 
       var response = await GetResponseAsync(uriBuilder.Uri, CompressionRequestMode.DeflateGzip);
