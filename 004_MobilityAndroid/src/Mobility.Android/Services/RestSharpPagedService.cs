@@ -117,6 +117,7 @@ namespace Evtetro.WMS.Desktop.Services
             else
             {
                 state.OnSuccess(list);
+                this._state = null;
                 this.stopwatch.Stop();
                 Evtetro.Common.LogWriterClass.WriteLog(this._serviceName, string.Format("Time to load all pages: {0}ms", this.stopwatch.ElapsedMilliseconds), "");
                 if (this.eventFinishedDownloadingPages != null)
