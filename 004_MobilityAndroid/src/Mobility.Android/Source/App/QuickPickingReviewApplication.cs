@@ -384,6 +384,9 @@ namespace Evtetro.WMS.Desktop
         /// </summary>
         public async override Task PalletProceedAsync()
         {
+            var bPopMsg = false;
+            var strMsg = string.Empty;
+
             try
             {
                 var strInputValue = DesktopClient.GetInputText().Trim();
@@ -455,8 +458,15 @@ namespace Evtetro.WMS.Desktop
 
                 await CheckLinesForDelete(skipItem: false);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                bPopMsg = true;
+                strMsg = ex.Message;
+            }
+
+            if (bPopMsg)
+            {
+                await DesktopClient.ShowMessageBoxAsync("Error", strMsg, false, false);
             }
         }
 
