@@ -82,8 +82,9 @@ namespace Evtetro.WMS.Desktop
                 CurrentField.Visible = true;
                 DesktopClient.ActivateInputFor(CurrentField);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                await DesktopClient.ShowMessageBoxAsync($"{Title} Error", ex.Message);
             }
         }
     }
