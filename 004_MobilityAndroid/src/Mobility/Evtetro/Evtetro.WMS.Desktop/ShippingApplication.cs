@@ -69,6 +69,8 @@ namespace Evtetro.WMS.Desktop
                 }
             }
             bIsValidating = true;
+            try
+            {
 
             DesktopClient.LockScreen("Loading... Please wait", true);
             DesktopClient.Announce();
@@ -469,6 +471,13 @@ namespace Evtetro.WMS.Desktop
                 }
             }
 
+            }
+            catch
+            {
+                bIsValidating = false;
+                DesktopClient.UnlockScreen();
+                throw;
+            }
             bIsValidating = false;
 
             GetField("UOM").Visible = true;
