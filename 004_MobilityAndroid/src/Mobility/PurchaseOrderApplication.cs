@@ -396,7 +396,8 @@ namespace Evtetro.WMS.Desktop
 
                 if (poItemLines.RecordList.Count > 1)
                 {
-                    if (!CurrentItem.LineKey.IsNullOrEmpty())
+                    if (!CurrentItem.LineKey.IsNullOrEmpty() &&
+                        poItemLines.RecordList.Any(s => s.LineKey == CurrentItem.LineKey))
                     {
                         string key = CurrentItem.LineKey;
                         CurrentItem = poItemLines.RecordList.First(s => s.LineKey == key);
