@@ -20,7 +20,10 @@ namespace Evtetro.WMS.Desktop
         public Task<string> UseActionSheet(Page p, string title, string cancel, string destruct, params string[] buttons)
         {
             if (tcs != null)
+            {
+                tcs.TrySetResult(strCancel ?? "");
                 tcs.Task.Dispose();
+            }
 
             if (dlg != null)
                 dlg = null;
