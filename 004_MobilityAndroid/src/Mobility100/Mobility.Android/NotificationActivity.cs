@@ -28,7 +28,7 @@ namespace Evtetro.WMS.Desktop
                 StartActivity(intent);
             }
 
-            this.FinishActivity(0);
+            this.Finish();
 
         }
     }
