@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using Evtetro.WMS.Desktop.DataAccess;
 using Evtetro.WMS.Desktop.Utilities;
@@ -17,6 +18,7 @@ namespace Evtetro.WMS.Desktop.Services
         private readonly LotPagedService _service = new LotPagedService();
         private readonly bool _useFreeze;
         private int _tranCode = -1;
+        private readonly SemaphoreSlim _loadGate = new SemaphoreSlim(1, 1);
 
         public event DataPageLoadedEvent eventDataPageLoaded;
 
@@ -64,11 +66,20 @@ namespace Evtetro.WMS.Desktop.Services
                     }
                     else
                     {
-                        _filter = value;
-                        _currentPage = 0;
                         Task.Run(async () =>
                         {
-                            _items.Clear();
+                            await _loadGate.WaitAsync();
+                            try
+                            {
+                                _filter = value;
+                                _currentPage = 0;
+                                _items.Clear();
+                            }
+                            finally
+                            {
+                                _loadGate.Release();
+                            }
+
                             await LoadQueuedPages();
                         });
                     }
@@ -107,6 +118,7 @@ namespace Evtetro.WMS.Desktop.Services
 
         public override async Task LoadQueuedPages()
         {
+            await _loadGate.WaitAsync();
             try
             {
                 if (_totalCount < 0 || _currentPage < _totalPages)
@@ -153,6 +165,10 @@ namespace Evtetro.WMS.Desktop.Services
             {
                 _isLoading = false;
             }
+            finally
+            {
+                _loadGate.Release();
+            }
 
             if (_items.Count == 0 && _currentPage < _totalPages)
             {
@@ -179,12 +195,12 @@ namespace Evtetro.WMS.Desktop.Services
                         }
                     }
 
-                    if (shouldAdd && _items.All(i => i.ItemCode != item.ItemCode))
+                    if (shouldAdd && _items.All(i => i.ItemCode != item.LotSerialNo || i.Details != item.ItemCode))
                     {
                         _items.Add(new ItemLookupMicro { ItemCode = item.LotSerialNo, Details = item.ItemCode, Index = _items.Count });
                     }
 
-                    if (_allitems.All(i => i.ItemCode != item.ItemCode))
+                    if (_allitems.All(i => i.ItemCode != item.LotSerialNo || i.Details != item.ItemCode))
                     {
                         _allitems.Add(new ItemLookupMicro { ItemCode = item.LotSerialNo, Details = item.ItemCode, Index = _allitems.Count });
                     }
