@@ -35,6 +35,10 @@ namespace Evtetro.WMS.Desktop.Services
                     lt.ErrorDescription = response.ErrorMessage;
                 }
             }
+            else
+            {
+                lt.ErrorDescription = response.ErrorMessage ?? response.StatusDescription;
+            }
 
             return lt;
         }
