@@ -89,7 +89,7 @@ namespace Evtetro.WMS.Desktop
 					await DesktopClient.ShowMessageBoxAsync("Error", "Item not found.");
 					return;
 				}
-				if (CurrentDeleteItem == null)
+				if (CurrentDeleteItem == null || !string.Equals(CurrentDeleteItem.ItemCode, tempItem[0].ItemCode, StringComparison.OrdinalIgnoreCase))
 				{
 					CurrentDeleteItem = tempItem[0];
 				}
