@@ -51,7 +51,7 @@ namespace Evtetro.WMS.Desktop.Services {
                 } catch (Exception) {
 
                 }
-            } else {
+            } else if (!UserRepository.Items.Any(i => ReferenceEquals(i, user))) {
                 user.Password = response.ErrorMessage;
             }
 
