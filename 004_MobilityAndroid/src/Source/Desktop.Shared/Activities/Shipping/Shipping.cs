@@ -83,7 +83,7 @@ namespace Evtetro.WMS.Desktop {
                                 if (selected != null)
                                     CurrentShippedAllocation = CurrentItem.ShippedAllocations
                                         .FirstOrDefault(i =>
-											selected.HIDEME_LotSerialNo.Equals(string.Empty)?i.BinLocation == selected.Value
+											string.IsNullOrEmpty(selected.HIDEME_LotSerialNo)?i.BinLocation == selected.Value
 											:i.BinLocation == selected.Value && i.LotSerialNo == selected.HIDEME_LotSerialNo);
 
                             }
@@ -94,7 +94,7 @@ namespace Evtetro.WMS.Desktop {
                             }
                         } else {
 
-                            CurrentShippedAllocation = CurrentItem.ShippedAllocations[0];
+                            CurrentShippedAllocation = CurrentItem.ShippedAllocations.FirstOrDefault();
 
                             if (CurrentShippedAllocation != null) {
                                 CurrentBinCode = CurrentItem.WhseBinLocation = CurrentShippedAllocation.BinLocation;
@@ -272,6 +272,8 @@ namespace Evtetro.WMS.Desktop {
 
             } catch (Exception ex) {
 
+                DesktopClient.UnlockScreen();
+
                 LogWriterClass.WriteErrorLog("ShippingApplication.BinLookup", string.Format("Error raised: {0}", ex.Message));
 
                 bPopMsg = true;
@@ -314,6 +316,8 @@ namespace Evtetro.WMS.Desktop {
                     await DesktopClient.ShowMessageBoxAsync("Error", "The bin prompt cannot be empty;");
 
                     DesktopClient.ActivateInputFor(CurrentField);
+
+                    bIsValidating = false;
 
                     return;
                 }
@@ -414,6 +418,8 @@ namespace Evtetro.WMS.Desktop {
             } catch (Exception ex) {
 
                 LogWriterClass.WriteLog("ShippingApplication.BinProceed", string.Format("Error raised: {0}", ex.Message));
+
+                bIsValidating = false;
 
                 bPopMsg = true;
                 strMsg = ex.Message;
