@@ -78,7 +78,7 @@ namespace Evtetro.WMS.Desktop {
           cWhse = DeviceSettings.UserWarehouses.FirstOrDefault(w => w.ERPCode == DesktopClient.activeTextBox.Text.Trim());
         }
         if (cWhse != null) {
-          _currentWarehouseCode = this.CurrentField.Value = DesktopClient.GetInputText().TrimEnd();
+          _currentWarehouseCode = this.CurrentField.Value = cWhse.ERPCode;
           DesktopClient.PlaySuccess();
 
           DeviceSettings.CurrentWarehouse = cWhse;
