@@ -127,6 +127,7 @@ namespace Evtetro.WMS.Desktop
                 }
                 else
                 {
+                    i -= matchIndex;
                     matchIndex = 0;
                 }
             }
