@@ -124,7 +124,7 @@ namespace Evtetro.WMS.Desktop
                 _rs =
                     recordList.RecordList
                               .Where(s => s.LotSerialNo.ContainsOrStartsWith(strFilter) && !s.ExpireDate.IsNullOrEmpty())
-                              .OrderBy(s => s.ExpireDate)
+                              .OrderBy(s => DateTime.TryParse(s.ExpireDate, out var expDate) ? expDate : DateTime.MaxValue)
                               .Select(s => new { Lot = s.LotSerialNo, HIDEME_Qty = s.QtyOnHand, Description = $" Qty Avail: {s.QtyOnHand.ToString(DeviceSettings.DigitPattern)}\n Alloc this SO: {s.QtyAllocated.ToString(DeviceSettings.DigitPattern)}{(s.ExpireDate.IsNullOrEmpty() ? "" : "\nSell By: " + s.ExpireDate)}", Color = s.QtyAllocated > 0 ? "Green" : null }
                                      )
                               .ToList();
