@@ -65,7 +65,7 @@ namespace Evtetro.WMS.Desktop.Activities
                 //sort the lots with expiration data first
                 list =
                     response.RecordList
-                        .Where(s => s.LotSerialNo.ContainsOrStartsWith(textStr) && !s.ExpireDate.IsNullOrEmpty()).OrderBy(s => s.ExpireDate).Select(s =>
+                        .Where(s => s.LotSerialNo.ContainsOrStartsWith(textStr) && !s.ExpireDate.IsNullOrEmpty()).OrderBy(s => { DateTime d; return DateTime.TryParse(s.ExpireDate, out d) ? d : DateTime.MaxValue; }).Select(s =>
                             new { Lot = s.LotSerialNo, HIDEME_Qty = (s.QtyOnHand / _CurrentUOM.ConversionFactor).ToString(DeviceSettings.DigitPattern),
                                 Description = $"QtyOnHand: {(s.QtyOnHand / _CurrentUOM.ConversionFactor).ToString(DeviceSettings.DigitPattern)}{(s.ExpireDate.IsNullOrEmpty() ? "" : "\nSell By: " + s.ExpireDate)}" })
                         .ToList();
@@ -228,7 +228,7 @@ namespace Evtetro.WMS.Desktop.Activities
                 //sort the serials with expiration data first
                 list =
                     response.RecordList
-                        .Where(s => s.LotSerialNo.ContainsOrStartsWith(textStr) && !s.ExpireDate.IsNullOrEmpty()).OrderBy(s => s.ExpireDate).Select(s =>
+                        .Where(s => s.LotSerialNo.ContainsOrStartsWith(textStr) && !s.ExpireDate.IsNullOrEmpty()).OrderBy(s => { DateTime d; return DateTime.TryParse(s.ExpireDate, out d) ? d : DateTime.MaxValue; }).Select(s =>
                             new { Serial = s.LotSerialNo, HIDEME_Qty = s.QtyOnHand.ToString(DeviceSettings.DigitPattern),
                                 Description = $"QtyOnHand: {(s.QtyOnHand / _CurrentUOM.ConversionFactor).ToString(DeviceSettings.DigitPattern)}{(s.ExpireDate.IsNullOrEmpty() ? "" : "\nSell By: " + s.ExpireDate)}" })
                         .ToList();
