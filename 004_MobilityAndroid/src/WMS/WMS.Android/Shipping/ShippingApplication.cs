@@ -81,7 +81,7 @@ namespace Evtetro.WMS.Desktop
             if (res.RecordList.Any(s => !s.ExpireDate.IsNullOrEmpty()))
             {
                 l = res.RecordList.Where(s => s.LotSerialNo.ContainsOrStartsWith(strFilter) && !(s.ExpireDate.IsNullOrEmpty()))
-                            .OrderBy(s => s.ExpireDate)
+                            .OrderBy(s => DateTime.TryParse(s.ExpireDate, out DateTime sd) ? sd : DateTime.MaxValue).ThenBy(s => s.ExpireDate)
                             .Select(s => new { Serial = s.LotSerialNo,
                             Description = $" Qty Avail: {s.QtyOnHand.ToString(DeviceSettings.DigitPattern)}\n Alloc this SO: {s.QtyAllocated.ToString(DeviceSettings.DigitPattern)}{(s.ExpireDate.IsNullOrEmpty() ? "" : "\nSell By: " + s.ExpireDate)}",
                             Color = s.QtyAllocated > 0 ? "Green" : null, HIDEME_Qty = s.QtyOnHand.ToString(DeviceSettings.DigitPattern) }).ToList();
