@@ -382,7 +382,7 @@ namespace Evtetro.WMS.Desktop
                 _text = value;
                 if (TextBox != null)
                 {
-                    if (Name.ToLower().Contains("warehouse") && _text.Contains("|"))
+                    if (Name.NullToEmptyString().ToLower().Contains("warehouse") && _text != null && _text.Contains("|"))
                     {
                         int indexField = _text.IndexOf('|');
                         _text = _text.Substring(0, indexField);
