@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using Evtetro.Common;
 using Evtetro.WMS.Desktop.DataAccess;
@@ -27,6 +28,7 @@ namespace Evtetro.WMS.Desktop.Services
         private bool _isLoading;
         private int _queuedPages = 2;
         private readonly object Locker = new object();
+        private readonly SemaphoreSlim _loadGate = new SemaphoreSlim(1, 1);
         private int _totalCount = -1;
         private string _searchText = string.Empty;
         private bool _excludeNegQtyOnHand = false;
@@ -76,11 +78,19 @@ namespace Evtetro.WMS.Desktop.Services
                         ReloadCollection();
                     else
                     {
-                        _filter = value;
-                        _currentPage = 0;
                         Task.Run(async () =>
                         {
-                            _bins.Clear();
+                            await _loadGate.WaitAsync();
+                            try
+                            {
+                                _filter = _searchText;
+                                _currentPage = 0;
+                                _bins.Clear();
+                            }
+                            finally
+                            {
+                                _loadGate.Release();
+                            }
                             await LoadQueuedPages();
                         });
                     }
@@ -145,6 +155,7 @@ namespace Evtetro.WMS.Desktop.Services
 
         public async Task LoadQueuedPages()
         {
+            await _loadGate.WaitAsync();
             try
             {
                 if (_totalCount < 0 || _currentPage < _totalPages) //still need more data
@@ -208,6 +219,10 @@ namespace Evtetro.WMS.Desktop.Services
             {
                 _isLoading = false;
             }
+            finally
+            {
+                _loadGate.Release();
+            }
 
             if (_bins.Count == 0 && _currentPage < _totalPages)
             {
@@ -260,9 +275,8 @@ namespace Evtetro.WMS.Desktop.Services
         private async Task ReloadCollection()
         {
             _bins.Clear();
-            if (string.IsNullOrEmpty(_searchText))
             {
-                _bins.AddRange(_allBins.Select((r, index) =>
+                _bins.AddRange(_allBins.Where(r => string.IsNullOrEmpty(_searchText) || r.BinID.ContainsOrStartsWith(_searchText)).Select((r, index) =>
                 {
                     r.Index = index;
                     return r;
