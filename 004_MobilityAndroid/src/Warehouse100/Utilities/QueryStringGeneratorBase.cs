@@ -15,8 +15,8 @@ namespace Evtetro.WMS.Desktop.Utilities
             foreach (string key in nvc.AllKeys)
             {
                 first = true;
-                var keyToken = key;
-                var val = nvc[key];
+                var keyToken = Encode(key);
+                var val = Encode(nvc[key]);
 
                 sb.Append(keyToken).Append("=").Append(val).Append("&");
             }
@@ -24,7 +24,7 @@ namespace Evtetro.WMS.Desktop.Utilities
             sb.Length -= first ? 1 : 0; // remove the last ampersand (if we accessed any items)
 
             string querystring = sb.ToString();
-            return Encode(querystring);
+            return querystring;
         }
     }
 }
