@@ -173,7 +173,7 @@ namespace Evtetro.WMS.Desktop.Repositories
 
     public static void RemoveOutdatedItems(string companyCode)
     {
-      _items.RemoveAll(r => _checkItems.Any(i => i.ID == r.ID && r.CompanyCode == companyCode) == false);
+      _items.RemoveAll(r => r.CompanyCode == companyCode && _checkItems.Any(i => i.ID == r.ID) == false);
       SaveFile();
     }
 
