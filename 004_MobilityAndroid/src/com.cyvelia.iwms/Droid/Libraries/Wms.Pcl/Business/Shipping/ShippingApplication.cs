@@ -438,6 +438,11 @@ namespace Evtetro.WMS.Desktop
             {
                 return;
             }
+            if (rsResult == null)
+            {
+                await DesktopClient.ShowMessageBoxAsync("Error", "There was an error submitting your collected data to the server.\nPlease try again.");
+                return;
+            }
             if (rsResult != null)
             {
                 if (!rsResult.BooleanValue)
