@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Specialized;
+using System.Linq;
 using System.Threading.Tasks;
 using RestSharp;
 using RestSharp.Serialization.Json;
@@ -44,10 +45,10 @@ namespace Evtetro.WMS.Desktop.Services
         {
             UriBuilderBase urlBuilder = null;
 
-            Warehouse currentwarehouse = whse ?? new Warehouse { ERPCode = item.WarehouseCode } ?? DeviceSettings.CurrentWarehouse;
+            Warehouse currentwarehouse = whse ?? DeviceSettings.UserWarehouses.FirstOrDefault(w => w.ERPCode == item.WarehouseCode) ?? DeviceSettings.CurrentWarehouse;
             if (code == ExtensionMethod.TransactionCode.InventoryTransfers)
             {
-                currentwarehouse = new Warehouse { ERPCode = item.ToWarehouseCode } ?? DeviceSettings.CurrentWarehouseTo;
+                currentwarehouse = DeviceSettings.UserWarehouses.FirstOrDefault(w => w.ERPCode == item.ToWarehouseCode) ?? DeviceSettings.CurrentWarehouseTo ?? new Warehouse { ERPCode = item.ToWarehouseCode };
             }
             ResponseSet result = new ResponseSet();
             if (!string.IsNullOrEmpty(item.LotSerialNo))
