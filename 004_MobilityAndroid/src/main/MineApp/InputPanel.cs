@@ -467,7 +467,7 @@ namespace Evtetro.WMS.Desktop
                     try
                     {
                         if (this.Image.Source == null ||
-                            ((SecuredUriImageSource)this.Image.Source)==null ||
+                            (this.Image.Source as SecuredUriImageSource)==null ||
                             (((SecuredUriImageSource)this.Image.Source).UriImageSource.ToString() != source.UriImageSource.ToString()))
                         {
                             Image.Source = source;
@@ -750,7 +750,7 @@ namespace Evtetro.WMS.Desktop
                     _backColor = _text.BackgroundColor;
                     _text.BackgroundColor = Color.Maroon;
                     _text.TextColor = Color.White;
-                    _text.SelectionLength = _text.Text.Length;
+                    _text.SelectionLength = ExtensionMethod.NullToEmptyString(_text.Text).Length;
                     _text.OnSelectAll(EventArgs.Empty);
                     var currentActionBar = (Xamarin.Forms.Forms.Context as Android.App.Activity).ActionBar;
                     if (currentActionBar != null)
@@ -1284,7 +1284,8 @@ namespace Evtetro.WMS.Desktop
         }
         void SetCurrentFieldToThis()
         {
-            if (("panel" + DesktopClient.CurrentApplication.CurrentField.Name).ToLower() != this.StyleId.ToLower())
+            if (DesktopClient.CurrentApplication.CurrentField == null ||
+                ("panel" + DesktopClient.CurrentApplication.CurrentField.Name).ToLower() != this.StyleId.ToLower())
             {
                 Field tmpfield = DesktopClient.CurrentApplication.Fields.FirstOrDefault(f => f.Name == this.StyleId.Substring(5));
                 if (tmpfield != null && tmpfield != DesktopClient.CurrentApplication.CurrentField)
