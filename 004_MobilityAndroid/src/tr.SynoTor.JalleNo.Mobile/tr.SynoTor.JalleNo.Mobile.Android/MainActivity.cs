@@ -89,7 +89,7 @@ namespace Evtetro.WMS.Desktop
                 if (statusBarHeightField == null)
                     statusBarHeightField = typeof(Xamarin.Forms.Platform.Android.FormsAppCompatActivity).GetField("_statusBarHeight", BindingFlags.Instance | BindingFlags.NonPublic);
 
-                if (statusBarHeightField != null)
+                if (statusBarHeightField != null && statusBarHeightField.DeclaringType.IsInstanceOfType(this))
                     statusBarHeightField.SetValue(this, 0);
             }
 
@@ -281,7 +281,7 @@ namespace Evtetro.WMS.Desktop
         {
             base.OnNewIntent(intent);
             this.Intent = intent;
-            if (intent.Action.Equals("com.evtetro.receiver.DECODE_HOME"))
+            if (intent.Action == "com.evtetro.receiver.DECODE_HOME")
             {
                 var barcode = (string)intent.GetStringExtra("com.evtetro.receiver.EXTRA_PARAMETER");
                 SetTextIntoActiveTextbox(barcode);
@@ -397,24 +397,13 @@ namespace Evtetro.WMS.Desktop
                 try
                 {
                     ScannerHardware.ScannerHardware.ReaderDevice.StopAvailabilityListening();
+                    isListeningForUsb = false;
                 }
                 catch (Exception)
                 {
                 }
             }
 
-            try
-            {
-                if (_honeywellBarcodeReader != null)
-                    _honeywellBarcodeReader.Close();
-
-                if (_honeywellAidcManager != null)
-                    _honeywellAidcManager.Close();
-            }
-            catch (Exception e)
-            {
-                LogWriterClass.WriteErrorLog("OnStop Honewell", e);
-            }
             base.OnStop();
         }
 
@@ -432,7 +421,7 @@ namespace Evtetro.WMS.Desktop
                         MessagingCenter.Send<OpenConversationMessage>(new OpenConversationMessage(messageID), "OpenConversationMessage");
                     });
                 }
-                this.Intent.RemoveExtra("messageID");
+                this.Intent.RemoveExtra("MessageID");
             }
         }
 
@@ -461,6 +450,19 @@ namespace Evtetro.WMS.Desktop
                 {
                     LogWriterClass.WriteErrorLog("OnDestroy Honeywell", e);
                 }
+            }
+
+            try
+            {
+                if (_honeywellBarcodeReader != null)
+                    _honeywellBarcodeReader.Close();
+
+                if (_honeywellAidcManager != null)
+                    _honeywellAidcManager.Close();
+            }
+            catch (Exception e)
+            {
+                LogWriterClass.WriteErrorLog("OnDestroy Honeywell", e);
             }
 
             if (cipherReaderModule != null)
