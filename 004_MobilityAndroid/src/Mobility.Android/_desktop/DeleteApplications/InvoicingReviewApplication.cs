@@ -40,6 +40,11 @@ namespace Evtetro.WMS.Desktop
                 $"userID={DeviceSettings.CurrentUser.ERPCode.ToUrlFriendly()}&" +
                 $"companyCode={DeviceSettings.CurrentCompany.ERPCode.NullToEmptyString().ToUrlFriendly()}&" +
                 $"orderNo={SONumber.ToUrlFriendly()}");
+            if (binLookups == null)
+            {
+                await DesktopClient.ShowMessageBoxAsync("Error", "There was a communication error to the server.  Please try again.");
+                return;
+            }
             var source = from l in binLookups.RecordList select new {Bin = l.BinID, HIDEME_Description = string.Format("Qty: {0}", l.QtyOnHand.ToString(DeviceSettings.DigitPattern)), HIDEME_Qty = l.QtyOnHand.ToString(DeviceSettings.DigitPattern)};
             var bin = await DesktopClient.ShowLookupAsync("Bin Lookup", null, source.ToSortedBindingList());
 
@@ -60,6 +65,11 @@ namespace Evtetro.WMS.Desktop
                 $"userID={DeviceSettings.CurrentUser.ERPCode.ToUrlFriendly()}&" +
                 $"companyCode={DeviceSettings.CurrentCompany.ERPCode.NullToEmptyString().ToUrlFriendly()}&" +
                 $"orderNo={SONumber.ToUrlFriendly()}");
+            if (lots == null)
+            {
+                await DesktopClient.ShowMessageBoxAsync("Error", "There was a communication error to the server.  Please try again.");
+                return;
+            }
             var source = from l in lots.RecordList select new {LotNo = l.LotSerialNo, HIDEME_Description = string.Format("Qty: {0}", l.QtyOnHand.ToString(DeviceSettings.DigitPattern)), HIDEME_Qty = l.QtyOnHand.ToString(DeviceSettings.DigitPattern)};
             var lot = await DesktopClient.ShowLookupAsync("Lot Lookup", null, source.ToSortedBindingList());
 
@@ -81,6 +91,11 @@ namespace Evtetro.WMS.Desktop
                 $"userID={DeviceSettings.CurrentUser.ERPCode.ToUrlFriendly()}&" +
                 $"companyCode={DeviceSettings.CurrentCompany.ERPCode.NullToEmptyString().ToUrlFriendly()}&" +
                 $"orderNo={SONumber.ToUrlFriendly()}");
+            if (serials == null)
+            {
+                await DesktopClient.ShowMessageBoxAsync("Error", "There was a communication error to the server.  Please try again.");
+                return;
+            }
             var source = from l in serials.RecordList select new {SerialNo = l.LotSerialNo, HIDEME_Description = string.Format("Qty: {0}", l.QtyOnHand.ToString(DeviceSettings.DigitPattern)), HIDEME_Qty = l.QtyOnHand.ToString(DeviceSettings.DigitPattern)};
             var serial = await DesktopClient.ShowLookupAsync("Serial Lookup", null, source.ToSortedBindingList());
 

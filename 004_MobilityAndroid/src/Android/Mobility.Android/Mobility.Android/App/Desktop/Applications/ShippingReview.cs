@@ -262,6 +262,11 @@ namespace Evtetro.WMS.Desktop
             string path = $"Shipping/DeleteBinLookup?warehouseCode={DeviceSettings.CurrentWarehouseCode.ToUrlFriendly()}&itemCode={CurrentDeleteItem.ItemCode.ToUrlFriendly()}&userID={DeviceSettings.CurrentUser.ERPCode.ToUrlFriendly()}&companyCode={DeviceSettings.CurrentCompany.ERPCode.NullToEmptyString().ToUrlFriendly()}&orderNo={SONumber.ToUrlFriendly()}";
 
             var list = await DesktopClient.GetJsonAsync<Lookup<BinQtyAllocated>>(path, "", true, 60, CompressionRequestMode.Gzip);
+            if (list == null)
+            {
+                await DesktopClient.ShowMessageBoxAsync("Error", "There was a communication error to the server.  Please try again.");
+                return;
+            }
             var items = list.RecordList.Select(s => new { Bin = s.BinID, More = string.Format("Qty: {0}", s.QtyOnHand.ToString(DeviceSettings.DigitPattern)), HIDEME_Qty = s.QtyOnHand.ToString(DeviceSettings.DigitPattern) }).ToSortedBindingList();
 
             var selected = await DesktopClient.ShowLookupAsync("Bin Lookup", null, items.ToSortedBindingList());
@@ -299,6 +304,11 @@ namespace Evtetro.WMS.Desktop
             string path = $"Shipping/DeleteLotSnLookup?warehouseCode={DeviceSettings.CurrentWarehouseCode.ToUrlFriendly()}&itemCode={CurrentDeleteItem.ItemCode.ToUrlFriendly()}&binLocation={CurrentBinCode.ToUrlFriendly()}&userID={DeviceSettings.CurrentUser.ERPCode.ToUrlFriendly()}&companyCode={DeviceSettings.CurrentCompany.ERPCode.NullToEmptyString().ToUrlFriendly()}&orderNo={SONumber.ToUrlFriendly()}";
 
             var list = await DesktopClient.GetJsonAsync<Lookup<LotSnLookup>>(path, "", true, 60, CompressionRequestMode.Gzip);
+            if (list == null)
+            {
+                await DesktopClient.ShowMessageBoxAsync("Error", "There was a communication error to the server.  Please try again.");
+                return;
+            }
             var items = list.RecordList.Select(s => new { LotNo = s.LotSerialNo, More = string.Format("Qty: {0}", s.QtyOnHand.ToString(DeviceSettings.DigitPattern)), HIDEME_Qty = s.QtyOnHand.ToString(DeviceSettings.DigitPattern) }).ToSortedBindingList();
 
             var selected = await DesktopClient.ShowLookupAsync("Lot Lookup", null, items);
@@ -338,6 +348,11 @@ namespace Evtetro.WMS.Desktop
             string path = $"Shipping/DeleteLotSnLookup?warehouseCode={DeviceSettings.CurrentWarehouseCode.ToUrlFriendly()}&itemCode={CurrentDeleteItem.ItemCode.ToUrlFriendly()}&binLocation={CurrentBinCode.ToUrlFriendly()}&userID={DeviceSettings.CurrentUser.ERPCode.ToUrlFriendly()}&companyCode={DeviceSettings.CurrentCompany.ERPCode.NullToEmptyString().ToUrlFriendly()}&orderNo={SONumber.ToUrlFriendly()}";
 
             var list = await DesktopClient.GetJsonAsync<Lookup<LotSnLookup>>(path, "", true, 60, CompressionRequestMode.Gzip);
+            if (list == null)
+            {
+                await DesktopClient.ShowMessageBoxAsync("Error", "There was a communication error to the server.  Please try again.");
+                return;
+            }
             var items = list.RecordList.Select(s => new { SerialNo = s.LotSerialNo, More = string.Format("Qty: {0}", s.QtyOnHand.ToString(DeviceSettings.DigitPattern)), HIDEME_Qty = s.QtyOnHand.ToString(DeviceSettings.DigitPattern) }).ToSortedBindingList();
 
             var selected = await DesktopClient.ShowLookupAsync("Serial Lookup", null, items);
