@@ -1148,7 +1148,7 @@ namespace Evtetro.WMS.Desktop
             }).ToList();
             if (resp.RecordList.Any(s => !string.IsNullOrEmpty(s.ExpireDate)))
             {
-                 lookupList = resp.RecordList.Where(s =>s.LotSerialNo.ContainsOrStartsWith(strFilter) && !string.IsNullOrEmpty(s.ExpireDate)).OrderBy(s => s.ExpireDate) .Select(s => new
+                 lookupList = resp.RecordList.Where(s =>s.LotSerialNo.ContainsOrStartsWith(strFilter) && !string.IsNullOrEmpty(s.ExpireDate)).OrderBy(s => { DateTime d; return DateTime.TryParse(s.ExpireDate, out d) ? d : DateTime.MaxValue; }) .Select(s => new
                 {
                     Lot = s.LotSerialNo,
                     HIDEME_Qty = s.QtyOnHand,
@@ -1362,7 +1362,7 @@ namespace Evtetro.WMS.Desktop
             }).ToList();
             if (resp.RecordList.Any(s => !string.IsNullOrEmpty(s.ExpireDate)))
             {
-                lookupList = resp.RecordList.Where(s => s.LotSerialNo.ContainsOrStartsWith(strFilter) && !string.IsNullOrEmpty(s.ExpireDate)).OrderBy(s => s.ExpireDate).Select(s => new
+                lookupList = resp.RecordList.Where(s => s.LotSerialNo.ContainsOrStartsWith(strFilter) && !string.IsNullOrEmpty(s.ExpireDate)).OrderBy(s => { DateTime d; return DateTime.TryParse(s.ExpireDate, out d) ? d : DateTime.MaxValue; }).Select(s => new
                 {
                     Serial = s.LotSerialNo,
                     Description = string.Format(" Qty Avail: {0}\n Alloc this SO: {1}{2}",
@@ -1907,6 +1907,11 @@ namespace Evtetro.WMS.Desktop
                 if (postOnly)
                     return;
 
+                if (resp == null)
+                {
+                    await DesktopClient.ShowMessageBoxAsync("Error", "There was an error submitting your collected data to the server.\nPlease try again.", false, false, false);
+                    return;
+                }
                 if (resp != null)
                 {
                     if (!resp.BooleanValue)
