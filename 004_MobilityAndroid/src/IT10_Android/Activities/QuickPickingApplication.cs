@@ -392,6 +392,13 @@ namespace Evtetro.WMS.Desktop.Activities
             var shortOrders = await DesktopClient.GetJsonAsync<Lookup<SOLookup>>($"Invoicing/ShortSOLookup?userID={DeviceSettings.CurrentUser.ERPCode.ToUrlFriendly()}&tranCode={(Int32)ExtensionMethod.TransactionCode.Picking}&companyCode1={DeviceSettings.CurrentCompany.ERPCode.NullToEmptyString()}{sTempFilter}", string.Empty, true, 60, CompressionRequestMode.Standard);
             DesktopClient.UnlockScreen();
 
+            if (shortOrders == null)
+            {
+                SendDeviceLogToServer(DesktopClient.LogLevel.Verbose, "QuickPicking.PostAsync", "There was a communication error to the server.");
+                await DesktopClient.ShowMessageBoxAsync("Error", "There was a communication error to the server.  Please try again.");
+                return;
+            }
+
             if (!string.IsNullOrEmpty(shortOrders.ErrorDescription))
             {
                 SendDeviceLogToServer(DesktopClient.LogLevel.Verbose, "QuickPicking.PostAsync", shortOrders.ErrorDescription);
@@ -465,6 +472,13 @@ namespace Evtetro.WMS.Desktop.Activities
         string strFilter = DesktopClient.activeTextBox.FilterText.Trim();
 
         var unresolvedLines = await DesktopClient.GetJsonAsync<Lookup<UnresolvedLine>>($"WavePick/GetQuickPickUnresolvedLines?salesOrderNo={SONumber.ToUrlFriendly()}&companyCode={DeviceSettings.CurrentCompany.ERPCode.ToUrlFriendly()}&warehouseCode={DeviceSettings.CurrentWarehouseCode.ToUrlFriendly()}&allowOverPick={DeviceSettings.CurrentUser.WMSProfile.AllowSalesOrderPickingOverPicks}");
+        if (unresolvedLines == null)
+        {
+            SendDeviceLogToServer(DesktopClient.LogLevel.Verbose, "QuickPicking.UnresolvedLookupAsync", "There was a communication error to the server.");
+            await DesktopClient.ShowMessageBoxAsync("Error", "There was a communication error to the server.  Please try again.");
+            return;
+        }
+
         if (!string.IsNullOrEmpty(unresolvedLines.ErrorDescription))
         {
             SendDeviceLogToServer(DesktopClient.LogLevel.Verbose, "QuickPicking.UnresolvedLookupAsync", unresolvedLines.ErrorDescription);
