@@ -948,6 +948,13 @@ namespace Evtetro.WMS.Desktop
 			var isBeginningSerialExist = await DesktopClient.GetJsonAsync<ResponseSet>(
 				$"PCbyItem/ValidateSN4Duplicates?itemCode={CurrentItem.ItemCode.ToUrlFriendly()}&serialNo={CurrentSerial.ToUrlFriendly()}&companyCode={DeviceSettings.CurrentCompany.ERPCode.NullToEmptyString().ToUrlFriendly()}");
 
+			if (isBeginningSerialExist == null)
+			{
+				await DesktopClient.ShowMessageBoxAsync("Error", "There was a communication error to the server.  Please try again.");
+				DesktopClient.ActivateInputFor(CurrentField);
+				return;
+			}
+
 			if (isBeginningSerialExist.BooleanValue)
 			{
 				CurrentField.Value = serial;

@@ -42,6 +42,12 @@ namespace Evtetro.WMS.Desktop
             CurrentSerial = serial;
             var jsonResponse = await DesktopClient.GetJsonAsync<ResponseSet>(
                 $"POOrder/ValidateSN4Duplicates?itemCode={CurrentItem.ItemCode.ToUrlFriendly()}&serialNo={CurrentSerial.ToUrlFriendly()}&companyCode={DeviceSettings.CurrentCompany.ERPCode.NullToEmptyString().ToUrlFriendly()}");
+            if (jsonResponse == null)
+            {
+                await DesktopClient.ShowMessageBoxAsync("Error", "There was a communication error to the server.  Please try again.", false);
+                DesktopClient.ActivateInputFor(CurrentField);
+                return;
+            }
             if (jsonResponse.BooleanValue)
             {
                 CurrentField.Value = serial;
