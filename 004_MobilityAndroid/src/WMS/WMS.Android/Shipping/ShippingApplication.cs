@@ -109,6 +109,8 @@ namespace Evtetro.WMS.Desktop
         {
             if (bIsValidating) while (bIsValidating) await Task.Delay(500);
             bIsValidating = true;
+            try
+            {
             if (IsSerialRangeMode)
             {
                 bIsValidating = false;
@@ -333,6 +335,12 @@ namespace Evtetro.WMS.Desktop
                 }
                 else
                     await DesktopClient.ShowMessageBoxAsync("Error", "Serial not valid!");
+            }
+            }
+            catch
+            {
+                bIsValidating = false;
+                throw;
             }
             bIsValidating = false;
         }

@@ -408,6 +408,8 @@ namespace Evtetro.WMS.Desktop {
                     CurrentField = GetField("Item");
                     DesktopClient.ActivateInputFor(CurrentField);
 
+                    bIsValidating = false;
+
                     return;
 
                 }
