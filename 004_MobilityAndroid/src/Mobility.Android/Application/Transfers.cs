@@ -1249,7 +1249,7 @@ namespace Evtetro.WMS.Desktop
 				catch (Exception ex)
 				{
 					LogWriterClass.WriteErrorLog("Transfers.BinToProceedAsync", ex, "ProceedToLotSerialOrQuantity or ProcessBinFromAllocationsAsync");
-					await DesktopClient.SendDeviceLogToServer("Transfers.BinToProceedAsync", ex.InnerException.ToString());
+					await DesktopClient.SendDeviceLogToServer("Transfers.BinToProceedAsync", (ex.InnerException ?? ex).ToString());
 				}
 			}
 			await DesktopClient.SendDeviceLogToServer("Transfers", "BinToProceedAsync finished");
