@@ -2416,9 +2416,16 @@ namespace Evtetro.WMS.Desktop
             Fields[Fields.IndexOf(GetField("Item"))].Actions.AddRange(itemActions);
         }
 
-        protected void TogglePalletItem()
+        protected async void TogglePalletItem()
         {
-            TogglePalletItemAsync();
+            try
+            {
+                await TogglePalletItemAsync();
+            }
+            catch (Exception ex)
+            {
+                await DesktopClient.ShowMessageBoxAsync($"{Title} Error", ex.Message);
+            }
         }
 
         /// <summary>

@@ -116,6 +116,7 @@ namespace Evtetro.WMS.Desktop.Activities
             catch (Exception e)
             {
                 LogWriterClass.WriteErrorLog("QuickPicking.TogglePalletItemAsync", e, "None");
+                await DesktopClient.ShowMessageBoxAsync($"{Title} Error", e.Message);
             }
         }
 
