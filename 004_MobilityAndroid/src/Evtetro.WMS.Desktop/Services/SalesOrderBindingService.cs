@@ -100,7 +100,10 @@ namespace Evtetro.WMS.Desktop.Services
                             _totalPages = (_totalCount + 49) / 50;
                         }
                         _currentPage++;
-                        _queuedPages--;
+                        lock (Locker)
+                        {
+                            _queuedPages--;
+                        }
 
                         if (result.RecordList.Count > 0)
                             AddItems(result.RecordList);

@@ -40,7 +40,7 @@ namespace Evtetro.WMS.Desktop.Services {
             if (DeviceSettings.CurrentProfile.HasOptionKey("REC_SHOW_ONLY_ASSIGNED"))
             {
               returnValue.RecordList.RemoveAll(o => !o.IsAssignedToUser);
-              if (returnValue.RecordList.Count < 50)
+              if (returnValue.RecordList.Count < 50 && (_currentPage + 1) * 50 >= returnValue.TotalCount)
                 if ((_currentPage == 0 && Items.Count + returnValue.RecordList.Count < returnValue.TotalCount)
                   || _currentPage > 0)
                   _totalCount = returnValue.TotalCount = Items.Count + returnValue.RecordList.Count;
@@ -57,7 +57,10 @@ namespace Evtetro.WMS.Desktop.Services {
               _totalPages = (_totalCount +50 -1)/ 50;
             }
             _currentPage++;
-            _queuedPages--;
+            lock (Locker)
+            {
+              _queuedPages--;
+            }
             if (returnValue.RecordList.Count > 0) AddItems(returnValue.RecordList);
             LogWriterClass.WriteLog("PurchaseOrderBindingService",
               $"Added {returnValue.RecordList.Count} records, list size ={_items.Count} currentpage = {_currentPage} sstill queued: {_queuedPages}", "");
@@ -86,8 +89,11 @@ namespace Evtetro.WMS.Desktop.Services {
               case BindingServiceScopeEnum.Optional2:
                 isInList = item.PurchaseOrderDate.ToString().ContainsOrStartsWith(_searchText);
                 break;
+              case BindingServiceScopeEnum.Optional3:
+                isInList = item.WarehouseCode.NullToEmptyString().ToUpper().ContainsOrStartsWith(_searchText.ToUpper());
+                break;
               default:
-                isInList = item.PurchaseOrderNo.ContainsOrStartsWith(_searchText);
+                isInList = item.PurchaseOrderNo.ToUpper().ContainsOrStartsWith(_searchText.ToUpper());
                 break;
             }
 

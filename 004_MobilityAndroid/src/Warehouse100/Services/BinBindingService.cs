@@ -197,7 +197,10 @@ namespace Evtetro.WMS.Desktop.Services
                         }
 
                         _currentPage++;
-                        _queuedPages--;
+                        lock (Locker)
+                        {
+                            _queuedPages--;
+                        }
                         if (searchList.RecordList.Count > 0)
                         {
                             AddBins(searchList.RecordList);

@@ -144,7 +144,10 @@ namespace Evtetro.WMS.Desktop.Services
                         }
 
                         _currentPage++;
-                        _queuedPages--;
+                        lock (Locker)
+                        {
+                            _queuedPages--;
+                        }
                         if (lt.RecordList.Count > 0)
                         {
                             AddItems(lt.RecordList);
