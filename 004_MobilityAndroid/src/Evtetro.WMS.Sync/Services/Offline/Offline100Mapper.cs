@@ -511,7 +511,7 @@ namespace Evtetro.WMS.Sync.Services
                                 response.StringValue = "ALLOCATION";
 
                                 response.Int32Value = await _dataService.ExecuteIntAsync(@"select COUNT(*) from ItemLotSerial inner join MultiBin 
-                                            ON ItemLotSerial.BinLocation = Multibin.BinLocation 
+                                            ON ItemLotSerial.CompanyCode = MultiBin.CompanyCode AND ItemLotSerial.BinLocation = Multibin.BinLocation 
                                                 AND ItemLotSerial.WarehouseCode = Multibin.WarehouseCode 
                                     where ItemLotSerial.CompanyCode = ? and MultiBin.LocationType <> 'W' and ItemLotSerial.WarehouseCode = ? 
                                     and ItemLotSerial.ItemCode = ? and ItemLotSerial.BinLocation = ?
