@@ -335,8 +335,15 @@ namespace Evtetro.WMS.Desktop.Activities
 		{
 			string strBinFilter = DesktopClient.activeTextBox.FilterText.Trim();
 			DesktopClient.LockScreen("Loading... Please wait", true);
-			Lookup<BinQtyAllocated> bins = await _service.BinLookup(DeviceSettings.CurrentWarehouseCode, CurrentItem.ItemCode, SONumber.NullToEmptyString(), (int)ExtensionMethod.TransactionCode.QuickPicking);
-			DesktopClient.UnlockScreen();
+			Lookup<BinQtyAllocated> bins;
+			try
+			{
+				bins = await _service.BinLookup(DeviceSettings.CurrentWarehouseCode, CurrentItem.ItemCode, SONumber.NullToEmptyString(), (int)ExtensionMethod.TransactionCode.QuickPicking);
+			}
+			finally
+			{
+				DesktopClient.UnlockScreen();
+			}
 
 			List<BinQtyAllocated> binlist = bins.RecordList;
 
