@@ -34,7 +34,9 @@ namespace Mobility.Tests
                 Assert.Contains(server.State.PrintLog, job => job.TranType == "PO" && job.LabelsQty == 2);
 
                 device.Run("type 4004-DRILL", "enter", "type SN2001", "enter");
-                screen = device.Run("tap More", "tap Review", "tap 4004-DRILL", "tap More", "tap This");
+                screen = device.Run("tap More", "tap Review", "tap 4004-DRILL", "tap Item", "type 1001-HAMMER", "enter");
+                Assert.Contains("Bin\n [] A-01-01\nQuantity\n [] 4", screen);
+                screen = device.Run("tap Item", "type 4004-DRILL", "enter", "tap More", "tap This");
                 Assert.Contains("Item 4004-DRILL has been removed.", screen);
 
                 screen = device.Run("answer OK", "back", "tap More", "tap Send", "answer Yes", "back");

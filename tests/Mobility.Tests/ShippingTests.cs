@@ -67,6 +67,20 @@ namespace Mobility.Tests
         }
 
         [Fact]
+        public void AnItemTypedIntoTheReviewIsShownAndDeleted()
+        {
+            using (var device = new DeviceSession(DeviceSession.NewDataFolder()))
+            {
+                OpenOrder(device, "0000201");
+                device.Run("enter", "type 1001-HAMMER", "enter", "enter", "type 2", "enter");
+                var screen = device.Run("tap More", "tap Review", "back", "type 1001-HAMMER", "enter");
+                Assert.Contains("Box\n [] 0001\nQuantity\n [] 2", screen);
+                screen = device.Run("tap More", "tap This");
+                Assert.Contains("Item 1001-HAMMER has been removed.", screen);
+            }
+        }
+
+        [Fact]
         public void UnknownOrderItemNotOnTheOrderAndMoreThanOrderedAreRefused()
         {
             using (var device = new DeviceSession(DeviceSession.NewDataFolder()))
