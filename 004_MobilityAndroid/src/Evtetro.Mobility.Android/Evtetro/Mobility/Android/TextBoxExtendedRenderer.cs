@@ -116,8 +116,8 @@ namespace Evtetro.WMS.Desktop
                         Control.InputType = Control.InputType | InputTypes.TextFlagMultiLine;
                         nativeTextBox.SetHorizontallyScrolling(false);
 
-                        var intervaal = (int)Android.OS.Build.VERSION.SdkInt;
-                        if (intervaal >= 21 && DesktopClient.IsScannerAttached && DesktopClient.AlwaysShowKeyboardMode == false && DesktopClient.CurrentApplication?.CurrentField != null)
+                        var sdkVersion = (int)Android.OS.Build.VERSION.SdkInt;
+                        if (sdkVersion >= 21 && DesktopClient.IsScannerAttached && DesktopClient.AlwaysShowKeyboardMode == false && DesktopClient.CurrentApplication?.CurrentField != null)
                         {
                             nativeTextBox.ShowSoftInputOnFocus = KeyboardChoices.Choices.IsShown(DesktopClient.CurrentApplication.Key, DesktopClient.CurrentApplication.CurrentField.Name);
                         }
@@ -462,8 +462,8 @@ namespace Evtetro.WMS.Desktop
         {
             try
             {
-                var intervaal = (int)Android.OS.Build.VERSION.SdkInt;
-                if (intervaal >= 21) Control.ShowSoftInputOnFocus = true; 
+                var sdkVersion = (int)Android.OS.Build.VERSION.SdkInt;
+                if (sdkVersion >= 21) Control.ShowSoftInputOnFocus = true; 
                 else Control.SetTextIsSelectable(true);
 
                 var nativeTextBox = Control;
@@ -476,7 +476,7 @@ namespace Evtetro.WMS.Desktop
                     Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity.Window.SetSoftInputMode(SoftInput.StateVisible);
                 }
 
-                if (intervaal >= 21) Control.ShowSoftInputOnFocus = true; 
+                if (sdkVersion >= 21) Control.ShowSoftInputOnFocus = true; 
                 else
                 {
                     nativeTextBox.SetTextIsSelectable(false);
@@ -532,7 +532,7 @@ namespace Evtetro.WMS.Desktop
             if (!DesktopClient.IsScannerAttached) return; // Should not even happen
 
             KeyboardChoices.Choices.Update(DesktopClient.CurrentApplication.Key, DesktopClient.CurrentApplication.CurrentField.Name, false);
-            await System.Threading.Tasks.Task.Delay((int)50);
+            await System.Threading.Tasks.Task.Delay(50);
             force = false;
             _text.KeyboardShown = false;
             
