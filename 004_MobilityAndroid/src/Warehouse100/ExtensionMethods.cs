@@ -342,7 +342,7 @@ namespace Evtetro.WMS.Sync.Helpers
             catch (Exception)
             {
             }
-            return newDate < 0 ? (long)0 : newDate;
+            return newDate < 0 ? 0 : newDate;
         }
 
 		public enum TransactionCode
