@@ -2,684 +2,757 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using Evtetro.Common;
+using Xamarin.Forms;
 using Evtetro.WMS.Desktop.DataAccess;
-using Evtetro.WMS.Desktop.Repositories;
 using Evtetro.WMS.Desktop.Services;
-using Evtetro.WMS.Desktop.Properties;
+using Evtetro.Common;
 
 namespace Evtetro.WMS.Desktop
 {
     public partial class PurchaseOrderApplication : EvtetroApplication
     {
-        protected virtual void CreateInputFields()
+        protected bool _UseMultiBin;
+        protected PurchaseOrderService _service;
+        protected string PONumber = "";
+        protected SortableBindingList<PurchaseOrderLookup> _orders = new SortableBindingList<PurchaseOrderLookup>();
+        protected Lookup<PalletInfoSet> _PalletTypeRepository = new Lookup<PalletInfoSet>();
+        protected string CurrentVendorInvoiceNo = string.Empty;
+
+        public POItemLines CurrentItem;
+
+        protected Field _ItemField;
+        protected Field _PalletItemField;
+        protected Field _binField;
+        protected bool _IsNextPallet;
+        protected bool RememberCurrentItem;
+
+        public PurchaseOrderApplication()
+            : base("Purchase Order", "Receiving", ApplicationMode.OneByOne)
         {
-            string wrkStep = "Start";
-            try
+            _service = new PurchaseOrderService();
+            Actions = new List<FieldAction>();
+        }
+
+        public PurchaseOrderApplication(string title, string key, ApplicationMode mode)
+            : base(title, key, mode)
+        {
+            _service = new PurchaseOrderService();
+            Actions = new List<FieldAction>();
+        }
+
+        public async override Task Init(string firstField = null, string firstFieldValue = null)
+        {
+            await base.Init(firstField, firstFieldValue);
+
+            this.ShowsScanEach = DeviceSettings.CurrentUser.WMSProfile.AllowPurchaseOrderScanningInEaches;
+            this.ShowsScanEachOption = DeviceSettings.CurrentProfile.AllowPurchaseOrderScanEachOptions;
+
+            this.TranCode = ExtensionMethod.TransactionCode.PurchaseOrder;
+            this.GS1QtyPrompt = (GS1QtyPromptType)DeviceSettings.CurrentProfile.AllowQuantityFromGS1Scan;
+            this.PostUrl = string.Format("POOrder/ProceedPOTran?userID={0}&companyCode={1}",
+                                            DeviceSettings.CurrentUser.ERPCode.ToUrlFriendly(),
+                                            ((DeviceSettings.CurrentCompany.ERPCode == null) ? "" : DeviceSettings.CurrentCompany.ERPCode).ToUrlFriendly());
+
+            CreateInputFields();
+
+            this.UsePallet = false;
+            this._ExpirationDate = null;
+            this._orders.Clear();
+            this.GetField("PONumber").Value = "";
+            this.IsSerialRangeMode = false;
+            this.PrintLabelMethod = PrintLabelType.Item;
+
+            await Task.Delay(100);
+
+            DesktopClient.ActivateInputFor(CurrentField);
+
+            if (DeviceSettings.HasVendorLotExpirationDate)
             {
-                LogWriterClass.WriteErrorLog("PurchaseOrder-CreateInputFields", wrkStep, "");
+                this.CheckForVendorLotExpDateFields();
+            }
+        }
 
-                if (DeviceSettings.HasModKey("WH_40DIGITSERIAL"))
+
+        public async override Task QuantitySerialProceedAsync(CurrentItemModel currentItem)
+        {
+            DisplayQuantities("QuantitySerialProceedAsync");
+
+            String sLabelData = String.Empty;
+
+            // MI & W1 = not show
+            if (!this.CurrentItem.Valuation.Contains("5") && !this.CurrentItem.Valuation.Contains("6")) { this.AddPrintDataToCache(sLabelData, 0); }
+
+            // MI & W1 = Lot
+            if (this.CurrentItem.Valuation.Contains("5"))
+            {
+                sLabelData = this.CurrentLotCode;
+                this.AddPrintDataToCache(sLabelData, 0);
+            }
+            // MI & W1 = Serial
+            if (this.CurrentItem.Valuation.Contains("6"))
+            {
+                sLabelData = this.CurrentSerial;
+
+                if (!this.IsSerialRangeMode)
                 {
-                    SerialFieldLength = 40;
+                    this.AddPrintDataToCache(sLabelData, 0);
                 }
+            }
 
-                wrkStep = "About to define WH_SERIAL_RANGE_RECEIVING";
-                if (DeviceSettings.HasModKey("WH_SERIAL_RANGE_RECEIVING"))
+            this.GetField("QtyScanned").Value = this.CurrentItem.QtyScanned.ToString(DeviceSettings.DigitPattern);
+
+            if (this.CurrentItem.IsCatchWeight == true)
+            {
+                this.GetField("WeightScanned").Visible = true;
+                this.GetField("WeightScanned").Value = this.WeightScanned.ToString(DeviceSettings.DigitPattern);
+                this.GetField("QtyScanned").Visible = true;
+            }
+
+            if (this.ScanEachItem == true || (this.CurrentItem.Valuation.Contains("6") && this.ScanEach == true))
+            {
+                this.GetField("QtyScanned").Visible = true;
+                CurrentField = this.GetField("Item");
+                this.AdjustVisibleFields("Item");
+            }
+            else if (this.CurrentItem.QtyScanned >= this.CurrentItem.QuantityOrdered)
+            {
+                // quantity covered - send cursor back to item field
+                CurrentField = this.GetField("Item");
+                //Fix to execute triggers again 
+                DesktopClient.activeTextBox.Handled = true;
+                this.AdjustVisibleFields("Item");
+            }
+            else if (IsSerialRangeMode)
+            {
+                CurrentField = this.GetField("Serial");
+                this.AdjustVisibleFields("Serial");
+            }
+            else if (!this.CurrentItem.Valuation.Contains("6"))
+            {
+                CurrentField = this.GetField("Item");
+                this.AdjustVisibleFields("Item");
+            }
+            if (this.CurrentPallet != null)
+            {
+                if (DeviceSettings.CurrentProfile.ReceivingReturnsToPalletPrompt
+                    || DeviceSettings.HasModKey("WH_RBO_PALLETS"))
                 {
-                    FieldActionSerialRange = new FieldAction("SerialRange", Resources.Tool_Select_Range, Resources.Tool_Select_Range_Selected, "Single", "Range", false, ToggleSerialRangeMode);
-                }
-                wrkStep = "About to define _ItemField";
-                _ItemField = new Field(ShowImage)
-                {
-                    Name = "Item",
-                    Visible = false,
-                    Label = "Item",
-                    ReadOnly = false,
-                    Actions = new List<FieldAction>()
-                    {
-                        new FieldAction  () { Name = "Enter", Icon=Resources.Tool_Enter, Action = ItemProceed },
-                        DesktopClient.CreateLookupAction(DeviceSettings.CurrentUser.WMSProfile.AllowLookupItemNumber, ItemLookup),
-                        DesktopClient.CreateCameraAction(DeviceSettings.HasCamera || DeviceSettings.CurrentProfile.AllowReceivingItemPhoto,TakePicture),
-                        new FieldAction("Pallet", Resources.Tool_Pallet, TogglePalletItem, "") ,
-                        new FieldAction("Submit" , Resources.Tool_Submit, Post,"Send"),
-                        DesktopClient.CreatePrintAction(DeviceSettings.PrinterConfig.AllowPOPrint, PrintQuantity),
-                        new FieldAction("Keys",Resources.Tool_Keyboard, Show_Keyboard,""),
-                        DesktopClient.CreateScanEachAction(this.ShowsScanEachOption, ToggleScanEachAtItemPrompt)
-                    },
-                    ContextActions = new List<FieldAction>()
-                    {
-                       new FieldAction("Review", Resources.Review_btn, OpenReview)
-                    }
-
-                };
-                wrkStep = "About to define _PalletItemField";
-
-                _PalletItemField = new Field(ShowImage)
-                {
-                    Name = "Item",
-                    Visible = false,
-                    Label = "Item",
-                    ReadOnly = false,
-                    Actions = new List<FieldAction>()
-                    {
-                        new FieldAction  () { Name = "Enter", Icon=Resources.Tool_Enter, Action = ItemProceed },
-                        DesktopClient.CreateLookupAction(DeviceSettings.CurrentUser.WMSProfile.AllowLookupItemNumber, ItemLookup),
-                        DesktopClient.CreateCameraAction(DeviceSettings.HasCamera || DeviceSettings.CurrentProfile.AllowReceivingItemPhoto,TakePicture),
-                        new FieldAction("Submit" , Resources.Tool_Submit, Post,"Send"),
-                        DesktopClient.CreateNextBatchAction(DesktopClient.AppHeaderModel.IsLiveMode,NextPallet),
-                        DesktopClient.CreatePrintAction(DeviceSettings.PrinterConfig.AllowPOPrint, PrintQuantity),
-                        new FieldAction("Keys",Resources.Tool_Keyboard, Show_Keyboard,""),
-                        DesktopClient.CreateScanEachAction(ShowsScanEachOption, ToggleScanEachAtItemPrompt)
-                    },
-                    ContextActions = new List<FieldAction>()
-                    {
-                       new FieldAction("Review", Resources.Review_btn, OpenReview)
-                    }
-
-                };
-
-                wrkStep = "About to define PrimaryField";
-                Field PrimaryField = new Field()
-                {
-                    Name = "Primary",
-                    Label = "Primary",
-                    Visible = false,
-                    ReadOnly = true,
-                    Actions = new List<FieldAction>() { }
-                };
-                if (DeviceSettings.HasChangePrimary)
-                {
-                    PrimaryField = new Field()
-                    {
-                        Name = "Primary",
-                        Label = "Primary",
-                        Visible = false,
-                        ReadOnly = false,
-                        Actions = new List<FieldAction>()
-                    {
-                        new FieldAction  () { Name = "Enter", Icon  = Resources.Tool_Enter , Action = PrimaryBinProceed},
-                        DesktopClient.CreateLookupAction(DeviceSettings.CurrentUser.WMSProfile.AllowLookupItemNumber,PrimaryBinLookup),
-                        new FieldAction("Keys", Resources.Tool_Keyboard, Show_Keyboard,"")
-                    }
-                    };
-                }
-
-                wrkStep = "About to define _binField";
-                _binField = new Field()
-                {
-                    Name = "Bin",
-                    Visible = false,
-                    ReadOnly = false,
-                    Label = "Bin",
-                    Actions = new List<FieldAction>()
-                    {
-                        new FieldAction  () { Name = "Enter", Icon=Resources.Tool_Enter, Action = BinProceed },
-                        DesktopClient.CreateLookupAction(DeviceSettings.CurrentUser.WMSProfile.AllowLookupBinNumber, BinLookup),
-                        DesktopClient.CreatePrintAction(DeviceSettings.PrinterConfig.AllowPOPrint, PrintQuantity),
-                        new FieldAction("Keys",Resources.Tool_Keyboard, Show_Keyboard,"")
-                    }
-
-                };
-
-                wrkStep = "About to define Fields";
-
-                this.Fields = new List<Field>()
-                {
-                    new Field()
-                        {
-                            Name = "BatchNo",
-                            ReadOnly = false,
-                            Visible = true,
-                            Label = "Batch #",
-                            MaxLength  = 5,
-                            NeedPadding0  =  true,
-                            ReadString  = "batch number",
-                            Actions = new List<FieldAction>()
-                            {
-                                new FieldAction  () { Name = "Enter", Icon = Resources.Tool_Enter, Action = BatchProceed},
-                                DesktopClient.CreateLookupAction(DeviceSettings.CurrentUser.WMSProfile.AllowLookupBatchNumber && DesktopClient.AppHeaderModel.IsLiveMode,BatchLookup),
-                                DesktopClient.CreateNextBatchAction(DesktopClient.AppHeaderModel.IsLiveMode,BatchNext),
-                                new FieldAction("Keys",Resources.Tool_Keyboard, Show_Keyboard,"")
-                            }
-                        },
-                    new Field()
-                        {
-                            Name = "BatchComment", 
-                            ReadOnly = false,
-                            Visible = false,
-                            Label = "Comment",
-                            MaxLength  = 30,
-                            AllowsEmpty  = true,
-                            ReadString  = "batch comment",
-                            Actions = new List<FieldAction>()
-                            {
-                                new FieldAction  () { Name = "Enter", Icon= Resources.Tool_Enter, Action = BatchCommentProceed},
-                                new FieldAction("Keys", Resources.Tool_Keyboard, Show_Keyboard,"")
-                            }
-                        },
-                    new Field()
-                        {
-                            Name = "PONumber", 
-                            ReadOnly = false,
-                            Visible = false,
-                            Label = "Order #",
-                            MaxLength  = 7,
-                            NeedPadding0 = true,
-                            ReadString = "purchase order number",
-                            Actions = new List<FieldAction>()
-                            {
-                                new FieldAction  () { Name = "Enter", Icon = Resources.Tool_Enter,  Action = POProceed },
-                                DesktopClient.CreateLookupAction(DeviceSettings.CurrentUser.WMSProfile.AllowLookupOrderNumber, POLookup),
-                                new FieldAction("Keys", Resources.Tool_Keyboard, Show_Keyboard,"")
-                            }
-                        },
-                    new Field()
-                        {
-                            Name = "InvoiceNo", 
-                            ReadOnly = false,
-                            Visible = false,
-                            Label = "Invoice #",
-                            MaxLength  = 20, 
-                            NeedPadding0 = false,
-                            ReadString  = "vendor invoice number",
-                            Actions = new List<FieldAction>()
-                            {
-                                new FieldAction  () { Name = "Enter", Icon = Resources.Tool_Enter, Action = InvoiceProceed },
-                                new FieldAction("Keys", Resources.Tool_Keyboard, Show_Keyboard,"")
-                            }
-                        },
-                    new Field()
-                        {
-                            Name = "PalletType", 
-                            ReadOnly = false,
-                            Visible = false,
-                            Label = "Type",
-                            MaxLength  = 4,
-                            ReadString = "pallet type",
-                            Actions = new List<FieldAction>()
-                            {
-                                new FieldAction  () { Name = "Enter", Icon = Resources.Tool_Enter, Action = PalletTypeProceed },
-                                DesktopClient.CreateLookupAction(true , PalletTypeLookup),
-                                new FieldAction("Pallet", Resources.Tool_Item, TogglePalletItem,"Item"),
-                                DesktopClient.CreatePrintAction(DeviceSettings.PrinterConfig.AllowPOPrint ||DeviceSettings.PrinterConfig.AllowPLTPrint, SetLabelType),
-                                new FieldAction("Keys",Resources.Tool_Keyboard, Show_Keyboard,"")
-                            }
-
-                        },
-                };
-
-                if (DeviceSettings.CurrentProfile.AllowPurchaseOrderBinFirst)
-                {
-                    this.Fields.Add(_binField);
-                }
-                wrkStep = $"About to add pallet fields and down.  PrimaryField is null:{(PrimaryField == null)}  Fields list count: {Fields?.Count ?? -1}";
-                this.Fields.AddRange(new List<Field>()
-                {
-                    new Field()
-                        {
-                            Name = "PalletNo", 
-                            ReadOnly = false,
-                            Visible = false,
-                            Label = "Pallet No",
-                            ReadString = "pallet number",
-                            IsWidePrompt = true,
-                            MaxLength  = DeviceSettings.CurrentCompany.PalletSetup.PalletLength ,
-                            NeedPadding0 = true,
-                            Actions = new List<FieldAction>()
-                            {
-                                new FieldAction  () { Name = "Enter", Icon = Resources.Tool_Enter, Action = PalletProceed },
-                                DesktopClient.CreateLookupAction(true , PalletLookup),
-                                new FieldAction("Pallet", Resources.Tool_Item, TogglePalletItem,"Item"),
-                                DesktopClient.CreatePrintAction(DeviceSettings.PrinterConfig.AllowPOPrint ||DeviceSettings.PrinterConfig.AllowPLTPrint, SetLabelType),
-                                DesktopClient.CreateCameraAction(DeviceSettings.CurrentProfile.AllowReceivingItemPhoto, TakePicture),
-                                DesktopClient.CreateNextBatchAction(DesktopClient.AppHeaderModel.IsLiveMode,NextPallet),
-                                new FieldAction("Keys",Resources.Tool_Keyboard, Show_Keyboard,"")
-                            },
-                            ContextActions = new List<FieldAction>()
-                            {
-                               new FieldAction("Review", Resources.Review_btn, OpenReview)
-                            }
-
-                        },
-                    new Field()
-                        {
-                            Name = "PalletDesc", 
-                            ReadOnly = false,
-                            Visible = false,
-                            Label = "Description",
-                            MaxLength  = 50,
-                            AllowsEmpty  = true,
-                            ReadString = "pallet description",
-                            Actions = new List<FieldAction>()
-                            {
-                                new FieldAction  () { Name = "Enter", Icon=Resources.Tool_Enter, Action = PalletDescProceed},
-                                new FieldAction("Keys",Resources.Tool_Keyboard, Show_Keyboard, "")
-                            }
-
-                        },
-                    _ItemField,
-                    new Field()
-                    {
-                        Name = "ItemDescription", 
-                        Visible = false,
-                        ReadOnly = true,
-                        Actions = new List<FieldAction>()
-                        {
-                        }
-                    },
-                    new Field()
-                    {
-                        Name = "Warehouse", 
-                        Label = "Warehouse", 
-                        Visible= false,
-                        ReadOnly = true,
-                        Actions = new List<FieldAction>() { },
-                        Focusable = false
-                    },
-                    new Field()
-                    {
-                        Name = "UOM", 
-                        Label = "UOM", 
-                        Visible= false,
-                        ReadOnly = true,
-                        Actions = new List<FieldAction>()
-                        {
-                            new FieldAction  () { Name = "Enter", Icon  = Resources.Tool_Enter , Action = UOMProceed},
-                            DesktopClient.CreateLookupAction(true , UOMLookup)
-                        }
-                    },
-                    PrimaryField
-                });
-
-                wrkStep = "About to define _binField not first";
-                if (!DeviceSettings.CurrentProfile.AllowPurchaseOrderBinFirst)
-                {
-                    this.Fields.Add(_binField);
-                }
-                
-                this.Fields.AddRange(new List<Field>()
-                {
-                    new Field()
-                        {
-                            Name = "Lot",
-                            Visible = false,
-                            ReadOnly = false,
-                            Label = "Lot",
-                            MaxLength  = DeviceSettings.HasModKey("WH_ACS_30_LOT_SERIAL")? 30: 15,
-                            Actions = new List<FieldAction>()
-                            {
-                                new FieldAction  () { Name = "Enter", Icon=Resources.Tool_Enter, Action = LotProceed},
-                                DesktopClient.CreateNextLotAction(IsNextLotAllowed , GetNextLotSerialNo),
-                                DesktopClient.CreatePrintAction(DeviceSettings.PrinterConfig.AllowPOPrint, PrintQuantity),
-                                new FieldAction("Keys",Resources.Tool_Keyboard, Show_Keyboard,"")
-                            }
-                        },
-                    new Field(ToggleUOMDisplay)
-                        {
-                            Name = "QtyRecTot", 
-                            Visible = false,
-                            ReadOnly = true,
-                            Label = "Qty Rcv/Tot",
-                            Actions = new List<FieldAction>() { }
-                        },
-                    new Field()
-                        {
-                            Name = "VendorLot", 
-                            Visible = false,
-                            ReadOnly = false,
-                            Label = "Vendor Lot",
-                            MaxLength  = 15,
-                            AllowsEmpty  = true ,
-                            Actions = new List<FieldAction>()
-                            {
-                                new FieldAction  () { Name = "Enter", Icon = Resources.Tool_Enter , Action = VendorLotProceed },
-                                new FieldAction("Keys", Resources.Tool_Keyboard, Show_Keyboard,"")
-                            }
-                        },
-                    new Field()
-                    {
-                        Name = "ExpDate", 
-                        Visible = false,
-                        ReadOnly = false,
-                        Label = "Expiration",
-                        MaxLength  = 10,
-                        AllowsEmpty  = true,
-                        IsDateSelector = DeviceSettings.CurrentProfile.AllowUseCalendarWidget,
-                        Actions = new List<FieldAction>()
-                        {
-                            new FieldAction  () { Name = "Enter", Icon = Resources.Tool_Enter, Action = ExpDateProceed },
-                            new FieldAction("Keys", Resources.Tool_Keyboard, Show_Keyboard,"")
-                        },
-                        ContextActions = new List<FieldAction>()
-                        {
-                            new FieldAction("Skip Date", Resources.DelItem_btn, SkipExpirationDate)
-                        }
-                    },
-                    new Field()
-                        {
-                            Name = "Quantity", 
-                            Visible = false,
-                            ReadOnly = false,
-                            Label = "Quantity",
-                            Actions = new List<FieldAction>()
-                            {
-                                new FieldAction() { Name = "Enter", Icon = Resources.Tool_Enter , Action = QuantityProceed },
-                                new FieldAction("Keys", Resources.Tool_Keyboard, Show_Keyboard,"")
-                            }
-
-                        },
-                    new Field()
-                    {
-                        Name = "LastSerials",
-                        IsFullWidthTextbox = true,
-                        IsWidePrompt =true,
-                        MaxLength =100,
-                        Label = "Last Serials:",
-                        ReadOnly = true, 
-                        Focusable = false,
-                        Visible = false,
-                        Actions = new List<FieldAction>() { }
-
-                    },
-                   CreateSerialField(SerialProceed, FieldActionSerialRange, 
-                        DeviceSettings.PrinterConfig.AllowPOPrint, null, new List<FieldAction>()
-                        {
-                               new FieldAction("Review", Resources.Review_btn, OpenReview)
-                        } ,Post,  DeviceSettings.CurrentUser.WMSProfile.AllowPurchaseOrderNextLot),
-                    new Field()
-                    {
-                        Name = "EndSerial", 
-                        Visible = false,
-                        ReadOnly = true,
-                        Label = "End Serial",
-                        Actions = new List<FieldAction>() { }
-                    },
-                    new Field()
-                    {
-                        Name = "RangeQuantity", 
-                        Visible = false,
-                        ReadOnly = false,
-                        NumericOnly = true,
-                        Label = "Quantity",
-                        TextChangedAction = (sender, args) => ComputeEndingSerialNumber(sender, args),
-                        Actions = new List<FieldAction>()
-                        {
-                            new FieldAction() { Name = "Enter", Icon = Resources.Tool_Enter , Action = RangeQuantityProceed },
-                            new FieldAction("Keys", Resources.Tool_Keyboard, Show_Keyboard,"")
-                        }
-                    },
-                    new Field()
-                    {
-                        Name = "WeightScanned",
-                        Visible = false,
-                        ReadOnly = true,
-                        Label = "Wt. Scanned",
-                        ReadString = "Weight Scanned",
-                        Actions = new List<FieldAction>() { }
-                    },
-                    new Field()
-                    {
-                        Name = "QtyScanned",
-                        Visible = false,
-                        ReadOnly = true,
-                        Label = "Qty Scanned",
-                        Actions = new List<FieldAction>() { }
-                    }
-                });
-
-                wrkStep = "About to apply bottom changes";
-                if (DeviceSettings.CurrentUser.WMSProfile.AllowPurchaseOrderPromptUOM == UnitOfMeasurePromptOption.None)
-                {
-                    GetField("UOM").Actions.Clear();
+                    CurrentField = this.GetField("PalletNo");
                 }
                 else
                 {
-                    GetField("UOM").ReadOnly = false;
-                }
-                SetupPalletReceiptUse(DeviceSettings.CurrentCompany.PalletSetup.PalletOn && DeviceSettings.HasPoReceivePallet && DesktopClient.AppHeaderModel.IsLiveMode);
-
-                if (!DeviceSettings.CurrentUser.WMSProfile.AllowPurchaseOrderBatches || !BatchSettingsRepository.BatchEnabledForPurchaseOrderReceiptEntry)
-                {
-                    Fields.RemoveAt(Fields.IndexOf(GetField("BatchNo")));
-                    Fields.RemoveAt(Fields.IndexOf(GetField("BatchComment")));
+                    CurrentField = this.GetField("Item");
                 }
 
-                if (DeviceSettings.HasGS1Barcode && DeviceSettings.HasScanEachSerial)
-                {
-                    GetField("Serial").MaxLength = SerialFieldLength = 300;
-                }
-
-                GetField("ExpDate").ShowCalendarWidget = DeviceSettings.CurrentProfile.AllowUseCalendarWidget;
-                GetField("ExpDate").NumericOnly = !GetField("ExpDate").ShowCalendarWidget;
-
-                Fields[0].Visible = true;
-
-                CurrentField = Fields[0];
-            }
-            catch (Exception ex)
-            {
-                LogWriterClass.WriteErrorLog("PurchaseOrder-CreateInputFields", ex, wrkStep);
-            }
-        }
-        protected virtual void AddPrintDataToCache(string lotSerialNo, int rangeQty = 0)
-        {
-            if (!CurrentItem.Valuation.Contains("6"))
-            {
-                double calcQty = double.TryParse(DesktopClient.activeTextBox.Text, out calcQty) ? calcQty : 0;
+                this.CurrentItem = null;
+                this.AdjustVisibleFields(CurrentField);
             }
 
-            if (PrintLabelMethod == PrintLabelType.Item || PrintLabelMethod == PrintLabelType.Both)
-            {
-                this.POPrintData = new POPrintData();
-                if (PrintLabelMethod == PrintLabelType.Item)
-                {
-                    this.PltPrintData = null;
-                }
-                POPrintData.PrintDirector = DeviceSettings.CurrentUser.WMSProfile.POPrintDirectorID.NullToEmptyString().Trim();
-                POPrintData.PrinterName = DeviceSettings.CurrentUser.WMSProfile.POPrinterName.NullToEmptyString().Trim();
-                POPrintData.LabelFileName = DeviceSettings.CurrentUser.WMSProfile.POLabelFileName.NullToEmptyString().Trim();
-                POPrintData.LabelsQty = 0;
-                POPrintData.UserID = DeviceSettings.CurrentUser.ERPCode.Trim();
-                POPrintData.CompanyCode = DeviceSettings.CurrentCompany.ERPCode.NullToEmptyString();
-                POPrintData.WarehouseCode = CurrentItem.WarehouseCode ?? DeviceSettings.CurrentWarehouseCode;
-                POPrintData.ItemCode = CurrentItem.ItemCode;
-                POPrintData.ItemDescription = CurrentItem.ItemCodeDesc;
-                POPrintData.UOM = CurrentUOM;
-                POPrintData.BinLocation = CurrentBinCode;
-                POPrintData.LotSerial = lotSerialNo;
-                POPrintData.RangeQty = rangeQty;
-                POPrintData.Quantity = CurrentItem.QtyToPrint;
-                POPrintData.PurchaseOrder = PONumber;
-                POPrintData.BatchNo = BatchNo;
-                POPrintData.LineKey = LineKey;
-                POPrintData.VendorLotSn = _VendorLot.NullToEmptyString();
-                this.POPrintData.Expiration = !_ExpirationDate.HasValue ? "" : _ExpirationDate.Value.ToShortDateString();
-                if (this.CurrentPallet != null)
-                {
-                    POPrintData.PalletNo = this.CurrentPallet.PalletID;
-                    POPrintData.PalletQty = this.CurrentItem.QtyToPrint;
-                }
-
-                if (DeviceSettings.HasPONumeric)
-                {
-                    POPrintData.UsePOCounterOnLabel = DesktopClient.CurrentApplication.Key.Equals("Receiving");
-                }
-
-                AddGS1DataForPrint(PrintFactory.PrintTransType.PO);
-            }
-            if (this.PrintLabelMethod == PrintLabelType.Pallet || this.PrintLabelMethod == PrintLabelType.Both)
-            {
-                this.PltPrintData = new PalletPrintData();
-                if (this.PrintLabelMethod == PrintLabelType.Pallet)
-                {
-                    this.POPrintData = null;
-                }
-                PltPrintData.PrintDirector = DeviceSettings.CurrentUser.WMSProfile.PltPrintDirectorID.NullToEmptyString().Trim();
-                PltPrintData.PrinterName = DeviceSettings.CurrentUser.WMSProfile.PltPrinterName.NullToEmptyString().Trim();
-                PltPrintData.LabelFileName = DeviceSettings.CurrentUser.WMSProfile.PltLabelFileName.NullToEmptyString().Trim();
-                PltPrintData.LabelsQty = 0;
-                PltPrintData.UserID = DeviceSettings.CurrentUser.ERPCode.Trim();
-                PltPrintData.CompanyCode = DeviceSettings.CurrentCompany.ERPCode.NullToEmptyString();
-                PltPrintData.WarehouseCode = DeviceSettings.CurrentWarehouseCode.NullToEmptyString();
-                PltPrintData.PalletNo = this.CurrentPallet.PalletID;
-                PltPrintData.PalletItem = CurrentItem.ItemCode;
-                PltPrintData.BinLocation = CurrentBinCode.NullToEmptyString();
-                PltPrintData.ItemDescription = CurrentItem.ItemCodeDesc;
-                PltPrintData.PurchaseOrder = PONumber;
-                PltPrintData.ItemCode = CurrentItem.ItemCode;
-                PltPrintData.Quantity = CurrentItem.QtyToPrint;
-                PltPrintData.LotSerial = lotSerialNo;
-                PltPrintData.UOM = CurrentUOM;
-                PltPrintData.BatchNo = BatchNo;
-                PltPrintData.Vendor = _VendorLot.NullToEmptyString();
-                PltPrintData.PalletQty = CurrentItem.QtyToPrint;
-
-                AddGS1DataForPrint(PrintFactory.PrintTransType.PLT);
-            }
-        }
-        public void SetLabelType()
-        {
-            SetLabelTypeAsync();
-        }
-        public virtual async Task SetLabelTypeAsync()
-        {
-            DeviceSettings.PrinterConfig.PrintMethod = PrintConfig.LabelPrintMethod.Prompt;
-            if (!DeviceSettings.PrinterConfig.AllowPOPrint && DeviceSettings.PrinterConfig.AllowPLTPrint)
-            {
-                if (await DesktopClient.ShowMessageBoxAsync("Label Printing", "Would you like to enable Pallet Labels to be printed?\n\nNote: Quantity of labels will need to be provided after each entry.", true, false, false) == DialogResult.Yes)
-                {
-                    this.PrintLabelMethod = PrintLabelType.Pallet;
-                    DesktopClient.SetPrintIcon(true);
-                }
-                else
-                {
-                    DeviceSettings.PrinterConfig.PrintMethod = PrintConfig.LabelPrintMethod.NotDefined;
-                    DesktopClient.SetPrintIcon(false);
-                }
-            }
-            else if (DeviceSettings.PrinterConfig.AllowPOPrint && !DeviceSettings.PrinterConfig.AllowPLTPrint)
-            {
-                if (await DesktopClient.ShowMessageBoxAsync("Label Printing", "Would you like to enable Item Labels to be printed?\n\nNote: Quantity of labels will need to be provided after each entry.", true, false, false) == DialogResult.Yes)
-                {
-                    this.PrintLabelMethod = PrintLabelType.Item;
-                    DesktopClient.SetPrintIcon(true);
-                }
-                else
-                {
-                    DeviceSettings.PrinterConfig.PrintMethod = PrintConfig.LabelPrintMethod.NotDefined;
-                    DesktopClient.SetPrintIcon(false);
-                }
-            }
-            else
-            {
-                DesktopClient.SetPrintIcon(true);
-                switch (await DesktopClient.ShowMessageBoxOptionsAsync("What type of Label would you like to have printed?\n\nNote: Quantity of labels will need to be provided after each entry.", "Pallet", "Items", "Both", "Cancel"))
-                {
-                    case DialogResult.Yes:
-                        this.PrintLabelMethod = PrintLabelType.Pallet;
-                        break;
-                    case DialogResult.OK:
-                        this.PrintLabelMethod = PrintLabelType.Item;
-                        break;
-                    case DialogResult.Retry:
-                    case DialogResult.No:
-                        this.PrintLabelMethod = PrintLabelType.Both;
-                        break;
-                    case DialogResult.Cancel:
-                        DeviceSettings.PrinterConfig.PrintMethod = PrintConfig.LabelPrintMethod.NotDefined;
-                        DesktopClient.SetPrintIcon(false);
-                        break;
-                }
-            }
-            await SavePrintMethodAsync(false);
-            DesktopClient.ActivateInputFor(DesktopClient.CurrentApplication.CurrentField);
-        }
-        protected void OpenReview()
-        {
-            this.GetField("QtyScanned").ValueAsInt = QtyScanned = 0;
-            if (DesktopClient.Settings.ContainsKey("BatchNo"))
-            {
-                DesktopClient.Settings["BatchNo"] = BatchNo;
-            }
-            else
-            {
-                DesktopClient.Settings.Add("BatchNo", BatchNo);
-            }
             CurrentField.Value = "";
-            DesktopClient.activeTextBox.Text = "";
+            DesktopClient.ActivateInputFor(CurrentField.Name);
 
-            EvtetroApplication oReceiving = DesktopClient.RegisterReviewApp("PurchaseOrderReview");
-            oReceiving.CurrentPurchaseOrder = CurrentPurchaseOrder;
-            oReceiving.OnEvtetroApplicationClosing += this.OPOReview_OnEvtetroApplicationClosing;
-            DesktopClient.RunApplication(oReceiving, false);
+            await Task.Delay(200);
+            await DesktopClient.SetInputTextAsync(string.Empty);
+
+            if ((DeviceSettings.PrinterConfig.PrintMethod == DataAccess.PrintConfig.LabelPrintMethod.Auto)
+                || (DeviceSettings.PrinterConfig.PrintMethod == DataAccess.PrintConfig.LabelPrintMethod.Prompt))
+            {
+                await DoPrintAsync();
+            }
         }
-        protected virtual async Task<ResponseSet> UpdatePrimaryBinAsync( string primaryBin)
-        {
-            ResponseSet oResult = new ResponseSet();
 
+
+        public async override Task TakePictureAsync()
+        {
+            await DesktopClient.TakeAPictureAsync(string.Format("PO{0}_ITEM_{1}.jpg", PONumber, DateTime.Now.ToString("yyyyMMddhhmmss")));
+        }
+
+
+        public async override Task GetNextLotSerialNoAsync()
+        {
             try
             {
-                oResult = await DesktopClient.GetJsonAsync<ResponseSet>("ItemInquiry/UpdatePrimaryBin?itemCode=" + CurrentItem.ItemCode.ToUrlFriendly()
-                                                                    + "&primaryBinID=" + primaryBin.ToUrlFriendly()
-                                                                    + "&warehouseCode=" + DeviceSettings.CurrentWarehouseCode.ToUrlFriendly()
-                                                                    + "&companyCode=" + DeviceSettings.CurrentCompany.ERPCode.NullToEmptyString().ToUrlFriendly());
+                ResponseSet oResponse = new ResponseSet();
+
+                if (DeviceSettings.CurrentUser.WMSProfile.AllowPurchaseOrderNextLot)
+                {
+                    oResponse = await DesktopClient.GetJsonAsync<ResponseSet>(
+                                                        string.Format("IMRcptItem/GetNextLotSerialNo?itemCode={0}&companyCode={1}",
+                                                        this.CurrentItem.ItemCode.ToUrlFriendly(),
+                                                        Evtetro.WMS.Desktop.Services.DeviceSettings.CurrentCompany.ERPCode.ToUrlFriendly()),
+                                                        "Please wait. Retrieving next Lot/Serial number...",
+                                                        true,
+                                                        60,
+                                                        CompressionRequestMode.DefaultCompression);
+
+                    if (oResponse == null)
+                    {
+                        await DesktopClient.ShowMessageBoxAsync("Error", "Internal error has occured while retrieving next Lot/Serial number.", false, false, false);
+                        return;
+                    }
+
+                    if (oResponse.ErrorDescription != null && !oResponse.ErrorDescription.IsNullOrEmpty())
+                    {
+                        await DesktopClient.ShowMessageBoxAsync("Error", oResponse.ErrorDescription, false, false, false);
+                        return;
+                    }
+
+                    if (oResponse.StringValue.IsNullOrEmpty())
+                    {
+                        await DesktopClient.ShowMessageBoxAsync("Error", "Next Lot/Serial number has not been received. Please try again or scan it manually.", false, false, false);
+                        return;
+                    }
+                }
+                else if (DeviceSettings.HasMBNextLot)
+                {
+                    if (!this._UseMultiBin)
+                    {
+                        await DesktopClient.ShowMessageBoxAsync("Error",
+                            "You cannot use this Next Lot feature because it has been designed for Multi-Bin systems only.", false, false, false);
+                        return;
+                    }
+
+                    oResponse = await DesktopClient.GetJsonAsync<ResponseSet>(
+                                                            string.Format("POOrder/GetNextMBLotNo?purchaseOrderNo={0}&companyCode={1}",
+                                                            this.PONumber.ToUrlFriendly(),
+                                                            ((DeviceSettings.CurrentCompany.ERPCode == null) ? "" : DeviceSettings.CurrentCompany.ERPCode).ToUrlFriendly()),
+                                                            "Please wait. Retrieving next Lot number...",
+                                                            true,
+                                                            60,
+                                                            CompressionRequestMode.DefaultCompression);
+
+                    if (oResponse == null)
+                    {
+                        await DesktopClient.ShowMessageBoxAsync("Error", "Internal error has occured while retrieving next Lot number.", false, false, false);
+                        return;
+                    }
+
+                    if (oResponse.ErrorDescription != null && !oResponse.ErrorDescription.IsNullOrEmpty())
+                    {
+                        await DesktopClient.ShowMessageBoxAsync("Error", oResponse.ErrorDescription, false, false, false);
+                        return;
+                    }
+
+                    if (oResponse.StringValue.IsNullOrEmpty())
+                    {
+                        await DesktopClient.ShowMessageBoxAsync("Error", "Next Lot number has not been received. Please try again or scan it manually.", false, false, false);
+                        return;
+                    }
+                }
+
+                // MI & W1 = Lot
+                if (this.CurrentItem.Valuation.Contains("5"))
+                {
+                    this.CurrentLotCode = oResponse.StringValue;
+                    this.CurrentField = this.GetField("Lot");
+                    DesktopClient.ActivateInputFor(this.CurrentField.Name);
+                    DesktopClient.SetInputText(this.CurrentLotCode);
+                    await this.LotProceedAsync();
+                }
+
+                // MI & W1 = Serial
+                if (this.CurrentItem.Valuation.Contains("6"))
+                {
+                    this.GetField("QtyScanned").Visible = true;
+                    this.GetField("QtyScanned").Value = this.QtyScanned.ToString(DeviceSettings.DigitPattern);
+                    this.CurrentSerial = oResponse.StringValue;
+                    this.CurrentField = this.GetField("Serial");
+                    DesktopClient.ActivateInputFor(this.CurrentField.Name);
+                    DesktopClient.SetInputText(this.CurrentSerial);
+                    await this.SerialProceedAsync();
+                }
+
+                this.SetQuantityForScanEach(this.CurrentItem.ItemCode);
+
+                if (!this.ScanEachItem && !this.CurrentField.Name.Equals("Quantity", StringComparison.InvariantCultureIgnoreCase))
+                {
+                    DesktopClient.ActivateInputFor(this.CurrentField.Name);
+                }
+
+                this.SetQuantityForScanEachItem();
             }
             catch (Exception ex)
             {
-                LogWriterClass.WriteLog("PurchaseOrder - UpdatePrimaryBinAsync", $"Error raised: {ex.Message}", "");
+                LogWriterClass.WriteLog("PurchaseOrderApplication - GetNextLotSerialNoAsync", string.Format("Error raised: {0}", ex.Message), String.Empty);
+            }
+        }
+
+
+        public async override Task BatchProceedAsync()
+        {
+            BatchNo = CurrentField.Value = DesktopClient.GetInputText();
+
+            DesktopClient.LockScreen("Loading... Please wait", true);
+            ResponseSet resp = await this._service.ValidatePOBatchNumberAsync(BatchNo);
+            DesktopClient.UnlockScreen();
+
+            if(!resp.ErrorDescription.IsNullOrEmpty())
+            {
+                await DesktopClient.ShowMessageBoxAsync("Error", resp.ErrorDescription, false, false, false);
+                DesktopClient.ActivateInputFor(CurrentField.Name);
+                return;
             }
 
-            return oResult;
-        }
-
-        protected void TogglePalletItem()
-        {
-            Show_PalletType();
-        }
-        protected virtual async Task TogglePalletItemAsync()
-        {
-
-            if (CurrentField.Name.Equals("Item"))
+            if (resp.Int32Value == -999)
             {
-                string orgValue = GetField("Item").Value;
-                string tempValue = GetField("PalletItem").Value;
-                bool proceed = false;
-                proceed = await TestNumericValuationResults("PalletItem", tempValue, true);
-                if (proceed)
+                if (!string.IsNullOrEmpty(resp.StringValue) && !resp.StringValue.ToUpper().Equals(DeviceSettings.CurrentUser.ERPCode.ToUpper()))
                 {
-                    proceed = await TestItemCodeResult("PalletItem", tempValue);
-                    if (proceed)
+                    if (await DesktopClient.ShowMessageBoxAsync("Existing Batch", string.Format("This batch belongs to {0}.\nDo you wish to add to it?", resp.StringValue),
+                                                                    true, false, false) != DialogResult.Yes)
                     {
-                        proceed = await ValidationCompleteAsync();
-                        if (proceed)
-                        {
-                            if (DesktopClient.AppHeaderModel.IsLiveMode)
-                            {
-                                GetField("Item").Value = tempValue;
-                                GetField("PalletItem").Value = orgValue;
-                                DesktopClient.ActivateInputFor("Item");
-                                CurrentItem = (POItemLines)_ProgramData.POPalletItemCode.Clone();
-                            }
-                            else
-                            {
-                                await ExecuteAsyncOfflinePalletItemIsPallet(tempValue, orgValue, CurrentItem);
-                            }
-                        }
+                        DesktopClient.ActivateInputFor(CurrentField.Name);
+                        return;
                     }
+                }
+            }
+            else if (!resp.BooleanValue)
+            {
+                if (!resp.BooleanValue && await DesktopClient.ShowMessageBoxAsync("New Batch", "Do you wish to create this as a new batch?",
+                                                                true, false, false) != DialogResult.Yes)
+                {
+                    DesktopClient.ActivateInputFor(CurrentField.Name);
+                    return;
+                }
+            }
+
+            CurrentBatchComment = null;
+            CurrentField.Value = BatchNo;
+
+            DesktopClient.PlaySuccess();
+
+            if (DeviceSettings.CurrentProfile.HasOptionKey("REC_COLLECT_BATCH_DESCRIPTION"))
+            {
+                Field BatchCommentField = this.Fields.FirstOrDefault(f => f.Name == "BatchComment");
+                if (BatchCommentField != null)
+                {
+                    CurrentField = GetField("BatchComment");
+                    CurrentField.ReadOnly = false;
+
+                    if (!resp.String2Value.IsNullOrEmpty() || resp.BooleanValue)
+                    {
+                        CurrentField.Value = resp.String2Value;
+
+                        if (string.IsNullOrEmpty(resp.String2Value) && resp.BooleanValue)
+                        {
+                            CurrentField.Value = "NO COMMENT";
+                        }
+
+                        CurrentField.ReadOnly = true;
+                        CurrentField.Visible = true;
+                        DesktopClient.Announce(true);
+                        CurrentField = GetField("PONumber");
+                    }
+                }
+                else
+                {
+                    CurrentField = GetField("PONumber");
                 }
             }
             else
             {
-                string orgValue = CurrentField.Value;
-                if (!DesktopClient.AppHeaderModel.IsLiveMode)
-                {
-                    POItemLines itemBackup = (POItemLines)_ProgramData.POOriginalItemCode.Clone();
-                    await ExecuteAsyncOfflineResetValuations(itemBackup);
-                }
-                GetField("PalletItem").Value = orgValue;
-                DesktopClient.ActivateInputFor("Item");
+                CurrentField = GetField("PONumber");
+            }
+
+            DesktopClient.ActivateInputFor(CurrentField.Name);
+        }
+
+
+        public async override Task BatchLookupAsync()
+        {
+            string strFilter = DesktopClient.activeTextBox.FilterText.Trim();
+
+            DesktopClient.LockScreen("Loading... Please wait", true);
+            var r = await this._service.GetPOBatchNumbersAsync();
+            DesktopClient.UnlockScreen();
+
+            if (!string.IsNullOrEmpty(r.ErrorDescription))
+            {
+                await DesktopClient.ShowMessageBoxAsync("Server Error", string.Format("The server return this error:\n{0}", r.ErrorDescription), false, false, false);
+                return;
+            }
+
+            if (r.RecordList.Count == 0)
+            {
+                await DesktopClient.ShowMessageBoxAsync("No Available Batches", "There are no open batch numbers for Receiving.  You may enter your own number to create a new batch.", false, false, false);
+                return;
+            }
+
+            var items = r.RecordList
+                .Select(s => new { s.BatchNo, s.Comment })
+                .Where(b => ExtensionMethod.ContainsOrStartsWith(b.BatchNo, strFilter))
+                .OrderBy(b => b.BatchNo)
+                ;
+
+            var batch = await DesktopClient.ShowLookupAsync("Batch Lookup", (string)null, items.ToSortedBindingList());
+
+            if (batch != null)
+            {
+                DesktopClient.SetInputText(batch.BatchNo);
+                await this.BatchProceedAsync();
             }
         }
+
+
+        public async override Task BatchNextAsync()
+        {
+            var resp = await DesktopClient.GetJsonAsync<ResponseSet>(
+                string.Format("SalesOrderCommon/GetNextBatchNo?moduleCode={0}&companyCode={1}",
+                                DeviceSettings.BatchModuleCode.PurchaseOrder.ToUrlFriendly(),
+                                DeviceSettings.CurrentCompany.ERPCode.ToUrlFriendly()),
+                "Loading... Please wait", true, 60,
+                CompressionRequestMode.DefaultCompression
+                );
+            if (resp == null)
+            {
+                await DesktopClient.ShowMessageBoxAsync("Error", "There was a communication error to the server.  Please try again.", false, false, false);
+                return;
+            }
+
+            if (!string.IsNullOrEmpty(resp.StringValue))
+            {
+                BatchNo = CurrentField.Value = resp.StringValue;
+                DesktopClient.SetInputText(BatchNo);
+            }
+            else if (!string.IsNullOrEmpty(resp.ErrorDescription))
+            {
+                await DesktopClient.ShowMessageBoxAsync("Error", resp.ErrorDescription, false, false, false);
+                return;
+            }
+
+            CurrentBatchComment = null;
+
+            if (DeviceSettings.CurrentProfile.HasOptionKey("REC_COLLECT_BATCH_DESCRIPTION"))
+            {
+                CurrentField = this.GetField("BatchComment");
+                CurrentField.ReadOnly = false;
+            }
+            else
+            {
+                CurrentField = this.GetField("PONumber");
+            }
+
+            DesktopClient.ActivateInputFor(CurrentField.Name);
+        }
+
+
+        public async override Task BatchCommentProceedAsync()
+        {
+            bool exceptionRaised = false;
+            string strException = string.Empty;
+
+            try
+            {
+                CurrentField.Value = CurrentBatchComment = DesktopClient.activeTextBox.Text.Trim();
+                DesktopClient.PlaySuccess();
+
+                CurrentField = this.GetField("PONumber");
+
+                DesktopClient.ActivateInputFor(CurrentField.Name);
+            }
+            catch (Exception ex)
+            {
+                LogWriterClass.WriteLog("PurchaseOrderApplication - BatchCommentProceedAsync", string.Format("Error raised: {0}", ex.Message), String.Empty);
+                exceptionRaised = true;
+                strException = ex.Message;
+            }
+
+            if (exceptionRaised)
+            {
+                await DesktopClient.ShowMessageBoxAsync("Error",
+                            string.Format("Error raised: {0}", strException), false, false, false);
+            }
+        }
+
+
+        public async override Task POProceedAsync()
+        {
+            DesktopClient.LockScreen("Please wait. Validating Purchase Order..", true);
+            this.CurrentPurchaseOrder = null;
+            this.CurrentItem = null;
+            this.CurrentPallet = null;
+
+            this.CurrentField.Value = DesktopClient.GetInputText();
+            this.PONumber = this.CurrentField.Value;
+
+            _previousItemCode = string.Empty;
+            QtyScanned = 0;
+
+            Lookup<POInfoSet> r = await DesktopClient.GetJsonAsync<Lookup<POInfoSet>>(
+                                          string.Format("POOrder/ValidatePurchaseOrder?purchaseOrderNo={0}&masUserID={1}&companyCode={2}",
+                                          this.PONumber.ToUrlFriendly(),
+                                          DeviceSettings.CurrentUser.ERPCode.ToUrlFriendly(),
+                                          DeviceSettings.CurrentCompany.ERPCode.NullToEmptyString().ToUrlFriendly()),
+                                          "", true, 60, CompressionRequestMode.DefaultCompression);
+
+            if (r == null)
+            {
+                await DesktopClient.ShowMessageBoxAsync(this.Title, "Internal error has occured while validating Purchase Order.", false, false, false);
+                DesktopClient.UnlockScreen();
+                DesktopClient.ActivateInputFor(CurrentField.Name);
+                return;
+            }
+
+            if (r.RecordList == null || r.RecordList.Count == 0)
+            {
+                if (!string.IsNullOrEmpty(r.ErrorDescription))
+                {
+                    await DesktopClient.ShowMessageBoxAsync("Error", r.ErrorDescription, false, false, false);
+                    DesktopClient.UnlockScreen();
+                    DesktopClient.ActivateInputFor(CurrentField.Name);
+                    return;
+                }
+                else
+                {
+                    await DesktopClient.ShowMessageBoxAsync("Warning", string.Format("Purchase order {0} does not have any lines.  Please select a different PO to work on.", PONumber), false, false, false);
+                    DesktopClient.UnlockScreen();
+                    CurrentField = this.GetField("PONumber");
+                    CurrentField.Value = CurrentVendorInvoiceNo = DesktopClient.activeTextBox.Text =
+                            string.Empty;
+                    DesktopClient.ActivateInputFor(CurrentField.Name);
+                    return;
+                }
+            }
+
+            this.CurrentPurchaseOrder = r.RecordList[0];
+
+            var orderInUse = false;
+
+            if (DesktopClient.AppHeaderModel.IsLiveMode)
+            {
+                orderInUse = CurrentPurchaseOrder.UsedByDiffUser && !DeviceSettings.CurrentUser.WMSProfile.AllowPurchaseOrderMultiUseOrder;
+            }
+            else if (!string.IsNullOrEmpty(CurrentPurchaseOrder.InUseUser))
+            {
+                orderInUse = !CurrentPurchaseOrder.InUseUser.Trim().Equals(DeviceSettings.CurrentUser.ERPCode.Trim()) && !DeviceSettings.CurrentUser.WMSProfile.AllowPurchaseOrderMultiUseOrder;
+            }
+
+            if (orderInUse == true)
+            {
+                await DesktopClient.ShowMessageBoxAsync("Order In Use",
+                    $"This Purchase Order is in use by {r.RecordList[0].InUseUser.NullToEmptyString()}.  You will not be able to work on it until the other user gets out.",
+                    false, false, false);
+                DesktopClient.UnlockScreen();
+                DesktopClient.ActivateInputFor(CurrentField.Name);
+                return;
+            }
+
+            if (CurrentPurchaseOrder.IsFinished && !DeviceSettings.CurrentUser.WMSProfile.AllowPurchaseOrderOverReceipts)
+            {
+                if (await DesktopClient.ShowMessageBoxAsync("Order is finished", "This Purchase Order has been finished. OverReceipts is not allowed.\nWould you like to review data collected ?", true, false, false) == DialogResult.Yes)
+                {
+                    this.OpenReview();
+                }
+                else
+                {
+                    DesktopClient.SetInputText(string.Empty);
+                    DesktopClient.UnlockScreen();
+                }
+
+                return;
+            }
+
+            DeviceSettings.CurrentWarehouseCode = CurrentPurchaseOrder.POWarehouseCode;
+            if (!await this.IsWarehouseAllowedForProfileAsync(CurrentPurchaseOrder.POWarehouseCode.NullToEmptyString(),
+                                                                ExtensionMethod.TransactionCode.PurchaseOrder, true))
+            {
+                this.CurrentField.Value = string.Empty;
+                DesktopClient.ActivateInputFor("PONumber");
+                return;
+            }
+
+            DeviceSettings.CurrentWarehouseCode = CurrentPurchaseOrder.POWarehouseCode;
+
+            _UseMultiBin = CurrentPurchaseOrder.UseMultiBin;
+            this.GetField("Primary").ReadOnly = !DeviceSettings.HasChangePrimary || !_UseMultiBin;
+
+            if (DeviceSettings.HasModKey("WH_VENDOR_INVOICE"))
+            {
+                this.CurrentField = GetField("InvoiceNo");
+                this.CurrentField.Value = DesktopClient.activeTextBox.Text = string.Empty;
+                this.CurrentField.Visible = true;
+                DesktopClient.ActivateInputFor(CurrentField);
+            }
+            else
+            {
+                await this.SetInputAfterPOAsync();
+            }
+        }
+
+
+        protected virtual async Task SetInputAfterPOAsync()
+        {
+            if (DesktopClient.ConnectItVersion() > 17.0425)
+            {
+                // Insert record into WMS_Shippping for Purchase Order
+
+                PopulateShippingItem PO = new PopulateShippingItem()
+                {
+                    CompanyCode = DeviceSettings.CurrentCompanyCode,
+                    DeviceID = DeviceSettings.DeviceId,
+                    ShipperID = this.ShipperId,
+                    BatchNo = this.BatchNo,
+                    OrderNo = this.PONumber,
+                    MasUserID = DeviceSettings.CurrentUser.ERPCode,
+                    WarehouseCode = DeviceSettings.CurrentWarehouseCode,
+                    InvoiceNo = CurrentVendorInvoiceNo.NullToEmptyString(),
+                    BatchComment = CurrentBatchComment
+                };
+                await LockHeaderRecord(ExtensionMethod.TransactionCode.PurchaseOrder, PO);
+            }
+            else
+            {
+                await LockHeaderRecord(PONumber, ExtensionMethod.TransactionCode.PurchaseOrder);
+            }
+
+            if (AllowPurchaseOrderBinFirst)
+            {
+                CurrentField = GetField("Bin");
+                CurrentField.ReadOnly = false;
+            }
+            else
+            {
+                var palletOn = DeviceSettings.CurrentCompany.PalletSetup.PalletOn && DeviceSettings.HasPoReceivePallet && DesktopClient.AppHeaderModel.IsLiveMode;
+
+                if (palletOn && DeviceSettings.CurrentProfile.DefaultPurchaseOrderItemPalletPrompt == 1)
+                {
+                    this.UsePallet = false;
+                    await TogglePalletItemAsync();
+                }
+                else
+                {
+                    if (palletOn && UsePallet)
+                    {
+                        await TogglePalletItemAsync();
+                    }
+
+                    if (AllowPurchaseOrderBinFirst)
+                    {
+                        CurrentField = GetField("Bin");
+                    }
+                    else
+                    {
+                        CurrentField = GetField("Item");
+                    }
+                }
+            }
+
+            DesktopClient.PlaySuccess();
+            DesktopClient.ActivateInputFor(CurrentField);
+        }
+
+        public async override Task POLookupAsync()
+        {
+            this._orders.Clear();
+
+            string strFilter = DesktopClient.activeTextBox.Text.Trim();
+
+            PurchaseOrderBindingService _service = new PurchaseOrderBindingService(strFilter);
+            DesktopClient.LockScreen("Loading purchase orders...", true);
+            await _service.LoadQueuedPages();
+
+            DesktopClient.UnlockScreen();
+
+            PurchaseOrderLookup selectedOrder = await DesktopClient.ShowBoundPOLookupAsync("PO Lookup", _service);
+            if (selectedOrder == null)
+            {
+                DesktopClient.activeTextBox.Text = string.Empty;
+                CurrentField.Value = string.Empty;
+                DesktopClient.ActivateInputFor(CurrentField.Name);
+                return;
+            }
+
+            DesktopClient.SetInputText(selectedOrder.Order.Trim());
+            await this.POProceedAsync();
+        }
+
+        public async override Task PalletTypeProceedAsync()
+        {
+            try
+            {
+                string strInputValue = DesktopClient.activeTextBox.Text.Trim();
+
+                Lookup<PalletInfoSet> result = await this.ValidatePalletTypeAsync(strInputValue);
+
+                if (result == null)
+                {
+                    await DesktopClient.ShowMessageBoxAsync("Error", "Internal error has occured while validating pallet type.", false, false, false);
+                    DesktopClient.SetInputText(string.Empty);
+                    return;
+                }
+                else if (result.ErrorDescription != null && !string.IsNullOrEmpty(result.ErrorDescription))
+                {
+                    await DesktopClient.ShowMessageBoxAsync("Error", result.ErrorDescription, false, false, false);
+                    DesktopClient.SetInputText(string.Empty);
+                    return;
+                }
+                else if (result.RecordList != null && result.RecordList.Count > 0)
+                {
+                    this.CurrentPallet = result.RecordList[0];
+                    this.CurrentField.Value = this.CurrentField.Text = strInputValue;
+                    this.CurrentField = this.GetField("PalletNo");
+                    this.CurrentField.Value = strInputValue;
+                }
+                else
+                {
+                    await DesktopClient.ShowMessageBoxAsync("Error", "Invalid pallet type.", false, false, false);
+                    DesktopClient.SetInputText(string.Empty);
+                    return;
+                }
+
+                DesktopClient.ActivateInputFor(CurrentField.Name);
+            }
+            catch (Exception ex)
+            {
+                LogWriterClass.WriteLog("PurchaseOrderApplication - PalletTypeProceed", string.Format("Error raised: {0}", ex.Message), String.Empty);
+            }
+        }
+
+        #region Scanning Helpers
+
+
+
+        protected virtual bool AllowPurchaseOrderBinFirst
+        {
+            get
+            {
+                bool bInsideItemLine = false;
+
+                if (CurrentItem == null)
+                {
+                    if (CurrentPurchaseOrder != null)
+                    {
+                        bInsideItemLine = CurrentPurchaseOrder.UseMultiBin;
+                    }
+                }
+                else
+                {
+                    bInsideItemLine = CurrentItem.UseMultiBin;
+                }
+
+                return (DeviceSettings.CurrentProfile.AllowPurchaseOrderBinFirst && bInsideItemLine);
+            }
+        }
+
+        protected virtual bool IsNextLotAllowed
+        {
+            get
+            {
+                return (DeviceSettings.CurrentUser.WMSProfile.AllowPurchaseOrderNextLot ||
+                        DeviceSettings.HasMBNextLot);
+            }
+        }
+
+
+        protected virtual bool UseGS1ScanEachSerial
+        {
+            get
+            {
+                return (DeviceSettings.HasScanEachSerial
+                    && this.GS1Barcode != null
+                    && !this.GS1Barcode.SerialNo.IsNullOrEmpty()
+                    );
+            }
+        }
+        #endregion
     }
 }
