@@ -23,18 +23,18 @@ namespace Evtetro.WMS.Desktop
         /// </summary>
         public virtual void Switch_Qty()
         {
-            var tgla = DesktopClient.CurrentApplication.CurrentField.ContextActions.Count > 0 
+            var toggleAction = DesktopClient.CurrentApplication.CurrentField.ContextActions.Count > 0 
                 ? DesktopClient.CurrentApplication.CurrentField.ContextActions.FirstOrDefault(a => a.IsToggle == true)
                 : null;
-            if (tgla != null)
+            if (toggleAction != null)
             {
-                MinusQty = tgla.IsSelected = !tgla.IsSelected;
+                MinusQty = toggleAction.IsSelected = !toggleAction.IsSelected;
                 DesktopClient.ActivateInputFor(DesktopClient.CurrentApplication.CurrentField.Name, "");
 
                 var fields = DesktopClient.CurrentApplication.Fields.Where(fld => fld.ContextActions != null && fld.ContextActions.Count > 0).ToList();
                 fields?.ForEach(fld => {
                     fld.ContextActions.Where(act => act.Name.Equals("MinusQty")).ToList()
-                    .ForEach(a => a.IsSelected = tgla.IsSelected);
+                    .ForEach(a => a.IsSelected = toggleAction.IsSelected);
                 });
 
                 var lotfld = DesktopClient.CurrentApplication.GetField("Lot");

@@ -80,16 +80,16 @@ namespace Evtetro.WMS.Desktop {
             _toolGrid.ChildRemoved += (sender, e) => {
                 var rows = _mainGrid.RowDefinitions;
                 if (!_toolGrid.Children.Any()) {
-                    if (rows.Count - 1 >= 4) {
-                        rows[4].Height = new GridLength(0);
+                    if (rows.Count - 1 >= RowIndexToolbar) {
+                        rows[RowIndexToolbar].Height = new GridLength(0);
                     }
                 }
             };
 
             _toolGrid.ChildAdded += (sender, e) => {
                 var rows = _mainGrid.RowDefinitions;
-                if (rows.Count - 1 >= 4) {
-                    rows[4].Height = new GridLength(30);
+                if (rows.Count - 1 >= RowIndexToolbar) {
+                    rows[RowIndexToolbar].Height = new GridLength(30);
                 }
             };
 
@@ -103,18 +103,18 @@ namespace Evtetro.WMS.Desktop {
 
             CreateListView();
 
-            _mainGrid.Children.Add(_headerGrid, 0, 0);
+            _mainGrid.Children.Add(_headerGrid, 0, RowIndexHeader);
             _mainGrid.Children.Add(statusStrip, 0, 1);
-            _mainGrid.Children.Add(_scrollview, 0, 2);
+            _mainGrid.Children.Add(_scrollview, 0, RowIndexBody);
 
 
-            _mainGrid.Children.Add(InfoBar, 0, 1, 3, 4);
+            _mainGrid.Children.Add(InfoBar, 0, 1, RowIndexInfoBar, 4);
 
             if (key == "Launcher") {
-                _mainGrid.Children.Add(_toolBar, 0, 4);
+                _mainGrid.Children.Add(_toolBar, 0, RowIndexToolbar);
             } else {
                 if (DesktopClient.IsScannerAttached || key == "Login")
-                    _mainGrid.Children.Add(_toolGrid, 0, 4);
+                    _mainGrid.Children.Add(_toolGrid, 0, RowIndexToolbar);
             }
 
             
@@ -163,7 +163,7 @@ namespace Evtetro.WMS.Desktop {
             if (Device.RuntimePlatform == Device.Android) {
                 ovmWidth = 2.0;
             }
-            var overflowmenutultip = new Grid {
+            var overflowGrid = new Grid {
                 BackgroundColor = Color.Transparent,
                 RowSpacing = 0,
                 ColumnSpacing = 0,
@@ -177,26 +177,26 @@ namespace Evtetro.WMS.Desktop {
                     new RowDefinition{Height = new GridLength(1, GridUnitType.Star)}
                 }
             };
-            overflowmenutultip.Children.Add(new Grid
+            overflowGrid.Children.Add(new Grid
             {
                 Opacity = 0.3,
                 BackgroundColor = Color.Black,
                 HorizontalOptions = LayoutOptions.Fill,
                 VerticalOptions = LayoutOptions.FillAndExpand
             }, 0,2,0,2);
-            overflowmenutultip.Children.Add(_shadow, 1, 0);
+            overflowGrid.Children.Add(_shadow, 1, 0);
 
             _overflowMenu = new StackLayout { Spacing = 0, Orientation = StackOrientation.Vertical, IsVisible = false, VerticalOptions = LayoutOptions.FillAndExpand };
-            _overflowMenu.Children.Add(new ScrollView {Content = overflowmenutultip, VerticalOptions = LayoutOptions.FillAndExpand});
+            _overflowMenu.Children.Add(new ScrollView {Content = overflowGrid, VerticalOptions = LayoutOptions.FillAndExpand});
 
-            var tuptal = new TapGestureRecognizer();
-            tuptal.Tapped += (s, e) => {
+            var overlayTap = new TapGestureRecognizer();
+            overlayTap.Tapped += (s, e) => {
                 _overflowMenu.IsVisible = false;
                 if (DesktopClient.CurrentApplication.CurrentField != null) {
                     DesktopClient.ActivateInputFor(DesktopClient.CurrentApplication.CurrentField);
                 }
             };
-            overflowmenutultip.GestureRecognizers.Add(tuptal);
+            overflowGrid.GestureRecognizers.Add(overlayTap);
 
             _mainGrid.Margin = DesktopClient.ScreenPadding;
 

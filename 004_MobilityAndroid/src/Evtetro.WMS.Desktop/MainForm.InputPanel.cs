@@ -377,7 +377,7 @@ namespace Evtetro.WMS.Desktop
                 get { return false; }
             }
         }
-        private async void cna() {
+        private async void AskToRetryLoadingSetup() {
             if (true == await DisplayAlert(Title, "Failed to load setup. Try again?", "Yes", "No")) {
                 LoadCompanyData();
             }

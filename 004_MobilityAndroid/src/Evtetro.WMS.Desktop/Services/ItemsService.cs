@@ -13,16 +13,11 @@ using System.Net;
 using System.Text;
 using System.Threading.Tasks;
 
-using ItemsAndAliasesRepositoryPatt = Evtetro.WMS.Desktop.Repositories.ItemsAndAliasesRepository;
-using DesktopClientPatt = Evtetro.WMS.Desktop.DesktopClient;
-using ItemLookupPatt = Evtetro.WMS.Desktop.DataAccess.ItemLookup;
-using ItemsUrlBuilderWPatt = global::Desktop.Shared.Services.ItemService.UriBuilder.ItemWithAliasUriBuilder;
-using ItemWithAliasPatt = Evtetro.WMS.Desktop.DataAccess.ItemWithAlias;
-using ItemPatt = Evtetro.WMS.Desktop.DataAccess.Item;
+using ItemWithAliasUriBuilder = global::Desktop.Shared.Services.ItemService.UriBuilder.ItemWithAliasUriBuilder;
 
 namespace Evtetro.WMS.Desktop.Services
 {
-    public class ItemsService : RestSharpPagedService<ItemLookupPatt>
+    public class ItemsService : RestSharpPagedService<ItemLookup>
     {
         private DateTime _syncDate;
 
@@ -32,15 +27,15 @@ namespace Evtetro.WMS.Desktop.Services
 
         
 
-        public void StartGetAllItemsAsync(DateTime syncDate, Action<List<ItemLookupPatt>> success, Action<Exception> error)
+        public void StartGetAllItemsAsync(DateTime syncDate, Action<List<ItemLookup>> success, Action<Exception> error)
         {
             var urlBuilder = new AllItemsUrlBuilder(this.BaseAddress, this.CompanyCode, syncDate);
             this.LoadAllPages(urlBuilder, success, error);
         }
 
-        public async Task<IList<ItemPatt>> GetItemsAsync(bool resetSyncDate)
+        public async Task<IList<Item>> GetItemsAsync(bool resetSyncDate)
         {
-            var result = new List<ItemPatt>();
+            var result = new List<Item>();
 
             if (resetSyncDate)
             {
@@ -73,22 +68,20 @@ namespace Evtetro.WMS.Desktop.Services
         }
 
 
-        public void StartGetLookupItemsAsync(string warehouseCode, int pageSize, Action<List<ItemLookupPatt>> success, Action<Exception> error)
+        public void StartGetLookupItemsAsync(string warehouseCode, int pageSize, Action<List<ItemLookup>> success, Action<Exception> error)
         {
             var urlBuilder = new PagedItemLookupUrlBuilder(this.BaseAddress, this.CompanyCode, warehouseCode, "", 0, pageSize, -1, false, "","");
             this.LoadAllPages(urlBuilder, success, error);
         }
 
-        public async Task<List<ItemLookupPatt>> GetItemLookupPaged(string warehouse)
+        public async Task<List<ItemLookup>> GetItemLookupPaged(string warehouse)
         {
-            var result = new List<ItemLookupPatt>();
-
-            return result;
+            return new List<ItemLookup>();
         }
 
-        public async Task<List<ItemLookupPatt>> GetItemLookupsAsync(string warehouse, string filter, int currentPage, int PageSize)
+        public async Task<List<ItemLookup>> GetItemLookupsAsync(string warehouse, string filter, int currentPage, int PageSize)
         {
-            var result = new List<ItemLookupPatt>();
+            var result = new List<ItemLookup>();
             var url = new ItemLookupUrlBuilder(BaseAddress, warehouse);
             TIMEOUT_MS = 50000;
             IRestResponse response = await GetResponseAsync(url, CompressionRequestMode.On);
@@ -115,9 +108,9 @@ namespace Evtetro.WMS.Desktop.Services
             return result;
         }
 
-        public async Task<IList<ItemLookupPatt>> GetItemLookupsAsync(string warehouse)
+        public async Task<IList<ItemLookup>> GetItemLookupsAsync(string warehouse)
         {
-            var result = new List<ItemLookupPatt>();
+            var result = new List<ItemLookup>();
 
             if (warehouse.ToUpper() == DeviceSettings.CurrentWarehouseCode && DeviceSettings.CurrentWarehouseCode == ItemRepository.ItemLookupWarehouse.NullToEmptyString())
             {
@@ -154,9 +147,9 @@ namespace Evtetro.WMS.Desktop.Services
             return result;
         }
 
-        public async Task<IList<ItemLookupPatt>> GetItemBinLookupsAsync(string warehouse, string binCode)
+        public async Task<IList<ItemLookup>> GetItemBinLookupsAsync(string warehouse, string binCode)
         {
-            var result = new List<ItemLookupPatt>();
+            var result = new List<ItemLookup>();
 
             var url = new ItemBinLookupUrlBuilder(BaseAddress, warehouse, binCode);
             TIMEOUT_MS = 50000;
@@ -187,7 +180,7 @@ namespace Evtetro.WMS.Desktop.Services
 
         public async Task<IList<DataAccess.ItemLookup>> GetFreezeItemLookupsAsync(string warehouse)
         {
-            var result = new List<ItemLookupPatt>();
+            var result = new List<ItemLookup>();
 
             if (warehouse.ToUpper() == DeviceSettings.CurrentWarehouseCode && DeviceSettings.CurrentWarehouseCode == ItemRepository.ItemLookupWarehouse.NullToEmptyString())
             {
@@ -231,7 +224,7 @@ namespace Evtetro.WMS.Desktop.Services
 
         public async Task<IList<DataAccess.ItemLookup>> GetFreezeItemBinLookupsAsync(string warehouse, string binCode)
         {
-            var result = new List<ItemLookupPatt>();
+            var result = new List<ItemLookup>();
 
             var url = new FreezeItemBinLookupUrlBuilder(BaseAddress, warehouse, binCode);
             TIMEOUT_MS = 50000;
@@ -320,7 +313,7 @@ namespace Evtetro.WMS.Desktop.Services
             var result = new List<ItemWithAlias>();
 
            
-                var url = new ItemsUrlBuilderWPatt(BaseAddress, DeviceSettings.CurrentCompany.CompanyCode, salesOrder, tranCode);
+                var url = new ItemWithAliasUriBuilder(BaseAddress, DeviceSettings.CurrentCompany.CompanyCode, salesOrder, tranCode);
                 TIMEOUT_MS = 50000;
 
                 IRestResponse response = await GetResponseAsync(url, CompressionRequestMode.On);
@@ -328,11 +321,11 @@ namespace Evtetro.WMS.Desktop.Services
                 if (response.ResponseStatus == ResponseStatus.Completed && response.Content != null)
                 {
                     var deserializer = new JsonDeserializer();
-                    var responseSet = deserializer.Deserialize<DataAccess.Lookup<ItemWithAliasPatt>>(response);
+                    var responseSet = deserializer.Deserialize<DataAccess.Lookup<ItemWithAlias>>(response);
                     if (responseSet.RecordList.Count > 0)
                     {
                         result = responseSet.RecordList;
-                        ItemsAndAliasesRepositoryPatt.Instance.AddNewRange(result);
+                        ItemsAndAliasesRepository.Instance.AddNewRange(result);
                     }
                 }
 
@@ -343,8 +336,8 @@ namespace Evtetro.WMS.Desktop.Services
         {
             try
             {
-                var path = $"https://{DesktopClientPatt.GetStringSetting("Server")}:{DesktopClientPatt.GetStringSetting("Port")}/api/Utilities/GetAllItemsWithAliasZip?companyCode1={companyCode}";
-                if (DesktopClientPatt.IsRelayed)
+                var path = $"https://{DesktopClient.GetStringSetting("Server")}:{DesktopClient.GetStringSetting("Port")}/api/Utilities/GetAllItemsWithAliasZip?companyCode1={companyCode}";
+                if (DesktopClient.IsRelayed)
                 {
                     path = path.Replace("/api/", "/api/Relay?path=");
                 }
@@ -353,7 +346,7 @@ namespace Evtetro.WMS.Desktop.Services
 
                 using (var web = new WebClient())
                 {
-                    var credentials = Convert.ToBase64String(Encoding.UTF8.GetBytes(string.Format("{0}:{1}:{2}", DesktopClientPatt.GetStringSetting("UserId"), DesktopClientPatt.GetStringSetting("Password"), DesktopClientPatt.GetStringSetting("DeviceId"))));
+                    var credentials = Convert.ToBase64String(Encoding.UTF8.GetBytes(string.Format("{0}:{1}:{2}", DesktopClient.GetStringSetting("UserId"), DesktopClient.GetStringSetting("Password"), DesktopClient.GetStringSetting("DeviceId"))));
                     web.Headers.Add("Product", "WMS");
                     web.Headers.Add(HttpRequestHeader.Authorization, string.Format("Basic {0}", credentials));
 
@@ -372,9 +365,9 @@ namespace Evtetro.WMS.Desktop.Services
                                 using (MemoryStream itemsMS = new MemoryStream())
                                 {
                                     zip.ExtractFile(entry, itemsMS);
-                                    var items = JsonConvert.DeserializeObject<List<ItemWithAliasPatt>>(Encoding.UTF8.GetString(itemsMS.ToArray()));
+                                    var items = JsonConvert.DeserializeObject<List<ItemWithAlias>>(Encoding.UTF8.GetString(itemsMS.ToArray()));
 
-                                    ItemsAndAliasesRepositoryPatt.Instance.AddNewRange(items);
+                                    ItemsAndAliasesRepository.Instance.AddNewRange(items);
                                     break;
                                 }
                             }
@@ -393,7 +386,7 @@ namespace Evtetro.WMS.Desktop.Services
 
        
 
-        protected override void ProcItems(IEnumerable<ItemLookupPatt> items)
+        protected override void ProcItems(IEnumerable<ItemLookup> items)
         {
         }
 

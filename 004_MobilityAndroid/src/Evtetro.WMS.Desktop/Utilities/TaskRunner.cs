@@ -17,7 +17,7 @@ namespace Evtetro.WMS.Desktop.Utilities
             _newTaskAvailableWaitHandle = new AutoResetEvent(false);
             _isDoing = true;
 
-            _storageReadWriteThread = new Thread(Procc);
+            _storageReadWriteThread = new Thread(ProcessQueue);
             _storageReadWriteThread.Name = "Storage read write thread";
             _storageReadWriteThread.Start();
         }
@@ -33,7 +33,7 @@ namespace Evtetro.WMS.Desktop.Utilities
 
 
         
-        public void Procc()
+        public void ProcessQueue()
         {
             while (_isDoing)
             {

@@ -16,18 +16,18 @@ namespace Evtetro.WMS.Sync.Services
             {
                 NameValueCollection webparams = HttpUtility.ParseQueryString(uri.Query);
                 string[] route = uri.LocalPath.Split('/');
-                string dms = route[2];
-                string company = route[route.Length - 1];
+                string controller = route[2];
+                string action = route[route.Length - 1];
 
-                if (route[3] != company)
+                if (route[3] != action)
                 {
                     webparams.Add("companyCode", route[3]);
                 }
 
-                switch (dms.ToLower())
+                switch (controller.ToLower())
                 {
                     case "delete":
-                        switch (company.ToLowerInvariant())
+                        switch (action.ToLowerInvariant())
                         {
                             case "deleteitemlookupfull":
                                 return (T)(object)await DeleteItemLookupFull(webparams).ConfigureAwait(false);
@@ -74,19 +74,19 @@ namespace Evtetro.WMS.Sync.Services
                         break;
 
                     case "iteminquiry":
-                        if (company.Equals("ValidateItem"))
+                        if (action.Equals("ValidateItem"))
                         {
                             return (T)(object)await ValidateItem(webparams).ConfigureAwait(false);
                         }
-                        if (company.Equals("BinLookup"))
+                        if (action.Equals("BinLookup"))
                         {
                             return (T)(object)await SYMENEX_BinLookup(webparams).ConfigureAwait(false);
                         }
-                        if (company.Equals("BinItemLookup"))
+                        if (action.Equals("BinItemLookup"))
                         {
                             return (T)(object)await BinItemLookup(webparams).ConfigureAwait(false);
                         }
-                        if (company.Equals("ValidateBin", StringComparison.OrdinalIgnoreCase))
+                        if (action.Equals("ValidateBin", StringComparison.OrdinalIgnoreCase))
                         {
                             if (webparams["palletID"].IsNullOrEmpty())
                             {
@@ -97,36 +97,35 @@ namespace Evtetro.WMS.Sync.Services
                                 return (T)(object)await ItemValidateBin(webparams).ConfigureAwait(false);
                             }
                         }
-                        if (company.Equals("PalletLookupPaged"))
+                        if (action.Equals("PalletLookupPaged"))
                         {
                             return (T)(object)await PalletLookupPaged(webparams).ConfigureAwait(false);
                         }
-                        if (company.Equals("GetNestedPalletLookup"))
+                        if (action.Equals("GetNestedPalletLookup"))
                         {
                             return (T)(object)await GetNestedPalletLookup(webparams).ConfigureAwait(false);
                         }
-                        if (company.Equals("ValidatePallet"))
+                        if (action.Equals("ValidatePallet"))
                         {
                             return (T)(object)await ValidatePalletAsync(webparams).ConfigureAwait(false);
                         }
-                        if (company.Equals("PalletItemLookup", StringComparison.OrdinalIgnoreCase))
+                        if (action.Equals("PalletItemLookup", StringComparison.OrdinalIgnoreCase))
                         {
                             return (T)(object)await InquiryPalletItemLookup(webparams).ConfigureAwait(false);
                         }
-                        if (company.Equals("LotSnLookup", StringComparison.OrdinalIgnoreCase))
+                        if (action.Equals("LotSnLookup", StringComparison.OrdinalIgnoreCase))
                         {
                             return (T)(object)await InquireLotSnLookup(webparams).ConfigureAwait(false);
                         }
-                        if (company.Equals("ValidateLotSerial", StringComparison.OrdinalIgnoreCase))
+                        if (action.Equals("ValidateLotSerial", StringComparison.OrdinalIgnoreCase))
                         {
                             var obj = await InquireLotSnLookup(webparams).ConfigureAwait(false);
-                            var qty4NewLot = JsonConvert.DeserializeObject<Lookup<LotSerialQty>>(JsonConvert.SerializeObject(obj));
-                            return (T)(object)qty4NewLot;
+                            return (T)(object)JsonConvert.DeserializeObject<Lookup<LotSerialQty>>(JsonConvert.SerializeObject(obj));
                         }
                         break;
 
                     case "imrcptitem":
-                        switch (company.ToLowerInvariant())
+                        switch (action.ToLowerInvariant())
                         {
                             case "itemlookuppaged":
                                 return (T)(object)await GetItemLookupPagedAsync(webparams).ConfigureAwait(false);
@@ -157,7 +156,7 @@ namespace Evtetro.WMS.Sync.Services
                         break;
 
                     case "imrcptbin":
-                        switch (company.ToLowerInvariant())
+                        switch (action.ToLowerInvariant())
                         {
                             case "binlookup":
                                 return (T)(object)await BinLookup(webparams).ConfigureAwait(false);
@@ -176,7 +175,7 @@ namespace Evtetro.WMS.Sync.Services
                         break;
 
                     case "imtrx":
-                        switch (company.ToLowerInvariant())
+                        switch (action.ToLowerInvariant())
                         {
                             case "getitems4alias":
                                 return (T)(object)await GetItems4Alias(webparams).ConfigureAwait(false);
@@ -231,7 +230,7 @@ namespace Evtetro.WMS.Sync.Services
                         break;
 
                     case "imissue":
-                        switch (company.ToLowerInvariant())
+                        switch (action.ToLowerInvariant())
                         {
                             case "validateitem":
                                 webparams.Add("tranCode", ((int)SydDocCategory.IMIssu).ToString());
@@ -283,7 +282,7 @@ namespace Evtetro.WMS.Sync.Services
                         break;
 
                     case "invoicing":
-                        switch (company.ToLowerInvariant())
+                        switch (action.ToLowerInvariant())
                         {
                             case "validatesalesorder":
                                 webparams.Add("tranCode", ((int)SydDocCategory.ARInvSOE).ToString());
@@ -356,7 +355,7 @@ namespace Evtetro.WMS.Sync.Services
                         break;
 
                     case "pallet":
-                        switch (company.ToLowerInvariant())
+                        switch (action.ToLowerInvariant())
                         {
                             case "validatepallettype":
                                 return (T)(object)await ValidatePalletType(webparams).ConfigureAwait(false);
@@ -383,7 +382,7 @@ namespace Evtetro.WMS.Sync.Services
                         break;
 
                     case "pcbyitem":
-                        switch (company.ToLowerInvariant())
+                        switch (action.ToLowerInvariant())
                         {
                             case "validateiteminfreeze":
                                 return (T)(object)await ValidateItemInFreeze(webparams).ConfigureAwait(false);
@@ -435,7 +434,7 @@ namespace Evtetro.WMS.Sync.Services
                         break;
 
                     case "poorder":
-                        switch (company.ToLowerInvariant())
+                        switch (action.ToLowerInvariant())
                         {
                             case "getqtyreceiveditem":
                                 return (T)(object)await GetQtyReceivedItem(webparams).ConfigureAwait(false);
@@ -509,7 +508,7 @@ namespace Evtetro.WMS.Sync.Services
                         break;
 
                     case "populate":
-                        switch (company.ToLower())
+                        switch (action.ToLower())
                         {
                             case "postpopulatephyscounttransaction":
                                 return (T)(object)await PostPopulatePhysCountTransaction(webparams, body).ConfigureAwait(false);
@@ -581,7 +580,7 @@ namespace Evtetro.WMS.Sync.Services
 
                     case "print":
                         var printConfig = new Lookup<PrintConfig>();
-                        switch (company.ToLowerInvariant())
+                        switch (action.ToLowerInvariant())
                         {
                             case "getprintconfig":
                                 return (T)(object)printConfig;
@@ -620,7 +619,7 @@ namespace Evtetro.WMS.Sync.Services
                         return (T)(object)new ResponseSet { BooleanValue = false };
 
                     case "salesordercommon":
-                        switch (company.ToLowerInvariant())
+                        switch (action.ToLowerInvariant())
                         {
                             case "salesorderlookup":
                                 return (T)(object)await SalesOrderLookup(webparams);
@@ -653,7 +652,7 @@ namespace Evtetro.WMS.Sync.Services
                         return (T)(object)new ResponseSet { BooleanValue = true };
 
                     case "shipping":
-                        switch (company.ToLowerInvariant())
+                        switch (action.ToLowerInvariant())
                         {
                             case "getnextbox":
                                 return (T)(object)await GetNextBox(webparams);
@@ -753,7 +752,7 @@ namespace Evtetro.WMS.Sync.Services
                         break;
 
                     case "utilities":
-                        switch (company.ToLowerInvariant())
+                        switch (action.ToLowerInvariant())
                         {
                             case "validatealias":
                                 return (T)(object)await ValidateAlias(webparams).ConfigureAwait(false);
@@ -782,7 +781,7 @@ namespace Evtetro.WMS.Sync.Services
                         break;
 
                     case "wmslogin":
-                        switch (company.ToLowerInvariant())
+                        switch (action.ToLowerInvariant())
                         {
                             case "logonsageuser":
                                 return (T)(object)new ResponseSet() { BooleanValue = true };
@@ -793,7 +792,7 @@ namespace Evtetro.WMS.Sync.Services
                         break;
 
                     case "wavepick":
-                        switch (company.ToLowerInvariant())
+                        switch (action.ToLowerInvariant())
                         {
                             case "getitembydeviceid":
                                 return (T)(object)await GetItemByDeviceID(webparams).ConfigureAwait(false);
