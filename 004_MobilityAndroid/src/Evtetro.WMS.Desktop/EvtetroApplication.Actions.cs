@@ -4,7 +4,6 @@ using Android.App;
 using Android.OS;
 using Java.Util.Concurrent;
 using Android.Views;
-using Honeywell.Aidc;
 using Android.Content;
 using Android.Graphics;
 using System.Collections.Generic;
@@ -92,7 +91,7 @@ namespace Evtetro.WMS.Desktop
                     CurrentField.Value = aliasCode;
 
                 string uri = string.Empty;
-                var connItVersion = ((string)DesktopClient.GetStringSetting("ConnectIt")).ToString();
+                var connItVersion = DesktopClient.GetStringSetting("ConnectIt");
                 if (!salesOrderNo.IsNullOrEmpty() && connItVersion.VersionToDouble() >= 1.160304)
                     uri = $"IMTrx/GetItems4Alias?itemAlias={aliasCode.ToUrlFriendly()}&companyCode={DeviceSettings.CurrentCompany.ERPCode.NullToEmptyString()}&salesOrderNo={salesOrderNo.ToUrlFriendly()}&tranCode={(int)tranCode}";
                 else
