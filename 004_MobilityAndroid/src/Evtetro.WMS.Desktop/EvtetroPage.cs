@@ -831,8 +831,8 @@ namespace Evtetro.WMS.Desktop
         {
             TranCode = (TransactionCode)this.GetPreference(Key, "trncode", (int)TransactionCode.NONE);
             string Trn = TranCode.Encode();
-            await Task.Run(() => Mediator.SendCommand(ClientFunction.POSTTRN, Trn.ToString()));
-            CommandResponse response = Task.Run(() => Mediator.SendCommand(ClientFunction.MENUPOST, Trn.ToString())).Result;
+            await Task.Run(() => Mediator.SendCommand(ClientFunction.POSTTRN, Trn));
+            CommandResponse response = Task.Run(() => Mediator.SendCommand(ClientFunction.MENUPOST, Trn)).Result;
 
             if (!response.OK)
             {

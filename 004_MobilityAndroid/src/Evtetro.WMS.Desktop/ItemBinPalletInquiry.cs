@@ -899,7 +899,7 @@ namespace Evtetro.WMS.Desktop {
                                                                             HIDEME_QtyAllocated = s.QtyAllocated.ToString(DeviceSettings.DigitPattern),
                                                                             HIDEME_QtyInScanning = s.QtyInScanning.ToString(DeviceSettings.DigitPattern),
                                                                             HIDEME_PalletID = s.PalletID.NullToEmptyString(),
-                                                                            RowColor = s.PalletID.IsNullOrEmpty() ? (string)null : "Purple"
+                                                                            RowColor = s.PalletID.IsNullOrEmpty() ? null : "Purple"
                                                                       })
                                                    .Where(b => b.BinID.Contains(strFilter)).ToSortedBindingList();
         var response = await DesktopClient.ShowLookupAsync("Bin Lookup", null, filtered);

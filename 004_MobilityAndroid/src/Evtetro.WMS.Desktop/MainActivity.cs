@@ -283,7 +283,7 @@ namespace Evtetro.WMS.Desktop
             this.Intent = intent;
             if (intent.Action == "com.evtetro.receiver.DECODE_HOME")
             {
-                var barcode = (string)intent.GetStringExtra("com.evtetro.receiver.EXTRA_PARAMETER");
+                var barcode = intent.GetStringExtra("com.evtetro.receiver.EXTRA_PARAMETER");
                 SetTextIntoActiveTextbox(barcode);
             }
             Acr.UserDialogs.UserDialogs.Instance.Toast(intent.Action);
@@ -778,7 +778,7 @@ namespace Evtetro.WMS.Desktop
 
         public void AddLog(string text)
         {
-            Acr.UserDialogs.UserDialogs.Instance.Toast(text, TimeSpan.FromSeconds((double)3));
+            Acr.UserDialogs.UserDialogs.Instance.Toast(text, TimeSpan.FromSeconds(3));
         }
 
         private void StartBatteryReporter()

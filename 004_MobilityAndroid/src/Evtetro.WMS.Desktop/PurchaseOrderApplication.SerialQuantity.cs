@@ -558,7 +558,7 @@ namespace Evtetro.WMS.Desktop
                 else
                 {
                     CurrentField = GetField("Quantity");
-                    if (GS1Barcode != null && GS1Barcode.Quantity > (decimal)0.0)
+                    if (GS1Barcode != null && GS1Barcode.Quantity > 0)
                     {
                         CurrentField.ValueAsDecimal = GS1Barcode.Quantity;
                         if (ScanEach)

@@ -383,7 +383,7 @@ namespace Evtetro.WMS.Desktop
                 .OrderBy(b => b.BatchNo)
                 ;
 
-            var batch = await DesktopClient.ShowLookupAsync("Batch Lookup", (string)null, items.ToSortedBindingList());
+            var batch = await DesktopClient.ShowLookupAsync("Batch Lookup", null, items.ToSortedBindingList());
 
             if (batch != null)
             {

@@ -38,8 +38,7 @@ namespace Evtetro.WMS.Desktop.DataAccess
         {
             get {
                 if (string.IsNullOrWhiteSpace(this.Valuation)) { return ValuationType.None; }
-                var temp = (ValuationType)Int32.Parse(this.Valuation);
-                return temp; 
+                return (ValuationType)Int32.Parse(this.Valuation);
             }
         }
 

@@ -22,8 +22,7 @@ namespace Evtetro.WMS.Desktop.Services {
         }
 
         protected override NameValueCollection GetParameters() {
-            var parameters = new NameValueCollection();
-            return parameters;
+            return new NameValueCollection();
         }
     }
 }

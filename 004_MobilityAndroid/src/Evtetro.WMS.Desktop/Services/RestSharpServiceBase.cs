@@ -107,8 +107,7 @@ namespace Evtetro.WMS.Desktop.Services
                 resp.Content != null && resp.Content.Length > 0 &&
                 resp.Content != "null")
             {
-                var result = new JsonDeserializer().Deserialize<T>(resp);
-                return result;
+                return new JsonDeserializer().Deserialize<T>(resp);
             }
             return default(T);
         }

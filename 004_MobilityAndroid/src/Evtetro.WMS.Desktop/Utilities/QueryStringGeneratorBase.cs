@@ -23,8 +23,7 @@ namespace Evtetro.WMS.Desktop.Utilities
 
             sb.Length -= first ? 1 : 0; // remove the last ampersand (if we accessed any items)
 
-            string querystring = sb.ToString();
-            return querystring;
+            return sb.ToString();
         }
     }
 }
