@@ -545,7 +545,7 @@ namespace Evtetro.WMS.Desktop
             {
                 BuildCheckModVars();
                 HibcBarcode tmpHIBC = new HibcBarcode(barcode);
-                if ((int)tmpHIBC.parse() == 0)
+                if (tmpHIBC.parse() == HibcBarcode.ParseResult.OK)
                 {
                     var blnCCM = tmpHIBC.CheckCharacter == ComputeMod43(barcode.Remove(barcode.Length - 1)) ? true : false;
 

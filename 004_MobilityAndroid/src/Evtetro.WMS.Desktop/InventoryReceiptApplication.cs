@@ -558,7 +558,7 @@ namespace Evtetro.WMS.Desktop
                     return;
                 }
 
-                Lookup<PalletInfoSet> oResponse = await ValidatePalletAsync(strInputValue, 14);
+                Lookup<PalletInfoSet> oResponse = await ValidatePalletAsync(strInputValue, (short)ExtensionMethod.TransactionCode.InventoryReceipts);
                 if (oResponse == null)
                 {
                     await DesktopClient.ShowMessageBoxAsync("Error", "Internal error has occured while validating pallet.", false);
@@ -1013,7 +1013,7 @@ namespace Evtetro.WMS.Desktop
             string strFilter = DesktopClient.activeTextBox.FilterText.Trim();
 
             // PT: 164344
-            ItemBindingService _service = new ItemBindingService(strFilter, "", 14);
+            ItemBindingService _service = new ItemBindingService(strFilter, "", (int)ExtensionMethod.TransactionCode.InventoryReceipts);
             await _service.LoadQueuedPages();
             DesktopClient.UnlockScreen();
             stopWatch.Stop();
@@ -2589,7 +2589,7 @@ namespace Evtetro.WMS.Desktop
             try
             {
                 oResponse = await DesktopClient.GetJsonAsync<Lookup<PalletLookup>>(string.Format("Pallet/PalletLookup?tranCode={0}&companyCode={1}",
-                                62,
+                                (int)ExtensionMethod.TransactionCode.PalletAssembly,
                                 DeviceSettings.CurrentCompany.ERPCode.NullToEmptyString().ToUrlFriendly()),
                                 "Please wait. Loading pallets...");
             }

@@ -368,7 +368,7 @@ namespace Evtetro.WMS.Desktop
             QtyScanned = 0;
 
             DesktopClient.LockScreen("Please wait. Validating Sales Order...");
-            var result = await _service.ValidateSalesOrder(SONumber, 21, false);
+            var result = await _service.ValidateSalesOrder(SONumber, (int)ExtensionMethod.TransactionCode.Invoicing, false);
 
             if (result.RecordList == null || result.RecordList.Count == 0)
             {
@@ -1792,7 +1792,7 @@ namespace Evtetro.WMS.Desktop
             CurrentItem.QuantityShipped = CurrentItem.QtyScanned = popShippingResp.DecimalValue;
 
             if (_CurrentUOM.UseDisplayQtyUOM)
-                QtyScanned = (int)((decimal)popShippingResp.DecimalValue * _CurrentUOM.DisplayConversion - 1);
+                QtyScanned = (int)(popShippingResp.DecimalValue * _CurrentUOM.DisplayConversion - 1);
             else
                 QtyScanned = (int)(popShippingResp.DecimalValue - 1);
 

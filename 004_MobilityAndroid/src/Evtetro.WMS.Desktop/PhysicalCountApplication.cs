@@ -680,7 +680,7 @@ namespace Evtetro.WMS.Desktop
 		{
 			DesktopClient.LockScreen("Loading... Please wait");
 			string strFilter = DesktopClient.activeTextBox.FilterText.Trim();
-			var service = new ItemBindingService(strFilter, DeviceSettings.CurrentWarehouseCode, 15);
+			var service = new ItemBindingService(strFilter, DeviceSettings.CurrentWarehouseCode, (int)ExtensionMethod.TransactionCode.PhysicalCount);
 			await service.LoadQueuedPages();
 			DesktopClient.UnlockScreen();
 			ItemLookupMicro item = await DesktopClient.ShowBoundItemLookupAsync("Item Lookup", service);

@@ -137,7 +137,7 @@ namespace Evtetro.WMS.Desktop
             try
             {
                 oResponse = await DesktopClient.GetJsonAsync<Lookup<PalletLookup>>(string.Format(
-                        "Pallet/PalletLookup?tranCode={0}&companyCode={1}&orderNo={2}", (short) 31,
+                        "Pallet/PalletLookup?tranCode={0}&companyCode={1}&orderNo={2}", (int)ExtensionMethod.TransactionCode.PurchaseOrder,
                         DeviceSettings.CurrentCompany.ERPCode.NullToEmptyString().ToUrlFriendly(),
                         warehouseOrPODocNo.ToUrlFriendly()), "Please wait. Loading pallets...");
             }

@@ -538,7 +538,7 @@ namespace Evtetro.WMS.Desktop
 
 				SetAliasUOM(CurrentItem);
 
-				if ((DeviceSettings.CurrentUser.WMSProfile.AllowPurchaseOrderPromptUOM == 0) || UseAliasConversionQty || CurrentItem.Valuation.Equals("6"))  // 6 is kit item, force prompt quantity.
+				if ((DeviceSettings.CurrentUser.WMSProfile.AllowPurchaseOrderPromptUOM == UnitOfMeasurePromptOption.None) || UseAliasConversionQty || CurrentItem.Valuation.Equals("6"))  // 6 is kit item, force prompt quantity.
 				{
 					CurrentField.ReadOnly = true;
 					CurrentField.Visible = true;

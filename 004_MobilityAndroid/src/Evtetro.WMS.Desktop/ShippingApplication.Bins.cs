@@ -221,7 +221,7 @@ namespace Evtetro.WMS.Desktop {
                 var lookup = await _service.BinLookup(DeviceSettings.CurrentWarehouseCode,
                                                         CurrentItem == null ? "" : CurrentItem.ItemCode,
                                                         SONumber.NullToEmptyString(),
-                                                        22,
+                                                        (int)ExtensionMethod.TransactionCode.Shipping,
                                                         DeviceSettings.HasDimex ? CurrentLotCode.NullToEmptyString() : string.Empty);
 
                 DesktopClient.UnlockScreen();
@@ -355,7 +355,7 @@ namespace Evtetro.WMS.Desktop {
                                     DeviceSettings.CurrentCompany.ERPCode.NullToEmptyString(),
                                     CurrentItem == null ? "" : CurrentItem.ItemCode.ToUrlFriendly(),
                                     SONumber.ToUrlFriendly(),
-                                    22,
+                                    (int)ExtensionMethod.TransactionCode.Shipping,
                                     DeviceSettings.HasDimex ? CurrentLotCode.NullToEmptyString().ToUrlFriendly() : string.Empty));
 
                 } else if (DesktopClient.ConnectItVersion() > 17.0303) {
@@ -367,7 +367,7 @@ namespace Evtetro.WMS.Desktop {
                                     DeviceSettings.CurrentCompany.ERPCode.ToUrlFriendly(),
                                     CurrentItem == null ? "" : CurrentItem.ItemCode.ToUrlFriendly(),
                                     SONumber.ToUrlFriendly(),
-                                    22));
+                                    (int)ExtensionMethod.TransactionCode.Shipping));
 
                 } else {
 

@@ -228,7 +228,7 @@ namespace Evtetro.WMS.Desktop
                         CompanyCode = DeviceSettings.CurrentCompanyCode,
                         OrderNo = this.SONumber,
                         ItemCode = DesktopClient.activeTextBox.Text.TrimEnd(),
-                        TransactionCode = 22,
+                        TransactionCode = (int)ExtensionMethod.TransactionCode.Shipping,
                         WarehouseCode = string.Empty,
                         AliasItemCode = strBarcode,
                         DeviceID = GS1Barcode == null ? string.Empty : GS1Barcode.AdditionalId.Trim(),

@@ -33,7 +33,7 @@ namespace Evtetro.WMS.Desktop
             else
             {
                 recordList = await DesktopClient.GetJsonAsync<DataAccess.Lookup<DataAccess.LotSnLookup>>(
-                                    $"SalesOrderCommon/LotSnLookup?warehouseCode={DeviceSettings.CurrentWarehouseCode.ToUrlFriendly()}&itemCode={CurrentItem.ItemCode.ToUrlFriendly()}&binCode={CurrentBinCode.ToUrlFriendly()}&tranCode=22&salesOrderNo={SONumber.ToUrlFriendly()}&companyCode={DeviceSettings.CurrentCompany.ERPCode.ToUrlFriendly()}", 
+                                    $"SalesOrderCommon/LotSnLookup?warehouseCode={DeviceSettings.CurrentWarehouseCode.ToUrlFriendly()}&itemCode={CurrentItem.ItemCode.ToUrlFriendly()}&binCode={CurrentBinCode.ToUrlFriendly()}&tranCode={(int)ExtensionMethod.TransactionCode.Shipping}&salesOrderNo={SONumber.ToUrlFriendly()}&companyCode={DeviceSettings.CurrentCompany.ERPCode.ToUrlFriendly()}", 
                                     ""
                                     );
             }

@@ -282,7 +282,7 @@ namespace Evtetro.WMS.Desktop
 
             Task.Run(async () => await SendSOLogToServerAsync("Shipping-SOProceedAsync", SONumber, "calling ValidatingSalesOrder")).LogExceptions();
             
-            var result = await _service.ValidateSalesOrder(SONumber, 22);
+            var result = await _service.ValidateSalesOrder(SONumber, (int)ExtensionMethod.TransactionCode.Shipping);
 
             Task.Run(async () => await SendSOLogToServerAsync("Shipping-SOProceedAsync", SONumber, $"after ValidatingSalesOrder {result?.RecordList.Count ?? -1}")).LogExceptions();
 

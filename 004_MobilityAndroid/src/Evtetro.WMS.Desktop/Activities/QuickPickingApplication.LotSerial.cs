@@ -17,7 +17,7 @@ namespace Evtetro.WMS.Desktop.Activities
             var response =
                 await
                     DesktopClient.GetJsonAsync<Lookup<LotSnLookup>>(
-                        $"SalesOrderCommon/LotSnLookup?warehouseCode={DeviceSettings.CurrentWarehouseCode.ToUrlFriendly()}&itemCode={CurrentItem.ItemCode.ToUrlFriendly()}&binCode={CurrentBinCode.ToUrlFriendly()}&tranCode={25}&salesOrderNo={SONumber.ToUrlFriendly()}&companyCode={DeviceSettings.CurrentCompany.ERPCode.ToUrlFriendly()}");
+                        $"SalesOrderCommon/LotSnLookup?warehouseCode={DeviceSettings.CurrentWarehouseCode.ToUrlFriendly()}&itemCode={CurrentItem.ItemCode.ToUrlFriendly()}&binCode={CurrentBinCode.ToUrlFriendly()}&tranCode={(int)ExtensionMethod.TransactionCode.Picking}&salesOrderNo={SONumber.ToUrlFriendly()}&companyCode={DeviceSettings.CurrentCompany.ERPCode.ToUrlFriendly()}");
             if (!string.IsNullOrEmpty(response.ErrorDescription))
             {
                 await DesktopClient.ShowMessageBoxAsync("Error", response.ErrorDescription, false, false, false);
@@ -178,7 +178,7 @@ namespace Evtetro.WMS.Desktop.Activities
             var response =
                 await
                     DesktopClient.GetJsonAsync<Lookup<LotSnLookup>>(
-                        $"SalesOrderCommon/LotSnLookup?warehouseCode={DeviceSettings.CurrentWarehouseCode.ToUrlFriendly()}&itemCode={CurrentItem.ItemCode.ToUrlFriendly()}&binCode={CurrentBinCode.ToUrlFriendly()}&tranCode={25}&salesOrderNo={SONumber.NullToEmptyString().ToUrlFriendly()}&companyCode={DeviceSettings.CurrentCompany.ERPCode.NullToEmptyString().ToUrlFriendly()}");
+                        $"SalesOrderCommon/LotSnLookup?warehouseCode={DeviceSettings.CurrentWarehouseCode.ToUrlFriendly()}&itemCode={CurrentItem.ItemCode.ToUrlFriendly()}&binCode={CurrentBinCode.ToUrlFriendly()}&tranCode={(int)ExtensionMethod.TransactionCode.Picking}&salesOrderNo={SONumber.NullToEmptyString().ToUrlFriendly()}&companyCode={DeviceSettings.CurrentCompany.ERPCode.NullToEmptyString().ToUrlFriendly()}");
             if (!string.IsNullOrEmpty(response.ErrorDescription))
             {
                 SendDeviceLogToServer(DesktopClient.LogLevel.Minimum, "QuickPicking.SerialLookupAsync", response.ErrorDescription);

@@ -465,7 +465,7 @@ namespace Evtetro.WMS.Desktop.Activities
             Lookup<SOInfoSet> result;
             try
             {
-                result = await _service.ValidateSalesOrder(SONumber, 25, false);
+                result = await _service.ValidateSalesOrder(SONumber, (int)TransactionCode.Picking, false);
             }
             catch (Exception ex)
             {

@@ -169,7 +169,7 @@ namespace Evtetro.WMS.Desktop.Services
                                 _currentPage, _totalPages, _queuedPages), "");
                         var sw = Stopwatch.StartNew();
                         var searchList = new Lookup<BinLookup>();
-                        if (_tranCode == 25)
+                        if (_tranCode == (int)ExtensionMethod.TransactionCode.Picking)
                         {
                             searchList = await _service.GetStagingLocationLookupAsync(_warehouseFrom, _filter,
                                 _currentPage, _pageSize, _tranCode);

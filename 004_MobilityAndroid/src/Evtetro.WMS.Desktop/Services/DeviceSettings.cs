@@ -510,48 +510,48 @@ namespace Evtetro.WMS.Desktop.Services
                     p.ID = p.ProfileId;
                     if (p.AllowInventoryAdjustmentsScanEach && (p.AllowInventoryAdjustmentsScanEachOptions == 0))
                     {
-                        p.AllowInventoryAdjustmentsScanEachOptions = 1;
+                        p.AllowInventoryAdjustmentsScanEachOptions = ScanEachOption.UseDefaultSetting;
                     }
 
                     if (p.AllowInventoryTransfersScanningInEaches && (p.AllowInventoryTransfersScanEachOptions == 0))
                     {
-                        p.AllowInventoryTransfersScanEachOptions = 1;
+                        p.AllowInventoryTransfersScanEachOptions = ScanEachOption.UseDefaultSetting;
                     }
                     if (p.AllowInventoryReceiptsScanningInEaches && (p.AllowInventoryReceiptsScanEachOptions == 0))
                     {
-                        p.AllowInventoryReceiptsScanEachOptions = 1;
+                        p.AllowInventoryReceiptsScanEachOptions = ScanEachOption.UseDefaultSetting;
                     }
                     if (p.AllowInventoryScanningInEaches && (p.AllowInventoryScanEachOptions == 0))
                     {
-                        p.AllowInventoryScanEachOptions = 1;
+                        p.AllowInventoryScanEachOptions = ScanEachOption.UseDefaultSetting;
                     }
                     if (p.AllowPhysicalCountScanningInEaches && (p.AllowPhysicalCountScanEachOptions == 0))
                     {
-                        p.AllowPhysicalCountScanEachOptions = 1;
+                        p.AllowPhysicalCountScanEachOptions = ScanEachOption.UseDefaultSetting;
                     }
                     if (p.AllowPurchaseOrderScanningInEaches && (p.AllowPurchaseOrderScanEachOptions == 0))
                     {
-                        p.AllowPurchaseOrderScanEachOptions = 1;
+                        p.AllowPurchaseOrderScanEachOptions = ScanEachOption.UseDefaultSetting;
                     }
                     if (p.AllowSalesOrderPackingScanningInEaches && (p.AllowSalesOrderPackingScanEachOptions == 0))
                     {
-                        p.AllowSalesOrderPackingScanEachOptions = 1;
+                        p.AllowSalesOrderPackingScanEachOptions = ScanEachOption.UseDefaultSetting;
                     }
                     if (p.AllowInvoicingScanEaches && (p.AllowInvoiceScanEachOptions == 0))
                     {
-                        p.AllowInvoiceScanEachOptions = 1;
+                        p.AllowInvoiceScanEachOptions = ScanEachOption.UseDefaultSetting;
                     }
                     if (p.AllowSalesOrderDirectedInvoicingScanningInEaches && (p.AllowSalesOrderDirectedInvoicingScanEachOptions == 0))
                     {
-                        p.AllowSalesOrderDirectedInvoicingScanEachOptions = 1;
+                        p.AllowSalesOrderDirectedInvoicingScanEachOptions = ScanEachOption.UseDefaultSetting;
                     }
                     if (p.AllowSalesOrderDirectedShipmentScanningInEaches && (p.AllowSalesOrderDirectedShippingScanEachOptions == 0))
                     {
-                        p.AllowSalesOrderDirectedShippingScanEachOptions = 1;
+                        p.AllowSalesOrderDirectedShippingScanEachOptions = ScanEachOption.UseDefaultSetting;
                     }
                     if (p.AllowSalesOrderPickingScanningInEaches && (p.AllowSalesOrderPickingScanEachOptions == 0))
                     {
-                        p.AllowSalesOrderPickingScanEachOptions = 1;
+                        p.AllowSalesOrderPickingScanEachOptions = ScanEachOption.UseDefaultSetting;
                     }
 
                     var companyprofiles = p.Companies.Select(c =>

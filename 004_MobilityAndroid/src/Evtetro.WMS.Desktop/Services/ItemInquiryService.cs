@@ -19,7 +19,7 @@ namespace Evtetro.WMS.Desktop.Services
         {
 
         }
-        #region propertiesk
+        #region properties
 
         public bool IsLoadingItems
         {
@@ -66,7 +66,7 @@ namespace Evtetro.WMS.Desktop.Services
             
             UriBuilderBase build;
             
-            if(tranCode == 15 && (DeviceSettings.CurrentUser.WMSProfile.AllowPhysicalCountFreezeFileAsOptional == false))
+            if(tranCode == (int)ExtensionMethod.TransactionCode.PhysicalCount && (DeviceSettings.CurrentUser.WMSProfile.AllowPhysicalCountFreezeFileAsOptional == false))
             {
                 build = new PagedFreezeItemsLookupUrlBuilder(BaseAddress,
                     DeviceSettings.CurrentCompanyCode, warehouse, filter, filterField, pageSize, currentPage);
@@ -103,7 +103,7 @@ namespace Evtetro.WMS.Desktop.Services
                 {
                     result = des.Deserialize<Lookup<ItemLookup>>(resp);
 
-                    if (tranCode == 14)
+                    if (tranCode == (int)ExtensionMethod.TransactionCode.InventoryReceipts)
                         result.RecordList.RemoveAll(r => r.InactiveItem == true);
                 }
                

@@ -10,7 +10,7 @@ namespace Evtetro.WMS.Desktop.Services
         public async System.Threading.Tasks.Task<Lookup<FreezeItem>> LotLookupPaged(string filter, string warehouseCode)
         {
             return await LotLookupPaged(filter, !DeviceSettings.CurrentProfile.AllowPhysicalCountFreezeFileAsOptional,
-                warehouseCode, string.Empty, string.Empty, 15, 0, -1);
+                warehouseCode, string.Empty, string.Empty, (int)ExtensionMethod.TransactionCode.PhysicalCount, 0, -1);
         }
 
         public async System.Threading.Tasks.Task<Lookup<FreezeItem>> LotLookupPaged(string filter, bool useFreeze, string warehouseCode, string binLocation, string orderNo, int tranCode, int currentPage, int pageSize)

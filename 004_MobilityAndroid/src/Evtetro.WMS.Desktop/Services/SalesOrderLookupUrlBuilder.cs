@@ -150,7 +150,7 @@ namespace Evtetro.WMS.Desktop.Services
             {
                 _path = "api/SalesOrderCommon/TorvovanSalesOrderLookup";
             }
-            else if (DeviceSettings.HasOrigin && tranCode == 21)
+            else if (DeviceSettings.HasOrigin && tranCode == (int)ExtensionMethod.TransactionCode.Invoicing)
             {
                 if (_multiUser)
                 {
@@ -161,7 +161,7 @@ namespace Evtetro.WMS.Desktop.Services
                     _path = SalesOrderLookupUrlBuilder.PATH;
                 }
             }
-            else if (DeviceSettings.HasDraneren && tranCode == 22)
+            else if (DeviceSettings.HasDraneren && tranCode == (int)ExtensionMethod.TransactionCode.Shipping)
             {
                 if (!_multiUser)
                 {
@@ -305,7 +305,7 @@ namespace Evtetro.WMS.Desktop.Services
             _tranCode = tranCode;
             _isOMShipping = isOMShipping;
 
-            if (tranCode == 22)
+            if (tranCode == (int)ExtensionMethod.TransactionCode.Shipping)
             {
                 _path = PATH;
                 if (DeviceSettings.HasDraneren)
@@ -318,12 +318,12 @@ namespace Evtetro.WMS.Desktop.Services
                     _path = "api/Shipping/JOBOPS2_ValidateSalesOrder";
                 }
             }
-            if (tranCode == 21)
+            if (tranCode == (int)ExtensionMethod.TransactionCode.Invoicing)
             {
                 _path = "api/Invoicing/ValidateSalesOrder";
             }
 
-            if (tranCode == 25)
+            if (tranCode == (int)ExtensionMethod.TransactionCode.Picking)
             {
                 _path = "api/Invoicing/ValidateQuickPickSalesOrder";
             }
@@ -339,12 +339,12 @@ namespace Evtetro.WMS.Desktop.Services
             collection.Add("salesOrderNo", _salesOrderNo);
             collection.Add("companyCode", _companyCode);
             collection.Add("masUserID", DeviceSettings.CurrentUser.ERPCode);
-            if (_tranCode == 25 || _tranCode == 21 || _tranCode == 22)
+            if (_tranCode == (int)ExtensionMethod.TransactionCode.Picking || _tranCode == (int)ExtensionMethod.TransactionCode.Invoicing || _tranCode == (int)ExtensionMethod.TransactionCode.Shipping)
             {
                 collection.Add("ignoreSOOnHold", (!DeviceSettings.CurrentProfile.HasOptionKey("PIK_IgnoreOnHold")).ToString());
                 collection.Add("disallowNewSO", (DeviceSettings.CurrentProfile.HasOptionKey("PIK_DisallowNew")).ToString());
             }
-            if (_tranCode == 22 && _isOMShipping)
+            if (_tranCode == (int)ExtensionMethod.TransactionCode.Shipping && _isOMShipping)
             {
                 collection.Add("isOMShipping", _isOMShipping.ToString());
             }

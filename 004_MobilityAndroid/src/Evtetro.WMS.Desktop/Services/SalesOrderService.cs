@@ -39,11 +39,11 @@ namespace Evtetro.WMS.Desktop.Services
             , bool disallowNewSO)
         {
             PagedUriBuilder urlBilder;
-            if (tranCode == -22)
+            if (tranCode == (int)ExtensionMethod.TransactionCode.DirectedShipping)
                 urlBilder = new PagedShipSalesOrderLookupUrlBuilder(BaseAddress, CompanyCode, filter, currentPage, pageSize);
-            else if (tranCode == 25)
+            else if (tranCode == (int)ExtensionMethod.TransactionCode.Picking)
                 urlBilder = new PagedWavePickSalesOrderLookupUrlBuilder(BaseAddress, CompanyCode, warehouses, filter, currentPage, pageSize, ignoreSOOnHold, disallowNewSO);
-            else if (tranCode == 26)
+            else if (tranCode == (int)ExtensionMethod.TransactionCode.ConfirmPicks)
                 urlBilder = new PagedConfirmPickSalesOrderLookupUrlBuilder(BaseAddress, CompanyCode, warehouses, filter, currentPage, pageSize, ignoreSOOnHold, disallowNewSO);
             else
                 urlBilder = new PagedSalesOrderLoadUrlBuilder(BaseAddress, CompanyCode, filter, currentPage, pageSize, tranCode, warehouses);
@@ -503,7 +503,7 @@ namespace Evtetro.WMS.Desktop.Services
             if (DesktopClient.ConnectItVersion() > 17.0306)
                 qs.Add("tranCode", string.Format("{0}", _tranCode));
             
-            if ((!string.IsNullOrEmpty(_salesOrderNo)) || (_tranCode == 25))
+            if ((!string.IsNullOrEmpty(_salesOrderNo)) || (_tranCode == (int)ExtensionMethod.TransactionCode.Picking))
                 qs.Add("salesOrderNo", _salesOrderNo.NullToEmptyString());
 
             if (!DeviceSettings.HasFlagZone)

@@ -118,7 +118,7 @@ namespace Evtetro.WMS.Sync.Services
                                                 WHERE ItemLotSerial.CompanyCode =? and MultiBin.LocationType <> 'W' AND ItemLotSerial.WarehouseCode = ? AND ItemLotSerial.ItemCode = ? GROUP BY ItemLotSerial.BinLocation 
                                                 ORDER BY ItemLotSerial.BinLocation ASC";
 
-                if (tranCode == 11)
+                if (tranCode == (int)ExtensionMethods.TransactionCode.InventoryTransfers)
                 {
                     sqlQuery = $@"SELECT ItemLotSerial.BinLocation as BinID, SUM(ItemLotSerial.QuantityOnHand - ItemLotSerial.QuantityAllocated) AS QtyOnHand, SUM(ItemLotSerial.QuantityAllocated) as QtyAllocated
                                                  FROM  ItemLotSerial INNER JOIN MultiBin ON ItemLotSerial.CompanyCOde = MultiBin.CompanyCode and ItemLotSerial.BinLocation = MultiBin.BinLocation AND ItemLotSerial.WarehouseCode = MultiBin.WarehouseCode
@@ -499,7 +499,7 @@ namespace Evtetro.WMS.Sync.Services
                         {
                             //see what qty has already been collected from populatemaster
                             var iBinTransQty = await this._dataService.ExecuteDecimalAsync(@"select sum(qty) from PopulateMaster where CompanyCode = ? and ItemCode = ? and BCTransactionCode = ? and WarehouseCode = ? and BinLocation = ? and MD_Dist_S5 = ? group by BinLocation",
-                                new object[] { companyCode, itemCode, 11, warehouseFrom, binFrom, "A" }).ConfigureAwait(false);
+                                new object[] { companyCode, itemCode, (int)ExtensionMethods.TransactionCode.InventoryTransfers, warehouseFrom, binFrom, "A" }).ConfigureAwait(false);
 
                             var iBinAllocQty = iAllocationQty - iBinTransQty;
 

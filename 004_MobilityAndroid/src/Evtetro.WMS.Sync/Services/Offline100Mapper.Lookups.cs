@@ -213,7 +213,7 @@ namespace Evtetro.WMS.Sync.Services
                     iValuation);
 
                 object[] sqlParams;
-                if (iValuation < 5)
+                if (iValuation < (int)ItemValuation.LotNumbered)
                 {
                     sSQL = string.Format(@"select SUM(QuantityOnHand - QuantityAllocated) AS QtyAvail FROM ItemLotSerial
                                                       where CompanyCode = ? and ItemCode = ? AND WarehouseCode = ? AND BinLocation = ?");
@@ -256,7 +256,7 @@ namespace Evtetro.WMS.Sync.Services
 
             try
             {
-                if (valuation < 5) //non lot/serial items
+                if (valuation < (int)ItemValuation.LotNumbered) //non lot/serial items
                 {
                     sSQL = string.Format(@"select sum(Qty) AS QtyCollected FROM PopulateMaster  
                                                 WHERE CompanyCode = ? and Itemcode = ? AND BCTransactionCode = ? and WarehouseCode = ? and BinLocation = ? AND Processing > 0");

@@ -75,7 +75,7 @@ namespace Evtetro.WMS.Sync.Services
             populateLine.CompanyCode = populateLine.CompanyCode ?? companyCode;
             populateLine.PopulateItemType = "PopulateTrxItem";
             populateLine.MethodName = "PostPopulateTrxTransaction";
-            populateLine.BCTransactionCode = 11;
+            populateLine.BCTransactionCode = (int)ExtensionMethods.TransactionCode.InventoryTransfers;
             populateLine.TransactionDate = DateTime.Now;
             populateLine.Date = DateTime.Now;
             populateLine.Comment = populateLine.BatchComment;
@@ -107,7 +107,7 @@ namespace Evtetro.WMS.Sync.Services
             populateLine.CompanyCode = populateLine.CompanyCode ?? companyCode;
             populateLine.PopulateItemType = "PopulateTrxItem";
             populateLine.MethodName = "PostPopulatePltTransferTransaction";
-            populateLine.BCTransactionCode = 63;
+            populateLine.BCTransactionCode = (int)ExtensionMethods.TransactionCode.PalletTransfers;
             populateLine.TransactionDate = DateTime.Now;
             populateLine.Date = DateTime.Now;
             populateLine.Processing = 2;
@@ -137,7 +137,7 @@ namespace Evtetro.WMS.Sync.Services
             populateLine.CompanyCode = populateLine.CompanyCode ?? companyCode;
             populateLine.PopulateItemType = "PopulateItem";
             populateLine.MethodName = "PostPopulateAdjTransaction";
-            populateLine.BCTransactionCode = 19;
+            populateLine.BCTransactionCode = (int)ExtensionMethods.TransactionCode.InventoryAdjustments;
             populateLine.TransactionDate = DateTime.Now;
             populateLine.Date = DateTime.Now;
             populateLine.Comment = populateLine.BatchComment;
@@ -168,7 +168,7 @@ namespace Evtetro.WMS.Sync.Services
             populateLine.CompanyCode = populateLine.CompanyCode ?? companyCode;
             populateLine.PopulateItemType = "PopulateUtilItem";
             populateLine.MethodName = "PostPopulateUtilTransaction";
-            populateLine.BCTransactionCode = 16;
+            populateLine.BCTransactionCode = (int)ExtensionMethods.TransactionCode.AliasItem;
             populateLine.TransactionDate = DateTime.Now;
             populateLine.Date = DateTime.Now;
             populateLine.Processing = 2;
@@ -197,7 +197,7 @@ namespace Evtetro.WMS.Sync.Services
             populateLine.CompanyCode = populateLine.CompanyCode ?? companyCode;
             populateLine.PopulateItemType = "PopulateIssueItem";
             populateLine.MethodName = "PostPopulateIssueTransaction";
-            populateLine.BCTransactionCode = 12;
+            populateLine.BCTransactionCode = (int)ExtensionMethods.TransactionCode.InventoryIssues;
             populateLine.TransactionDate = DateTime.Now;
             populateLine.Date = DateTime.Now;
             populateLine.Comment = populateLine.BatchComment;
@@ -252,7 +252,7 @@ namespace Evtetro.WMS.Sync.Services
             populateLine.CompanyCode = populateLine.CompanyCode ?? companyCode;
             populateLine.PopulateItemType = "PopulateShippingItem";
             populateLine.MethodName = "PostPopulateSOETransaction";
-            populateLine.BCTransactionCode = 53;
+            populateLine.BCTransactionCode = (int)ExtensionMethods.TransactionCode.AssignSalesOrder;
             populateLine.TransactionDate = DateTime.Now;
             populateLine.Date = DateTime.Now;
             populateLine.Processing = 1;
@@ -280,7 +280,7 @@ namespace Evtetro.WMS.Sync.Services
             populateLine.PopulateItemType = "PopulateItem";
             populateLine.MethodName = "PostPopulateCountCardTransaction";
             populateLine.CompanyCode = companyCode;
-            populateLine.BCTransactionCode = 18;
+            populateLine.BCTransactionCode = (int)ExtensionMethods.TransactionCode.CountCard;
             populateLine.TransactionDate = DateTime.Now;
             populateLine.Date = DateTime.Now;
             populateLine.Processing = 1;
@@ -305,7 +305,7 @@ namespace Evtetro.WMS.Sync.Services
         {
             string companyCode = param["companyCode"];
             int iTranCode = param["tranCode"].ToInt();
-            if (iTranCode != 26 || !_deviceService.HasModKey("WH_DIRECTEDPICKING_AUTO_POST"))
+            if (iTranCode != (int)ExtensionMethods.TransactionCode.ConfirmPicks || !_deviceService.HasModKey("WH_DIRECTEDPICKING_AUTO_POST"))
                 return new ResponseSet { BooleanValue = true }; ;
 
             string populateText = JsonConvert.SerializeObject(content);
@@ -417,7 +417,7 @@ namespace Evtetro.WMS.Sync.Services
                     , purchaseOrderNo
                     , itemCode
                     , lineKey
-                    , 31).ConfigureAwait(false);
+                    , (int)ExtensionMethods.TransactionCode.PurchaseOrder).ConfigureAwait(false);
             }
             catch
             {
@@ -480,7 +480,7 @@ namespace Evtetro.WMS.Sync.Services
                 response.TotalQtyRcvd = await _dataService.ExecuteDecimalAsync(@"select sum(Qty) from PopulateMaster where CompanyCode = ? and PurchaseOrderNo = ? and BCTransactionCode = ? and Processing > 0"
                     , companyCode
                     , purchaseOrderNo
-                    , 31).ConfigureAwait(false);
+                    , (int)ExtensionMethods.TransactionCode.PurchaseOrder).ConfigureAwait(false);
                 response.PurchaseOrderNo = purchaseOrderNo;
             }
             catch

@@ -87,7 +87,7 @@ namespace Evtetro.WMS.Sync.Services
 
                 if (!_deviceService.HasModKey("WH_MOSS"))
                 {
-                    if (resp.ErrorDescription.IsNullOrEmpty() && resp.RecordList.Any() && resp.RecordList.Count == 1 && resp.RecordList[0].Valuation.ToInt32() < 5 && resp.RecordList[0].MultiBinDisabled)
+                    if (resp.ErrorDescription.IsNullOrEmpty() && resp.RecordList.Any() && resp.RecordList.Count == 1 && resp.RecordList[0].Valuation.ToInt32() < (int)ItemValuation.LotNumbered && resp.RecordList[0].MultiBinDisabled)
                     {
                         SOItemLines soLine = resp.RecordList[0];
 
@@ -274,7 +274,7 @@ namespace Evtetro.WMS.Sync.Services
             string salesOrderNo = param["salesOrderNo"];
             string userID = param["userID"];
             string billComplete = param["billComplete"];
-            int tranCode = 22;
+            int tranCode = (int)ExtensionMethods.TransactionCode.Shipping;
             ResponseSet response = new ResponseSet();
             try
             {
@@ -360,7 +360,7 @@ namespace Evtetro.WMS.Sync.Services
                                   .ConfigureAwait(false);
 
                     // Deduct the qty collected in the current batch (not commmited to A/R yet) for each Lot Serial Number
-                    var oCollectedLotSerialQty = await GetLotSerialQtyCollected(companyCode, warehouseCode, itemCode, binLocation, 22, salesOrderNo)
+                    var oCollectedLotSerialQty = await GetLotSerialQtyCollected(companyCode, warehouseCode, itemCode, binLocation, (int)ExtensionMethods.TransactionCode.Shipping, salesOrderNo)
                                   .ConfigureAwait(false);
 
                     // Deduct the qty allocated for each Lot Serial Number from other S/O's
