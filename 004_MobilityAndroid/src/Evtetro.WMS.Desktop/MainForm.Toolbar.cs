@@ -332,8 +332,8 @@ namespace Evtetro.WMS.Desktop
                                     if (sendButton != null)
                                     {
                                         DesktopClient.CurrentApplication.AddOverflowButton(sendButton.Text, sendButton.IconImageSource, sendButton.Command);
-                                        DesktopClient.CurrentApplication.AddOverflowButton(overflowItem.Text, overflowItem.IconImageSource, overflowItem.Command);
                                     }
+                                    DesktopClient.CurrentApplication.AddOverflowButton(overflowItem.Text, overflowItem.IconImageSource, overflowItem.Command);
                                 }
                                 else
                                 {

@@ -25,7 +25,7 @@ namespace Evtetro.WMS.Desktop.DataAccess
         public string PalletID { get; set; }
         public string PalletType { get; set; }
         public bool GetQtyCounted { get { return _getQtyCounted; } set { _getQtyCounted = value; } }
-        public int QtyRange { get { return _qtyRange; } set { _qtyRange = value; } }
+        public virtual int QtyRange { get { return _qtyRange; } set { _qtyRange = value; } }
         //User defined fields
         public string UDF_1 { get; set; }
         public string UDF_2 { get; set; }

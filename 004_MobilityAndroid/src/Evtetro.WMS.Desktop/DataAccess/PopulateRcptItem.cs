@@ -2,6 +2,6 @@ namespace Evtetro.WMS.Desktop.DataAccess
 {
     public class PopulateRcptItem : PopulateItem
     {
-        public int QtyRange { get; set; }
+        public override int QtyRange { get; set; }
     }
 }

@@ -308,7 +308,7 @@ namespace Evtetro.WMS.Desktop.Repositories
         return null;
       }
 
-      ItemWithAlias exactMatch = Instance.Items.FirstOrDefault(i => (i.CompanyCode.Equals(DeviceSettings.CurrentCompanyCode, System.StringComparison.OrdinalIgnoreCase) == true) && (i.ItemCode == itemCode));
+      ItemWithAlias exactMatch = Instance.Items.FirstOrDefault(i => (i.CompanyCode.Equals(DeviceSettings.CurrentCompanyCode, System.StringComparison.OrdinalIgnoreCase) == true) && (i.ItemCode == itemCode)).Clone();
       if (exactMatch != null)
       {
         exactMatch.AliasItemNo = null;
@@ -362,7 +362,7 @@ namespace Evtetro.WMS.Desktop.Repositories
         }
       }
 
-      ItemWithAlias exactMatch = Instance.Items.FirstOrDefault(i => (i.CompanyCode.Equals(DeviceSettings.CurrentCompanyCode, System.StringComparison.OrdinalIgnoreCase) == true) && (i.ItemCode == itemCode));
+      ItemWithAlias exactMatch = Instance.Items.FirstOrDefault(i => (i.CompanyCode.Equals(DeviceSettings.CurrentCompanyCode, System.StringComparison.OrdinalIgnoreCase) == true) && (i.ItemCode == itemCode)).Clone();
       if (exactMatch != null)
       {
         exactMatch.AliasItemNo = null;

@@ -82,7 +82,7 @@ namespace Evtetro.WMS.Desktop.Services
         public async Task<List<ItemLookup>> GetItemLookupsAsync(string warehouse, string filter, int currentPage, int PageSize)
         {
             var result = new List<ItemLookup>();
-            var url = new ItemLookupUrlBuilder(BaseAddress, warehouse);
+            var url = new PagedItemLookupUrlBuilder(BaseAddress, DeviceSettings.CurrentCompanyCode, warehouse, filter, PageSize, currentPage);
             TIMEOUT_MS = 50000;
             IRestResponse response = await GetResponseAsync(url, CompressionRequestMode.On);
 

@@ -57,7 +57,7 @@ namespace Evtetro.WMS.Sync.Helpers
             if (ver.Count() < 4) return 0;
 
             // ReSharper disable once ReturnValueOfPureMethodIsNotUsed
-            double.TryParse(string.Format("{0}.{1:D2}{2:D2}{3}",ver[0], Convert.ToInt32(ver[1]), Convert.ToInt32(ver[2]), ver[3] ),out val);
+            double.TryParse(string.Format("{0}.{1:D2}{2:D2}{3:D2}",ver[0], Convert.ToInt32(ver[1]), Convert.ToInt32(ver[2]), Convert.ToInt32(ver[3]) ),out val);
             return val;
         }
 

@@ -49,6 +49,7 @@ namespace Evtetro.WMS.Desktop.Services.Utilities
                         return lookupObj;
                     }
                 }
+                response.ErrorDescription = responses.ErrorMessage;
             }
             return response;
         }
