@@ -1741,6 +1741,10 @@ namespace Evtetro.WMS.Desktop
                     }
                 }
             }
+            else
+            {
+                await DesktopClient.ShowMessageBoxAsync("Error", "There was a communication error to the server.  Please try again.");
+            }
 
             if (CurrentField.Name.Equals("PalletNo"))
             {

@@ -561,7 +561,7 @@ namespace Evtetro.WMS.Desktop
 					}
 				}
 
-				if (!_pcItems.Any(i => i.ItemCode == oValidationResult.RecordList[0].ItemCode)) _pcItems.Add(oValidationResult.RecordList[0]);
+				if (!_pcItems.Any(i => i.ItemCode == oValidationResult.RecordList[0].ItemCode) && oValidationResult.RecordList[0].ScannedLotSerialNo.IsNullOrEmpty()) _pcItems.Add(oValidationResult.RecordList[0]);
 			}
 			if (CurrentItem != null && CurrentItem.ItemCode != oValidationResult.RecordList[0].ItemCode)
 			{
@@ -1083,6 +1083,12 @@ namespace Evtetro.WMS.Desktop
 
 					ResponseSet oServiceResult = await DesktopClient.PostJsonResponseSetAsync($"Populate/PostPopulatePhysCountTransaction?companyCode={DeviceSettings.CurrentCompanyCode}", populateItem);
 
+					if (oServiceResult == null || !oServiceResult.BooleanValue && !string.IsNullOrEmpty(oServiceResult.ErrorDescription))
+					{
+						await DesktopClient.ShowMessageBoxAsync("Error", oServiceResult?.ErrorDescription ?? "There was a communication error to the server.  Please try again.");
+						bIsValidating = false;
+						return;
+					}
 					if (oServiceResult.BooleanValue)
 					{
 						GetField("QtyScanned").ValueAsDecimal = oServiceResult.DecimalValue;
@@ -1092,6 +1098,12 @@ namespace Evtetro.WMS.Desktop
 				{
 					var populateResult = await DesktopClient.GetJsonAsync<ResponseSet>(
 						$"Populate/PopulatePhysCountTransaction?masUserID={DeviceSettings.CurrentUser.ERPCode.ToUrlFriendly()}&deviceID={DeviceSettings.DeviceId.ToUrlFriendly()}&warehouseCode={DeviceSettings.CurrentWarehouseCode.ToUrlFriendly()}&itemCode={CurrentItem.ItemCode.ToUrlFriendly()}&uom={CurrentItem.StandardUnitOfMeasure.ToUrlFriendly()}&qty={1}&binLocation={CurrentBinCode.ToUrlFriendly()}&lotsn={CurrentSerial.ToUrlFriendly()}&companyCode={DeviceSettings.CurrentCompany.ERPCode.NullToEmptyString().ToUrlFriendly()}&accumulateQty={true}");
+					if (populateResult == null || !populateResult.BooleanValue && !string.IsNullOrEmpty(populateResult.ErrorDescription))
+					{
+						await DesktopClient.ShowMessageBoxAsync("Error", populateResult?.ErrorDescription ?? "There was a communication error to the server.  Please try again.");
+						bIsValidating = false;
+						return;
+					}
 					if (populateResult.BooleanValue)
 					{
 						GetField("QtyScanned").ValueAsDecimal = populateResult.DecimalValue;
@@ -1222,6 +1234,10 @@ namespace Evtetro.WMS.Desktop
 						await DesktopClient.ShowMessageBoxAsync("No Data", "You must count items before submitting to the server.");
 					}
 				}
+			}
+			else
+			{
+				await DesktopClient.ShowMessageBoxAsync("Error", "There was a communication error to the server.  Please try again.");
 			}
 			AdjustVisibleFields("Item");
 			DesktopClient.ActivateInputFor("Item");
@@ -1474,7 +1490,7 @@ namespace Evtetro.WMS.Desktop
 			else
 			{
 				oServiceResult = await DesktopClient.GetJsonAsync<ResponseSet>(
-				$"Populate/PopulatePhysCountTransaction?masUserID={DeviceSettings.CurrentUser.ERPCode.ToUrlFriendly()}&deviceID={DeviceSettings.DeviceId.ToUrlFriendly()}&warehouseCode={DeviceSettings.CurrentWarehouseCode.ToUrlFriendly()}&itemCode={CurrentItem.ItemCode.ToUrlFriendly()}&uom={CurrentItem.StandardUnitOfMeasure.ToUrlFriendly()}&qty={1}&binLocation={CurrentBinCode.NullToEmptyString()}&lotsn={CurrentSerial.NullToEmptyString()}&companyCode={DeviceSettings.CurrentCompany.ERPCode.NullToEmptyString().ToUrlFriendly()}&accumulateQty={SerialRange.Quantity}");
+				$"Populate/PopulatePhysCountTransaction?masUserID={DeviceSettings.CurrentUser.ERPCode.ToUrlFriendly()}&deviceID={DeviceSettings.DeviceId.ToUrlFriendly()}&warehouseCode={DeviceSettings.CurrentWarehouseCode.ToUrlFriendly()}&itemCode={CurrentItem.ItemCode.ToUrlFriendly()}&uom={CurrentItem.StandardUnitOfMeasure.ToUrlFriendly()}&qty={1}&binLocation={CurrentBinCode.ToUrlFriendly()}&lotsn={CurrentSerial.ToUrlFriendly()}&companyCode={DeviceSettings.CurrentCompany.ERPCode.NullToEmptyString().ToUrlFriendly()}&accumulateQty={false}&qtyRange={SerialRange.Quantity}");
 				if (oServiceResult != null && oServiceResult.BooleanValue)
 				{
 					GetField("QtyScanned").ValueAsDecimal = oServiceResult.DecimalValue;
